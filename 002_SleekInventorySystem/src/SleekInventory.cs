@@ -1,0 +1,650 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using SleekInventorySystem;
+
+public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator {
+public AudioClip click;
+public AudioClip putInSound;
+public AudioClip getCoinSound;
+public AudioClip getCoinBig;
+public AudioClip getHeartSound;
+public AudioClip chestSound;
+public AudioClip lvUpSound;
+public AudioClip doorClose;
+public AudioClip bossSky;
+	public Dictionary<string, InventoryItem> item;//item definitions
+	public InventoryItem[]                          items = new InventoryItem[1];
+	private string fullset = string.Empty;
+	private string fullsetEng = string.Empty;
+	private string fullsetKor = string.Empty;
+	private string fullsetJpn = string.Empty;
+	private string[] page = new string[ 100 ];
+	private string box1string = "empty";
+	private string box2string = "empty";
+	private string hair = "emptyHair";
+	private string makeup = "emptyMakeup";
+	private string tatoo = "emptyTatoo";
+	private string hat = "emptyHat";
+	private string cloth = "emptyCloth";
+	private string glove = "emptyGlove";
+	private string shoes = "emptyShoes";
+	public  string weapon = "emptyWeapon";
+	private string pendant = "emptyPendant";
+	
+	private Alignment                               inventoryAlignment             = Alignment.TopRight;
+	public  bool                                    enableItemDragging             = true;
+	public  bool                                    enableItemSwapping             = true;
+	private bool                                    inventoryEnabled               = true;
+	private ColliderDragTarget dragTarget1;
+
+	private ColliderDragTarget upgradeTarget1;
+	private List<CustomDragTarget>                  customDragTargets              = new List<CustomDragTarget>();
+	public  string[]                                itemInformEng;
+	public  string[]                                itemInformKor;
+	public  string[]                                itemInformJpn;
+
+
+	 Transform screenTalker;
+	 Transform screenFinger;
+	public  Texture2D 								heart;
+	public  Texture2D 								heartHalf;
+	public  Texture2D 								heartBase;
+	public  Texture2D 								heartBaseHalf;
+	public  Texture2D 								fingerTexture;
+	public  Texture2D								wipiTexture;
+	public  Texture2D								xpLine;
+	public  Texture2D								particleLine;
+	public static int menuInt = 0;
+	public static int initiate = 0;
+	public static int mouseTalk = 0;
+	private bool 									skill1UpBool;
+	private bool 									skill2UpBool;
+	private bool 									skill3UpBool;
+	public int killenemy;
+	public int damagemax;
+	public int criticalrow;
+	public int criticalField;
+	public bool criticalBool;
+	public int avoidrow;
+	public int avoidField;
+	public bool avoidBool;
+	private int skilxp1 = 500000;
+	private int skilxp2 = 3000000;
+	private int skilxp3 = 18000000;
+	
+	public int save;
+	private int lang;
+	private bool quit;
+
+	public string[] mouseKor;
+	public string[] mouseJpn;
+	public string[] mouseEng;
+	public string[] goblKor;
+	public string[] goblJpn;
+	public string[] goblEng;
+	public string[] bossKor;
+	public string[] bossJpn;
+	public string[] bossEng;
+	private string skill1string;
+	private string skill2string;
+	private string skill3string;
+	public GUITexture aButton;
+	public GUITexture bButton;
+	public GUITexture cButton;
+	
+	public int lv;
+	public int xp;
+	public int nextXp;
+	public int hpInField;
+	public int hp;
+	public int wipi;
+	public int damMin;
+	public int damMax;
+	public int damMin2;
+	public int damMax2;
+	public int defense;
+	public int defense2;
+	public int movSpeed;
+	public int attSpeed;
+	public int critical;
+	public int avoid;
+	public int skillPoint;
+	public int strength;
+	public int accuracy;
+	public int activity;
+	public int vitality;
+	public List<string> goblWizard;
+	public List<string> goblSmith;
+	public List<string> goblRevolver;
+	public List<string> goblSkill;
+	public List<string> karonWep;
+	public List<string> karonSkil;
+	public List<string> karonMak;
+	public List<string> karonClo;
+	public List<string> karonCom;
+	public List<string> CristalWep;
+	public List<string> CristalSkil;
+	public List<string> CristalMak;
+	public List<string> CristalClo;
+	public List<string> CristalCom;
+	public List<string> holyWep;
+	public List<string> holySkil;
+	public List<string> holyMak;
+	public List<string> holyClo;
+	public List<string> holyCom;
+	private string ch = string.Empty;
+	private string i3 = string.Empty;
+	private string i4 = string.Empty;
+	private string i5 = string.Empty;
+	private string i6 = string.Empty;
+	private string i7 = string.Empty;
+	private string i8 = string.Empty;
+	private string i9 = string.Empty;
+	private string i10 = string.Empty;
+	private string i11 = string.Empty;
+	private string i12 = string.Empty;
+	private string i13 = string.Empty;
+	private string i17 = string.Empty;
+	private string i21 = string.Empty;
+	private string i22 = string.Empty;
+	private string i23 = string.Empty;
+	private string i24 = string.Empty;
+	private string i25 = string.Empty;
+	private string i39 = string.Empty;
+	private string i40 = string.Empty;
+	private string i41 = string.Empty;
+	private string i42 = string.Empty;
+	private string i43 = string.Empty;
+	private string i44 = string.Empty;
+	private string i45 = string.Empty;
+	private string i46 = string.Empty;
+	private string i47 = string.Empty;
+	private string i48 = string.Empty;
+	private string i49 = string.Empty;
+	private string i50 = string.Empty;
+	private string i51 = string.Empty;
+	private string i52 = string.Empty;
+	private string i53 = string.Empty;
+	private string i54 = string.Empty;
+	private string i55 = string.Empty;
+	private string i56 = string.Empty;
+	private string i57 = string.Empty;
+	private string i131 = string.Empty;
+
+
+	public List<AbstractInventoryPage> pages;
+	private int xPage;
+	private int xPos;
+	private int yPos;
+
+	private static SleekInventory                   itemList = null;//singleton implmentation, you can also use FindObjectOfTypeof
+	public static SleekInventory Instance()
+	{
+		if (!itemList)
+		{
+			itemList = FindObjectOfType (typeof(SleekInventory)) as SleekInventory;
+
+		}
+
+		return itemList;
+	}
+	
+	private IInventoryPageGenerator PageGenerator   { get; set; }
+	public  List<AbstractInventoryPage> Pages       { get; set; }
+	private float        tabButtonHeight;
+	private float        tabButtonMaxWidth;
+	private float        tabButtonIndent;
+	
+	private float        pageIndentLeft;
+	private float        pageIndentRight;
+	private float        pageIndentTop;
+	private float        pageIndentBottom;
+
+	
+	private List<CustomDragTarget>                  CustomDragTargets        { get { return customDragTargets; } }
+	
+	private SleekInventory testInventory;
+	private talker selectTalker;
+	private bagItem selectBagItem;
+	private string selectBagItemString;
+	private bagItemConfirm selectBagItemConfirm;
+	public npc selectNpc;
+	private npcItem selectNpcItem;
+	private string selectNpcItemString;
+	private npcItemConfirm selectNpcItemConfirm;
+	public GameObject cam;
+	public GameObject hero;
+	public GameObject textureBody;
+	private GameObject hairInst;
+	private GameObject hatInst;
+	private GameObject clothInst;
+	private GameObject gloveInst;
+	private GameObject shoesInst;
+	private GameObject weaponInst;
+	private GameObject pendantInst;
+	private camAction                               _cam;
+	
+	private float grid;
+	private Rect npcItemArea;
+	private Rect npcItemBtArea;
+	private Rect npcItemBtIconArea;
+	private Rect npcItemBtIconTitleArea;
+	private Rect npcItemConfirmArea;
+	private Rect npcItemConfirmYesArea;
+	private Rect npcItemConfirmNoArea;
+	private Rect npcArea;
+	private Rect statsArea;
+
+	private Vector2                                 inventoryPositionOffset;//offset the inventory position from aligned position
+	private Vector2                                 inventorySize;
+
+	public float s1Time;
+	public float s2Time;
+	public float s3Time;
+	public float s4Time;
+	public float a1Time;
+	public float a2Time;
+	public float a3Time;
+	public float a4Time;
+	public float c1Time;
+	public float c2Time;
+	public float c3Time;
+	public float c4Time;
+	public float h1Time;
+	public float h2Time;
+	public float h3Time;
+	public float h4Time;
+	public int touchSlotX;
+	public int touchSlotY;
+
+
+	
+	public Rect InventoryArea 
+	{
+		get 
+		{
+			switch (inventoryAlignment)
+			{
+			case Alignment.BottomCenter:
+				return new Rect(Screen.width / 2 - inventorySize.x / 2 + inventoryPositionOffset.x, Screen.height - inventorySize.y + inventoryPositionOffset.y, inventorySize.x,inventorySize.y);
+			case Alignment.BottomLeft:
+				return new Rect(0 + inventoryPositionOffset.x, Screen.height - inventorySize.y + inventoryPositionOffset.y, inventorySize.x, inventorySize.y);
+			case Alignment.BottomRight:
+				return new Rect(Screen.width - inventorySize.x + inventoryPositionOffset.x, Screen.height - inventorySize.y + inventoryPositionOffset.y, inventorySize.x, inventorySize.y);
+			case Alignment.MiddleCenter:
+				return new Rect(Screen.width / 2 - inventorySize.x / 2 + inventoryPositionOffset.x, Screen.height / 2 - inventorySize.y / 2f + inventoryPositionOffset.y, inventorySize.x, inventorySize.y);
+			case Alignment.MiddleLeft:
+				return new Rect(0 + inventoryPositionOffset.x, Screen.height / 2 - inventorySize.y / 2f + inventoryPositionOffset.y, inventorySize.x, inventorySize.y);
+			case Alignment.MiddleRight:
+				return new Rect(Screen.width - inventorySize.x + inventoryPositionOffset.x, Screen.height / 2 - inventorySize.y / 2 + inventoryPositionOffset.y, inventorySize.x, inventorySize.y);
+			case Alignment.TopCenter:
+				return new Rect(Screen.width / 2 - inventorySize.x / 2 + inventoryPositionOffset.x, inventoryPositionOffset.y + tabButtonHeight, inventorySize.x, inventorySize.y);
+			case Alignment.TopLeft:
+				return new Rect(0 + inventoryPositionOffset.x, inventoryPositionOffset.y + tabButtonHeight, inventorySize.x,inventorySize.y);
+			case Alignment.TopRight:
+				return new Rect(Screen.width - inventorySize.x + inventoryPositionOffset.x, inventoryPositionOffset.y + tabButtonHeight, inventorySize.x, inventorySize.y);
+			default:
+				return new Rect(0 + inventoryPositionOffset.x, 0 + inventoryPositionOffset.y, inventorySize.x, inventorySize.y);
+			}
+		}
+	}
+
+	public bool InventoryEnabled
+	{
+		get {return inventoryEnabled;}
+		set {inventoryEnabled = value;}
+	}
+	public void SwitchToPage(AbstractInventoryPage page)
+	{
+		for (int i = 0; i < Pages.Count; i++)
+		{
+			if (page == Pages[i])
+			{
+				ActivePage = i;
+				selectBagItem = bagItem.none;
+				return;
+			}
+		}
+	}
+	
+	public int GetIDOfPage(AbstractInventoryPage page)
+	{
+		for (int i = 0; i < Pages.Count; i++)
+		{
+			if (page == Pages[i])
+				return i;
+		}
+		return -1;
+	}
+	
+	public void AddCustomDragTarget(CustomDragTarget customDragTarget)
+	{
+		if (!CustomDragTargets.Contains(customDragTarget))
+		{
+			CustomDragTargets.Add(customDragTarget);
+		}
+	}
+	
+	public void RemoveCustomDragTarget(CustomDragTarget customDragTarget)
+	{
+		CustomDragTargets.Remove(customDragTarget);
+	}
+	
+	public List<KeyValuePair<AbstractInventorySlotID, AbstractDraggableItem>> GetAllItems()
+	{
+		List<KeyValuePair<AbstractInventorySlotID, AbstractDraggableItem>> items = new List<KeyValuePair<AbstractInventorySlotID, AbstractDraggableItem>>();
+		foreach (AbstractInventoryPage page in Pages)
+		{
+			items.AddRange(page.GetAllItems());
+		}
+		return (items);
+	}
+
+	private AbstractDraggableItem   CurrentlyDraggedItem    { get; set; }
+	private AbstractDraggableItem   CurrentlyInventoryItem    { get; set; }
+
+	private IInventoryDragTarget    CurrentlyBelowDragTarget { get; set; }
+	private int                     ActivePage               { get; set; }
+	
+	public List<AbstractInventoryPage> GeneratePages()
+	{
+		pages = new List<AbstractInventoryPage>();
+		var gridWidth = 5;
+		var gridHeight = 5;
+		pages.Add(new ItemGridPage(gridWidth, gridHeight));
+		pages.Add(new ItemGridPage(gridWidth, gridHeight));
+		pages.Add(new ItemGridPage(gridWidth, gridHeight));
+		pages.Add(new ItemGridPage(gridWidth, gridHeight));
+
+
+		for (var i = 0; i < 100; i++) {
+			if(page[i] != "empty"){
+				if(i < 25){
+					xPage = 0;
+					xPos =  i%5;
+					yPos =  Mathf.Abs(i/5);
+				}else if(i >= 25 && i < 50){
+					xPage = 1;
+					xPos =  i%5;
+					yPos =  Mathf.Abs(i/5)-5;
+				}else if(i >= 50 && i < 75){
+					xPage = 2;
+					xPos =  i%5;
+					yPos =  Mathf.Abs(i/5)-10;
+				}else if(i >= 75 && i < 100){
+					xPage = 3;
+					xPos =  i%5;
+					yPos =  Mathf.Abs(i/5)-15;
+
+				}
+				(pages[xPage] as ItemGridPage).SetSlotItem(xPos, yPos, new ImageAndNumberItem(Resources.Load ("textureItem/"+page[i], typeof(Texture2D)) as Texture2D, string.Empty));
+			}
+		}
+		return pages;	
+	}
+	public void Skillxp(int i){
+		
+		xp += i;
+		if(xp > nextXp){
+			LvUpSound();
+			xp -= nextXp;
+			lv += 1;
+			nextXp = (lv*lv*lv)*150 - ((lv-1)*(lv-1)*(lv-1))*150;
+			skillPoint += 3;
+			camStats.statsBool = true;
+			Time.timeScale = 0;
+		}
+		
+		if(skill1string.Substring(0,1) != "e"){
+			string skil1DownString = skill1string.Substring(0,8);
+			string skil1DownNum = skill1string.Substring(8,1);
+			PlayerPrefs.SetInt (skil1DownString+"f",PlayerPrefs.GetInt (skil1DownString+"f") + i);
+			int skillxp1 = PlayerPrefs.GetInt (skil1DownString+"f");
+			
+			if(skillxp1 <= skilxp1){
+				if(skil1DownNum != "1"){
+					skill1string = skil1DownString + "1";
+					skill1UpBool = true;
+					LvUpSound();
+					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp1 > skilxp1 && skillxp1 <= skilxp2){
+				if(skil1DownNum != "2"){
+					skill1string = skil1DownString + "2";
+					skill1UpBool = true;
+					LvUpSound();
+					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp1 > skilxp2 && skillxp1 <= skilxp3){
+				if(skil1DownNum != "3"){
+					skill1string = skil1DownString + "3";
+					skill1UpBool = true;
+					LvUpSound();
+					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp1 > skilxp3){
+				if(skil1DownNum != "4"){
+					skill1string = skil1DownString + "4";
+					skill1UpBool = true;
+					LvUpSound();
+					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}
+		}
+		
+		if(skill2string.Substring(0,1) != "e"){
+			string skil2DownString = skill2string.Substring(0,8);
+			string skil2DownNum = skill2string.Substring(8,1);
+			PlayerPrefs.SetInt (skil2DownString+"f",PlayerPrefs.GetInt (skil2DownString+"f") + i);
+			int skillxp2 = PlayerPrefs.GetInt (skil2DownString+"f");
+			
+			if(skillxp2 <= skilxp1){
+				if(skil2DownNum != "1"){
+					skill2string = skil2DownString + "1";
+					skill2UpBool = true;
+					LvUpSound();
+					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp2 > skilxp1 && skillxp2 <= skilxp2){
+				if(skil2DownNum != "2"){
+					skill2string = skil2DownString + "2";
+					skill2UpBool = true;
+					LvUpSound();
+					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp2 > skilxp2 && skillxp2 <= skilxp3){
+				if(skil2DownNum != "3"){
+					skill2string = skil2DownString + "3";
+					skill2UpBool = true;
+					LvUpSound();
+					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp2 > skilxp3){
+				if(skil2DownNum != "4"){
+					skill2string = skil2DownString + "4";
+					skill2UpBool = true;
+					LvUpSound();
+					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}
+		}
+		
+		if(skill3string.Substring(0,1) != "e" ){
+			string skil3DownString = skill3string.Substring(0,8);
+			string skil3DownNum = skill3string.Substring(8,1);
+			PlayerPrefs.SetInt (skil3DownString+"f",PlayerPrefs.GetInt (skil3DownString+"f") + i);
+			int skillxp3 = PlayerPrefs.GetInt (skil3DownString+"f");
+			
+			if(skillxp3 <= skilxp1){
+				if(skil3DownNum != "1"){
+					skill3string = skil3DownString + "1";
+					skill3UpBool = true;
+					LvUpSound();
+					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp3 > skilxp1 && skillxp3 <= skilxp2){
+				if(skil3DownNum != "2"){
+					skill3string = skil3DownString + "2";
+					skill3UpBool = true;
+					LvUpSound();
+					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp3 > skilxp2 && skillxp3 <= skilxp3){
+				if(skil3DownNum != "3"){
+					skill3string = skil3DownString + "3";
+					skill3UpBool = true;
+					LvUpSound();
+					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}else if(skillxp3 > skilxp3){
+				if(skil3DownNum != "4"){
+					skill3string = skil3DownString + "4";
+					skill3UpBool = true;
+					LvUpSound();
+					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
+					Time.timeScale = 0;
+				}
+				
+			}
+		}
+	}
+	public void CreatePages(IInventoryPageGenerator pageGenerator)
+	{
+		if (pageGenerator != null)
+		{
+			Pages = pageGenerator.GeneratePages();
+			if (Pages != null)
+			{
+				foreach (AbstractInventoryPage page in Pages)
+				{
+					page.Initialize(this);
+				}
+			}
+		}
+	}
+	public void GetItemSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(putInSound);
+		}
+	}
+	public void GetCoinSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(getCoinSound);
+		}
+	}
+	public void GetCoinBig(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(getCoinBig);
+		}
+	}
+	public void GetHeartSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(getHeartSound);
+		}
+	}
+	public void GetClickSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(click);
+		}
+	}
+	public void ChestSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(chestSound);
+		}
+	}
+	public void LvUpSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(lvUpSound);
+		}
+	}
+	public void CloseSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){		
+			audio.PlayOneShot(doorClose);
+		}
+	}
+	public void BossSound(){
+		if(PlayerPrefs.GetInt("effect") == 1){
+			audio.PlayOneShot(bossSky);
+		}
+	}
+	public void startSet(){
+		SetLang();
+		if(Application.loadedLevelName == "1mainMenu"){
+			initiate = 0;
+			mouseTalk = 0;
+			menuInt = 0;
+		}
+		lv 			= PlayerPrefs.GetInt( "lv" );
+		xp	 		= PlayerPrefs.GetInt( "xp" );
+		nextXp = (lv*lv*lv)*150 - ((lv-1)*(lv-1)*(lv-1))*150;
+		hpInField 	= PlayerPrefs.GetInt( "hpField" );
+		wipi 		= PlayerPrefs.GetInt( "wipi" );
+		skillPoint 	= PlayerPrefs.GetInt( "skillPoint" );
+		strength 	= PlayerPrefs.GetInt( "str" );
+		accuracy 	= PlayerPrefs.GetInt( "acc" );
+		activity 	= PlayerPrefs.GetInt( "act" );
+		vitality 	= PlayerPrefs.GetInt( "vit" );
+		skill1string 	= PlayerPrefs.GetString( "skill1string" );
+		skill2string 	= PlayerPrefs.GetString( "skill2string" );
+		skill3string 	= PlayerPrefs.GetString( "skill3string" );
+		aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;	
+		bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
+		cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
+		
+		PlayerPrefs.SetInt ("skilswd1f",PlayerPrefs.GetInt ("skilswd1"));
+		PlayerPrefs.SetInt ("skilswd2f",PlayerPrefs.GetInt ("skilswd2"));
+		PlayerPrefs.SetInt ("skilswd3f",PlayerPrefs.GetInt ("skilswd3"));
+		PlayerPrefs.SetInt ("skilswd4f",PlayerPrefs.GetInt ("skilswd4"));
+		PlayerPrefs.SetInt ("skilstf1f",PlayerPrefs.GetInt ("skilstf1"));
+		PlayerPrefs.SetInt ("skilstf2f",PlayerPrefs.GetInt ("skilstf2"));
+		PlayerPrefs.SetInt ("skilstf3f",PlayerPrefs.GetInt ("skilstf3"));
+		PlayerPrefs.SetInt ("skilstf4f",PlayerPrefs.GetInt ("skilstf4"));
+		PlayerPrefs.SetInt ("skilham1f",PlayerPrefs.GetInt ("skilham1"));
+		PlayerPrefs.SetInt ("skilham2f",PlayerPrefs.GetInt ("skilham2"));
+		PlayerPrefs.SetInt ("skilham3f",PlayerPrefs.GetInt ("skilham3"));
+		PlayerPrefs.SetInt ("skilham4f",PlayerPrefs.GetInt ("skilham4"));
+		PlayerPrefs.SetInt ("skilgun1f",PlayerPrefs.GetInt ("skilgun1"));
+		PlayerPrefs.SetInt ("skilgun2f",PlayerPrefs.GetInt ("skilgun2"));
+		PlayerPrefs.SetInt ("skilgun3f",PlayerPrefs.GetInt ("skilgun3"));
+		PlayerPrefs.SetInt ("skilgun4f",PlayerPrefs.GetInt ("skilgun4"));
+		PlayerPrefs.SetInt ("skilswd5f",PlayerPrefs.GetInt ("skilswd5"));
+		PlayerPrefs.SetInt ("skilgun5f",PlayerPrefs.GetInt ("skilgun5"));
+		for (var i = 0; i < 100; i++) {
+			page[i] = PlayerPrefs.GetString("page"+i);
+		}
+		ClothPutinStart( PlayerPrefs.GetString("cloth") );
+		HatPutinStart( PlayerPrefs.GetString("hat") );
+		GlovePutinStart( PlayerPrefs.GetString("glove") );
+		ShoesPutinStart( PlayerPrefs.GetString("shoes") );
+		PendantPutinStart( PlayerPrefs.GetString("pendant") );
+		WeaponPutinStart( PlayerPrefs.GetString("weapon") );
+		HairPutinStart( PlayerPrefs.GetString("hair") );
+		MakeupPutinStart( PlayerPrefs.GetString("makeup") );
+		TatooPutinStart( PlayerPrefs.GetString("tatoo") );
+
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class bgStartDoorOpen : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+}
