@@ -1,7 +1,7 @@
 using UnityEngine;
 using SleekInventorySystem;
 
-public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
+public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 {		
 	private void OnGUI()
 	{
@@ -1679,7 +1679,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 						selectBagItem = bagItem.none;
 						InventorySlot slot1 = (Pages[ActivePage].GetFirstFreeInventorySlot()as InventorySlot); // return objetct as inventoryslot
 						if (slot1 != null)
-						{(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot1.SlotId.GridIdX, slot1.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ skillChange1, typeof(Texture2D))as Texture2D));}
+						{(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot1.SlotId.GridIdX, slot1.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ skillChange1, typeof(Texture2D))as Texture2D, string.Empty));}
 					}
 				}
 				if (GUI.Button(new Rect(npcItemConfirmYesArea.x + 50*grid, npcItemConfirmYesArea.y, npcItemConfirmYesArea.width, npcItemConfirmYesArea.height), "B"))
@@ -1701,7 +1701,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 						selectBagItem = bagItem.none;
 						InventorySlot slot2 = (Pages[ActivePage].GetFirstFreeInventorySlot()as InventorySlot); // return objetct as inventoryslot
 						if (slot2 != null)
-						{(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot2.SlotId.GridIdX, slot2.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ skillChange2, typeof(Texture2D))as Texture2D));}
+						{(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot2.SlotId.GridIdX, slot2.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ skillChange2, typeof(Texture2D))as Texture2D, string.Empty));}
 					}
 				}
 				if (GUI.Button(new Rect(npcItemConfirmYesArea.x + 150*grid, npcItemConfirmYesArea.y, npcItemConfirmYesArea.width, npcItemConfirmYesArea.height), "C"))
@@ -1723,7 +1723,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 						selectBagItem = bagItem.none;
 						InventorySlot slot3 = (Pages[ActivePage].GetFirstFreeInventorySlot()as InventorySlot); // return objetct as inventoryslot
 						if (slot3 != null)
-						{(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot3.SlotId.GridIdX, slot3.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ skillChange3, typeof(Texture2D))as Texture2D));}
+						{(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot3.SlotId.GridIdX, slot3.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ skillChange3, typeof(Texture2D))as Texture2D, string.Empty));}
 					}
 				}break;
 			case bagItemConfirm.unEquip:
@@ -1744,7 +1744,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 					ClickSound();
 					if (slot != null)
 					{
-						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D));
+						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D, string.Empty));
 						if(item[selectBagItemString].type == itemType.hat)
 						{
 							Destroy(GameObject.Find(hat).gameObject);
@@ -1826,7 +1826,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 					ClickSound();
 					if (slot != null)
 					{
-						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D));
+						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D, string.Empty));
 						skill1string = "emptySkill";
 						selectBagItemConfirm = bagItemConfirm.none;
 						selectBagItem = bagItem.none;
@@ -1861,7 +1861,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 					ClickSound();
 					if (slot != null)
 					{
-						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D));
+						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D, string.Empty));
 						skill2string = "emptySkill";
 						selectBagItemConfirm = bagItemConfirm.none;
 						selectBagItem = bagItem.none;
@@ -1896,7 +1896,7 @@ public class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 					ClickSound();
 					if (slot != null)
 					{
-						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D));
+						(Pages[ActivePage]as ItemGridPage).SetSlotItem(slot.SlotId.GridIdX, slot.SlotId.GridIdY, new ImageAndNumberItem(Resources.Load("textureItem/"+ selectBagItemString, typeof(Texture2D))as Texture2D, string.Empty));
 						skill3string = "emptySkill";
 						selectBagItemConfirm = bagItemConfirm.none;
 						selectBagItem = bagItem.none;

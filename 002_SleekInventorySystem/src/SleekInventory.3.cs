@@ -4,12 +4,6 @@ using UnityEngine;
 
 public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 {
-    public enum bagItem { none, clickEquip, putin, noPutin, switchh }
-    public enum bagItemConfirm { none, skill }
-    public enum talker { none, goblWizard, goblSmith, goblRevolver, goblWizard2, goblSmith2, goblRevolver2, goblTunch, goblinWise, karonSkill, karonNorman, karonMak, karonClo, karonMercenary, karonTimeslip, holyWitcher, holyWitcher2, holyCristal, holyRebel, holyWaker, CristalSellerA, CristalSellerB, dragonNest }
-    public enum npc { none, goblWizard, goblSkill, goblSmith, goblRevolver, karonWep, karonSkil, karonMak, karonClo, karonCom, CristalWep, CristalSkil, CristalMak, CristalClo, CristalCom, holyWep, holySkil, holyMak, holyClo, holyCom }
-    public enum npcItem { none, click, buy }
-    public enum npcItemConfirm { none, buyNoWipi, buyNoSpace, buyHaveSkil, buySuccess, buySuccessOpen, buy2Open, buy2Addition, sellCount1, sellCount2, sellCount3 }
 
     public bool ChestItemGet( string s )
     {

@@ -565,6 +565,18 @@ public AudioClip bossSky;
 			audio.PlayOneShot(getHeartSound);
 		}
 	}
+	void ClickSound(){ GetClickSound(); }
+	void SetLang(){
+		lang = PlayerPrefs.GetInt("language");
+		string[] inform = lang == 1 ? itemInformKor : lang == 2 ? itemInformJpn : itemInformEng;
+		i3 = inform[3]; i4 = inform[4]; i5 = inform[5]; i6 = inform[6]; i7 = inform[7]; i8 = inform[8];
+		i9 = inform[9]; i10 = inform[10]; i11 = inform[11]; i12 = inform[12]; i13 = inform[13]; i17 = inform[17];
+		i21 = inform[21]; i22 = inform[22]; i23 = inform[23]; i24 = inform[24]; i25 = inform[25]; i39 = inform[39];
+		i40 = inform[40]; i41 = inform[41]; i42 = inform[42]; i43 = inform[43]; i44 = inform[44]; i45 = inform[45];
+		i46 = inform[46]; i47 = inform[47]; i48 = inform[48]; i49 = inform[49]; i50 = inform[50]; i51 = inform[51];
+		i52 = inform[52]; i53 = inform[53]; i54 = inform[54]; i55 = inform[55]; i56 = inform[56]; i57 = inform[57];
+		i131 = inform[131];
+	}
 	public void GetClickSound(){
 		if(PlayerPrefs.GetInt("effect") == 1){
 			audio.PlayOneShot(click);

@@ -16,7 +16,7 @@ using System.Collections;
 /// All placement work happens once, in Start. The object carrying this component must also carry
 /// guiFadeInOut, because Start reads that component from its own transform before anything else.
 /// </summary>
-public class guiDungeonSetBefore : MonoBehaviour {
+public class guiDungeonSet : MonoBehaviour {
 	/// <summary>
 	/// Root transform of the active object named "Player". Every rig part (Hero, Mouse, Camera,
 	/// MapCamera, Controls) is reached through FindChild on it, so the public BtScaleFull and

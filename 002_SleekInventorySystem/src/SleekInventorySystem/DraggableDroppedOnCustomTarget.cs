@@ -1,0 +1,3 @@
+namespace SleekInventorySystem {
+    public delegate bool DraggableDroppedOnCustomTarget(AbstractDraggableItem draggableItem);
+}

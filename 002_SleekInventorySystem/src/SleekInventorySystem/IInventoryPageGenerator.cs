@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace SleekInventorySystem {
+    public interface IInventoryPageGenerator {
+        List<AbstractInventoryPage> GeneratePages();
+    }
+}

@@ -1,0 +1,1 @@
+public enum itemType { weapon, hat, hair, makeup, tatoo, cloth, glove, shoes, pendant, skill }

@@ -1,0 +1,1 @@
+public enum weaponType { sword, staff, hammer, gun }
