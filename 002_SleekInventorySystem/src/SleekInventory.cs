@@ -602,6 +602,15 @@ public AudioClip bossSky;
 			audio.PlayOneShot(bossSky);
 		}
 	}
+	void Awake(){
+		item = new Dictionary<string, InventoryItem>();
+		foreach(InventoryItem i in items) item[i.itemName] = i;
+	}
+	void Start(){
+		grid = Screen.width * 0.000977f;
+		startSet();
+		CreatePages(this);
+	}
 	public void startSet(){
 		SetLang();
 		if(Application.loadedLevelName == "1mainMenu"){

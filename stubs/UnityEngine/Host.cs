@@ -295,6 +295,7 @@ namespace UnityEngine
 				if (c.Alive && !c.go.isAsset && c.go.activeInHierarchy)
 				{
 					toAwake.Remove(c);
+					Deserialized(c);
 					Awake((MonoBehaviour)c);
 				}
 			toAwake.RemoveAll(c => !c.Alive || c.go.isAsset);
@@ -489,7 +490,10 @@ namespace UnityEngine
 				Remap(c, map);
 			foreach (Component c in made)
 				if (!(c is Transform))
+				{
+					Deserialized(c);
 					Added(c);
+				}
 			root.name = src.name + "(Clone)";
 			return root;
 		}
@@ -536,6 +540,29 @@ namespace UnityEngine
 								a.SetValue(n, i);
 						f.SetValue(c, a);
 					}
+				}
+		}
+
+		// A scene or prefab object comes from Unity's serialized data: its serialized fields left null are an empty
+		// string, array or list, or a new instance of a serializable class.
+		static void Deserialized(Component c)
+		{
+			if (!(c is MonoBehaviour))
+				return;
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					Type ft = f.FieldType;
+					if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.GetValue(c) != null || typeof(Object).IsAssignableFrom(ft))
+						continue;
+					if (ft == typeof(string))
+						f.SetValue(c, string.Empty);
+					else if (ft.IsArray && ft.GetArrayRank() == 1)
+						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+						f.SetValue(c, Activator.CreateInstance(ft));
+					else if (ft.IsClass && ft.IsSerializable && !ft.IsGenericType && ft.Assembly != typeof(object).Assembly && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
+						f.SetValue(c, Activator.CreateInstance(ft));
 				}
 		}
 
