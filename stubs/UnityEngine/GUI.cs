@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): the immediate-mode GUI. Nothing is drawn: each control is recorded
+// Stand-in for the Unity engine (UnityEngine): the immediate-mode GUI. Nothing is drawn: each control is recorded with its tint (GUI.color)
 // in Host.Drawn, and a button returns true when the host's click lies in its rect.
 namespace UnityEngine
 {
@@ -53,7 +53,7 @@ namespace UnityEngine
 
 		static GUIControl Record(string kind, Rect r, string text, string style)
 		{
-			GUIControl c = new GUIControl { kind = kind, rect = r, text = text ?? string.Empty, style = style };
+			GUIControl c = new GUIControl { kind = kind, rect = r, text = text ?? string.Empty, style = style, color = color };
 			Host.Drawn.Add(c);
 			return c;
 		}

@@ -13,6 +13,7 @@ namespace UnityEngine
 	{
 		public string kind, text, style;
 		public Rect rect;
+		public Color color;
 
 		public override string ToString()
 		{
