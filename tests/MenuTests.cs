@@ -12,6 +12,7 @@ public class MenuTests : World
 
 	public MenuTests()
 	{
+		Rig.NewSave();
 		Host.OnLevelLoad = name => { loaded.Add(name); if (name == "1mainMenu") Build(); };
 	}
 
@@ -35,14 +36,17 @@ public class MenuTests : World
 		inv.itemInformEng = Enumerable.Range(0, 143).Select(Eng).ToArray();
 		inv.itemInformKor = Enumerable.Range(0, 143).Select(Kor).ToArray();
 		inv.itemInformJpn = Enumerable.Range(0, 143).Select(i => "jpn" + i).ToArray();
-		inv.lv = PlayerPrefs.GetInt("lv");	// SleekInventory's start-up (not written yet) reads it so
-		SleekInventory.menuInt = 0;			// and resets it in "1mainMenu"
 		GameObject controls = new GameObject("Controls");
 		controls.transform.parent = player.transform;
 		foreach (string n in new[] { "Bt0", "JoystickCircle", "BtLever", "BtAction", "BtCompass", "BtC", "BtB", "BtA" })
 			new GameObject(n).transform.parent = controls.transform;
+		inv.aButton = controls.transform.Find("BtA").gameObject.AddComponent<GUITexture>();
+		inv.bButton = controls.transform.Find("BtB").gameObject.AddComponent<GUITexture>();
+		inv.cButton = controls.transform.Find("BtC").gameObject.AddComponent<GUITexture>();
 		GameObject hero = new GameObject("Hero");
 		hero.transform.parent = player.transform;
+		inv.hero = hero;
+		inv.textureBody = Rig.New("body", hero, typeof(SkinnedMeshRenderer));
 
 		GameObject menu = new GameObject("Menu");
 		music = menu.AddComponent<AudioSource>();
@@ -200,11 +204,11 @@ public class MenuTests : World
 		Press("Background Music : OFF");
 		Assert.Equal(1, PlayerPrefs.GetInt("music"));
 		Assert.True(music.isPlaying);
+		Press("Sound Effect : ON");
+		Assert.Equal(0, PlayerPrefs.GetInt("effect"));
 		Press("Sound Effect : OFF");
 		Assert.Equal(1, PlayerPrefs.GetInt("effect"));
 		Assert.Equal("click", Host.Played(own).Last());
-		Press("Sound Effect : ON");
-		Assert.Equal(0, PlayerPrefs.GetInt("effect"));
 
 		Press("OST");
 		Press("Prayer");
@@ -299,7 +303,7 @@ public class MenuTests : World
 		TapSign("menuSOption");
 		Host.Run(2f);
 		Assert.Empty(loaded);
-		Assert.False(PlayerPrefs.HasKey("dungeon"));
+		Assert.Equal(500, PlayerPrefs.GetInt("wipi"));
 		Assert.False(Host.Shown("soft"));
 		Press(Eng(25));
 		TapSign("menuSOption");

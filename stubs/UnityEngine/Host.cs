@@ -554,7 +554,12 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type ft = f.FieldType;
-					if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.GetValue(c) != null || typeof(Object).IsAssignableFrom(ft))
+					if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || typeof(Object).IsAssignableFrom(ft))
+						continue;
+					if (f.GetValue(c) is Array && Serialized(ft.GetElementType()))
+						foreach (int i in Enumerable.Range(0, ((Array)f.GetValue(c)).Length).Where(i => ((Array)f.GetValue(c)).GetValue(i) == null))
+							((Array)f.GetValue(c)).SetValue(Activator.CreateInstance(ft.GetElementType()), i);
+					if (f.GetValue(c) != null)
 						continue;
 					if (ft == typeof(string))
 						f.SetValue(c, string.Empty);
@@ -562,9 +567,14 @@ namespace UnityEngine
 						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 						f.SetValue(c, Activator.CreateInstance(ft));
-					else if (ft.IsClass && ft.IsSerializable && !ft.IsGenericType && ft.Assembly != typeof(object).Assembly && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
+					else if (Serialized(ft))
 						f.SetValue(c, Activator.CreateInstance(ft));
 				}
+		}
+
+		static bool Serialized(Type t)
+		{
+			return t.IsClass && t.IsSerializable && !t.IsGenericType && t.Assembly != typeof(object).Assembly && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null;
 		}
 
 		internal static float Random()
