@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//Floating text on the "PointEff" prefab: EffectName rises from the object until Multiplayer destroys it
+//Floating text on the "PointEff" prefab: EffectName rises from the object until it is destroyed (Multiplayer and Monster do it after 2 s)
 public class EffectScript : MonoBehaviour
 {
     public string EffectName;
