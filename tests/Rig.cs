@@ -57,13 +57,10 @@ public static class Rig
 
 	public static void Build(string level)
 	{
-		GameObject set = New("DungeonSet", null, typeof(AudioSource));
-		Blank(set.AddComponent<guiFadeInOut>());
-		set.AddComponent<guiDungeonSet>();
-
 		GameObject player = New("Player", null);
 		GameObject hero = New("Hero", player, typeof(CharacterController), typeof(Animation), typeof(AudioSource));
 		hero.tag = "Player";
+		hero.layer = 2; // Ignore Raycast, with its Line: the companion's and the enemies' sight lines end at the hero.
 		foreach (string p in new[] { "speed", "critical", "attack", "shild" })
 			New(p, hero, typeof(ParticleSystem));
 		New("symmetry", hero);
@@ -80,7 +77,7 @@ public static class Rig
 		GameObject camera = New("Camera", player, typeof(Camera), typeof(AudioSource));
 		camera.tag = "MainCamera";
 		New("box1", camera, typeof(Collider));
-		GameObject map = New("MapCamera", player, typeof(Camera));
+		GameObject map = New("MapCamera", player, typeof(Camera), typeof(AudioSource));
 		Blank(map.AddComponent<camMinimap>());
 
 		GameObject controls = New("Controls", player);
@@ -111,10 +108,10 @@ public static class Rig
 		camAction cam = camera.AddComponent<camAction>();
 		Blank(compass.AddComponent<guiBtCompass>()).cam = cam;
 		hrAction hr = Blank(hero.AddComponent<hrAction>());
-		hr._fadeScript = set.GetComponent<guiFadeInOut>();
 		Blank(mouse.AddComponent<hrMouse>());
 		GameObject line = New("Line", hero, typeof(Collider));
 		line.collider.isTrigger = true;
+		line.layer = 2;
 		line.collider.size = new Vector3(20, 4, 20);
 		Blank(line.AddComponent<guiLine>());
 
@@ -132,6 +129,12 @@ public static class Rig
 		sleek.aButton = attack[0].guiTexture;
 		sleek.bButton = attack[1].guiTexture;
 		sleek.cButton = attack[2].guiTexture;
+
+		// Built after the rig, so that guiDungeonSet starts after camAction and hrMouse, whose Start put the camera
+		// and the companion at their menu spots: guiDungeonSet's placement is the one that holds.
+		GameObject set = New("DungeonSet", null, typeof(AudioSource));
+		hr._fadeScript = Blank(set.AddComponent<guiFadeInOut>());
+		set.AddComponent<guiDungeonSet>();
 
 		GameObject device = New("Device", null);
 		Blank(New("doorNext", device, typeof(Collider)).AddComponent<bgDoorNext>());

@@ -909,7 +909,7 @@ public class guiDungeonSet : MonoBehaviour {
 				
 				
 				
-				_back = GameObject.Find("Dungeon of Witch 3rd").transform;
+				_back = GameObject.Find("Karon Palace 3rd").transform;
 				player.FindChild("Hero").rotation = Quaternion.Euler(0,0,0);
 				_next = GameObject.Find("Device/doorNext").GetComponent<bgDoorNext>();
 				_next.nextBool = true;
@@ -1436,7 +1436,7 @@ public class guiDungeonSet : MonoBehaviour {
 				
 				
 			}
-			else if(PlayerPrefs.GetString("preDungeon") == "Cristal Palace 4st")
+			else if(PlayerPrefs.GetString("preDungeon") == "Cristal Palace 4th")
 			{
 				
 				
@@ -2565,7 +2565,7 @@ public class guiDungeonSet : MonoBehaviour {
 				
 				
 				
-				_back = GameObject.Find("Holy Castle 1th").transform;
+				_back = GameObject.Find("Holy Castle 1st").transform;
 				player.FindChild("Hero").rotation = Quaternion.Euler(0,180,0);
 				
 				

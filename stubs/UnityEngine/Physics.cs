@@ -56,6 +56,12 @@ namespace UnityEngine
 			return true;
 		}
 
+		internal bool Contains(Vector3 p)
+		{
+			Vector3 s = Vector3.Scale(transform.lossyScale, size) * 0.5f, o = Quaternion.Inverse(transform.rotation) * (p - transform.TransformPoint(center));
+			return Math.Abs(o.x) < Math.Abs(s.x) && Math.Abs(o.y) < Math.Abs(s.y) && Math.Abs(o.z) < Math.Abs(s.z);
+		}
+
 		internal void Bounds(out Vector3 min, out Vector3 max)
 		{
 			Vector3 h = size * 0.5f;
@@ -133,15 +139,16 @@ namespace UnityEngine
 			return Raycast(ray.origin, ray.direction, out hit, distance);
 		}
 
-		// The nearest collider that the ray meets within distance (triggers too, as Unity 4 does by default).
+		// The nearest collider that the ray meets within distance (triggers too, as Unity 4 does by default), leaving
+		// out, as Unity does, the Ignore Raycast layer (2, outside the default mask) and a collider the ray starts in.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
 		{
-			return Cast(new Ray(origin, direction), distance, null, out hit);
+			return Cast(new Ray(origin, direction), distance, c => c.gameObject.layer == 2 || c.Contains(origin), out hit);
 		}
 
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit)
 		{
-			return Cast(new Ray(start, end - start), Vector3.Distance(start, end), null, out hit);
+			return Cast(new Ray(start, end - start), Vector3.Distance(start, end), c => c.gameObject.layer == 2 || c.Contains(start), out hit);
 		}
 
 		static bool Cast(Ray ray, float distance, Func<Collider, bool> skip, out RaycastHit hit)
