@@ -204,12 +204,20 @@ public class DemoTests : World
 		Assert.True(priest.transform.position.y < 0);
 		Until(() => priest == null, 4);
 		Assert.All(Devils(scene), d => Assert.Equal(0, Field<int>(d.GetComponent<SCR_devil>(), "action")));
+		Host.Click("Spawn Devil");
+		GameObject late = Devils(scene).Last();
+		Host.Run(4);
+		Vector3 waiting = late.transform.position;
+		Assert.True(late.animation.IsPlaying("cornugon_idle") || !late.animation.isPlaying);
 		Assert.True(Host.Shown("Revive Priest"));
 
 		Host.Click("Revive Priest");
 		Host.Step();
 		Assert.False(Host.Shown("Revive Priest"));
 		Until(() => Hp() < 250, 5);
+		Until(() => late.animation.IsPlaying("cornugon_walk"), 3);
+		Host.Run(1);
+		Assert.True(late.transform.position.magnitude < waiting.magnitude - 1);
 	}
 
 	[Fact]
@@ -242,11 +250,257 @@ public class DemoTests : World
 		Assert.True(last.transform.position.y < 0);
 		Until(() => last == null, 4);
 
+		GameObject second = devils[1];
+		while (Host.Shown("Spawn Devil"))
+			Host.Click("Spawn Devil");
+		devils = Devils(scene);
+		Assert.Equal(30, devils.Length);
+		Assert.Same(second, devils[1]);
 		Host.Click("Kill all Devils");
-		Assert.True(devils[0].animation.IsPlaying("imp_hurt") && devils[1].animation.IsPlaying("imp_hurt"));
+		Assert.True(devils[29].animation.IsPlaying("imp_emerge") && devils[28].animation.IsPlaying("imp_emerge"));
+		Host.Run(0.5f);
+		Host.Click("Kill all Devils");
+		Assert.All(devils, d => Assert.True(d.animation.IsPlaying("imp_hurt")));
 		Host.Run(9);
-		Assert.True(devils[0] == null && devils[1] == null);
-		Host.Click("Spawn Devil");
-		Assert.Same(Devils(scene)[0], GameObject.Find("devil0(Clone)"));
+		Assert.All(devils, d => Assert.True(d == null));
+		Assert.True(Host.Shown("Spawn Devil"));
+	}
+
+	// --- character viewer ---
+
+	static HolsterItem Item(string name, GameObject hand, GameObject holster)
+	{
+		GameObject go = Obj(name);
+		go.AddComponent<Renderer>();
+		HolsterItem h = go.AddComponent<HolsterItem>();
+		h.handTransform = hand.transform;
+		h.holsterTransform = holster.transform;
+		h.handLocalPosition = new Vector3(0, 0.1f, 0);
+		h.holsterLocalPosition = new Vector3(0, 0, -0.2f);
+		h.holsterLocalRotation = new Vector3(0, 0, 90);
+		return h;
+	}
+
+	static void Press(Vector2 at, int frames = 1)
+	{
+		Host.Mouse(at);
+		Host.MouseButton(0, true);
+		Host.Step(frames);
+		Host.MouseButton(0, false);
+		Host.Step();
+	}
+
+	[Fact]
+	public void ViewerButtonsPlayClipsShowTheItemsSpinThePlatformAndDragOrbitsTheCamera()
+	{
+		string[] clips = { "Idle", "Dagger Strike 1", "Staff Swing", "Draw Dagger", "Draw Staff", "Spin Left", "Spin Right", "Wave" };
+		ButtonCircleAnimations ring = Obj("Buttons").AddComponent<ButtonCircleAnimations>();
+		ring.fullCircle = 315;
+		ring.startAnimation = "Idle";
+		ring.buttons = clips.Select(c =>
+		{
+			GameObject b = Obj(c);
+			b.transform.position = new Vector3(0.5f, 0.5f, 0);
+			b.transform.localScale = new Vector3(0, 0, 1);
+			b.AddComponent<StringHold>().setString = c;
+			return b.AddComponent<GUITexture>();
+		}).ToArray();
+		GameObject hero = Obj("Hero");
+		hero.transform.position = new Vector3(0, 1, 0);
+		GameObject hand = Obj("hand", hero), holster = Obj("holster", hero);
+		hand.transform.localPosition = new Vector3(0.5f, 0.3f, 0);
+		holster.transform.localPosition = new Vector3(-0.3f, -0.2f, 0.1f);
+		ring.animationComponent = hero.AddComponent<Animation>();
+		HolsterItem dagger = Item("dagger", hand, holster), staff = Item("staff", hand, holster);
+		ring.dagger = dagger.transform;
+		ring.staff = staff.transform;
+		ring.platformTransform = Obj("platform").transform;
+		ViewModel view = Obj("Camera").AddComponent<ViewModel>();
+		view.buttonCircleAnimations = ring;
+		view.centerTransform = hero.transform;
+		ring.viewModel = view;
+		Host.Mouse(new Vector2(512, 300));
+		Host.Step(2);
+
+		// the ring: an ellipse around the screen's middle, each button as near the cursor the bigger and brighter
+		Vector2[] at = new Vector2[clips.Length];
+		for (int i = 0; i < clips.Length; i++)
+		{
+			Rect r = ring.buttons[i].pixelInset;
+			Assert.Equal(Mathf.Cos(-i * 45 * Mathf.Deg2Rad) * 100, r.x, 3);
+			Assert.Equal(Mathf.Sin(-i * 45 * Mathf.Deg2Rad) * 150, r.y, 3);
+			at[i] = new Vector2(512 + r.x + r.width / 2, 300 + r.y + r.height / 2);
+		}
+		Host.Mouse(at[2]);
+		Host.Step(2);
+		Assert.InRange(ring.buttons[2].pixelInset.width, 63.5f, 64);
+		Assert.InRange(ring.buttons[2].color.a, 0.89f, 0.9f);
+		Assert.True(ring.buttons[6].pixelInset.width < 55 && ring.buttons[6].color.a < 0.3f);
+
+		Animation anim = ring.animationComponent;
+		Press(at[3]);
+		Assert.True(anim.IsPlaying("Draw Dagger"));
+		Assert.True(dagger.renderer.enabled && !staff.renderer.enabled);
+		Assert.Equal(1, dagger.transition);
+		Assert.True(Vector3.Distance(holster.transform.TransformPoint(dagger.holsterLocalPosition), dagger.transform.position) < 0.001f);
+		Assert.Same(hand.transform, dagger.transform.parent);
+		Host.Run(0.5f);
+		Assert.Equal(0, dagger.transition);
+		Assert.True(Vector3.Distance(hand.transform.TransformPoint(dagger.handLocalPosition), dagger.transform.position) < 0.001f);
+		Press(at[2]);
+		Assert.True(anim.IsPlaying("Staff Swing") && staff.renderer.enabled && !dagger.renderer.enabled);
+		Press(at[7]);
+		Assert.True(anim.IsPlaying("Wave") && !staff.renderer.enabled && !dagger.renderer.enabled);
+		Press(at[5]);
+		Host.Run(0.96f);
+		Assert.Equal(90, ring.platformTransform.localEulerAngles.z, 1);
+
+		// a drag away from the buttons orbits and raises the camera, fades the buttons, and blocks them until release
+		Vector3 before = view.transform.position;
+		Host.Mouse(new Vector2(20, 20));
+		Host.MouseButton(0, true);
+		Host.Axis("Mouse X", 1);
+		Host.Axis("Mouse Y", -1);
+		Host.Run(0.5f);
+		Host.Mouse(at[2]);
+		Host.Run(0.6f);
+		Host.MouseButton(0, false);
+		Assert.False(anim.IsPlaying("Staff Swing") || staff.renderer.enabled);
+		Assert.Equal(0, ring.buttons[2].color.a);
+		Vector3 after = view.transform.position;
+		Assert.True(Mathf.Abs(Mathf.Atan2(after.z, after.x) - Mathf.Atan2(before.z, before.x)) > 0.5f);
+		Assert.True(after.y > before.y + 0.5f);
+		Assert.True(Vector3.Angle(view.transform.forward, hero.transform.position - after) < 15);
+		Host.Axis("Mouse X", 0);
+		Host.Axis("Mouse Y", 0);
+		Host.Step();
+		Press(at[6]);
+		Assert.True(anim.IsPlaying("Spin Right"));
+	}
+
+	[Fact]
+	public void SetDressingTurnsMovesLightsAndSharpensTextures()
+	{
+		GameObject cam = Obj("Camera");
+		LightCameraIntensity light = Obj("Light").AddComponent<LightCameraIntensity>();
+		light.gameObject.AddComponent<Light>();
+		light.cameraTransform = cam.transform;
+		ConstantRotation spin = Obj("spin").AddComponent<ConstantRotation>();
+		spin.rotationVector = new Vector3(0, 45, 0);
+		ConstantSpeed local = Obj("local").AddComponent<ConstantSpeed>(), world = Obj("world").AddComponent<ConstantSpeed>();
+		local.vector = world.vector = new Vector3(0, 0, 2);
+		local.transform.rotation = world.transform.rotation = Quaternion.Euler(0, 90, 0);
+		world.local = false;
+		Renderer r = Obj("statue").AddComponent<Renderer>();
+		r.sharedMaterials = new[] { new Material(), new Material() };
+		Texture[] tex = Enumerable.Range(0, 4).Select(i => (Texture)new Texture2D()).ToArray();
+		for (int i = 0; i < 2; i++)
+		{
+			r.sharedMaterials[i].mainTexture = tex[2 * i];
+			r.sharedMaterials[i].SetTexture("_BumpMap", tex[2 * i + 1]);
+		}
+		r.gameObject.AddComponent<Mipmap>();
+
+		cam.transform.rotation = Quaternion.Euler(30, 180, 0);
+		Host.Step();
+		Assert.Equal(2.5f, light.light.intensity, 3);
+		cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Host.Step();
+		Assert.Equal(0.8f + 1.7f / 4, light.light.intensity, 3);
+		cam.transform.rotation = Quaternion.Euler(50, 0, 0);
+		Host.Step(48);
+		Assert.Equal(0.8f, light.light.intensity, 3);
+		Assert.Equal(45, spin.transform.eulerAngles.y, 2);
+		Assert.True(Vector3.Distance(new Vector3(2, 0, 0), local.transform.position) < 0.001f);
+		Assert.True(Vector3.Distance(new Vector3(0, 0, 2), world.transform.position) < 0.001f);
+		Assert.All(tex, t => Assert.Equal(-0.5f, t.mipMapBias));
+	}
+
+	// --- menus ---
+
+	[Fact]
+	public void MenusPlayClipsBackToIdleTurnTheModelWhileHeldAndSwitchTextures()
+	{
+		Host.ScreenHeight = 768;
+		GameObject model = Obj("model");
+		Animation anim = model.AddComponent<Animation>();
+		anim["death"].length = 3;
+		GameObject menus = Obj("menus");
+		menus.AddComponent<CharacterAnimationMenu>().personaje = model;
+		menus.AddComponent<ObjectRotationMenu>().object3d = model;
+		TextureSwitchMenu texMenu = menus.AddComponent<TextureSwitchMenu>();
+		menus.AddComponent<Renderer>();
+		Texture[] tex = Enumerable.Range(0, 6).Select(i => (Texture)new Texture2D { name = "t" + i }).ToArray();
+		texMenu.texture_a = tex[0]; texMenu.texture_b = tex[1]; texMenu.texture_c = tex[2];
+		texMenu.texture_d = tex[3]; texMenu.texture_e = tex[4]; texMenu.texture_f = tex[5];
+		Host.Step();
+
+		Host.Click("walk");
+		Assert.True(anim.IsPlaying("walk"));
+		foreach (var c in new[] { ("attack", 0.7f), ("death", 1.8f), ("damage", 0.41f) })
+		{
+			Host.Click(c.Item1);
+			Host.Run(c.Item2 - 0.04f);
+			Assert.True(anim.IsPlaying(c.Item1));
+			Host.Run(0.08f);
+			Assert.True(anim.IsPlaying("idle"));
+		}
+		Assert.Contains("StartMenuGUI : GUI Skin object missing!", Host.Log);
+
+		Host.Mouse(new Vector2(470, 768 - 670));
+		Host.MouseButton(0, true);
+		Host.Step(30);
+		Assert.Equal(30, model.transform.eulerAngles.y, 2);
+		Host.Mouse(new Vector2(575, 768 - 670));
+		Host.Step(40);
+		Host.MouseButton(0, false);
+		Host.Step(5);
+		Assert.Equal(350, model.transform.eulerAngles.y, 2);
+
+		for (int i = 0; i < 6; i++)
+		{
+			Host.Click("texture 0" + (i + 1));
+			Assert.Same(tex[i], menus.GetComponent<Renderer>().material.mainTexture);
+		}
+	}
+
+	// --- first-person controller ---
+
+	[Fact]
+	public void AxesWalkTheControllerTheWayItFacesAndJumpLiftsIt()
+	{
+		GameObject player = Obj("Player");
+		player.AddComponent<CharacterController>();
+		CharacterMotor motor = player.AddComponent<CharacterMotor>();
+		player.AddComponent<FPSInputController>();
+		player.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Host.Step();
+		Vector3 Walk(float h, float v)
+		{
+			Host.Axis("Horizontal", h);
+			Host.Axis("Vertical", v);
+			Host.Step();
+			Vector3 from = player.transform.position;
+			Host.Step(50);
+			return player.transform.position - from;
+		}
+		float s = motor.speed;
+		Assert.True(Vector3.Distance(new Vector3(s, 0, 0), Walk(0, 1)) < 0.001f);
+		Assert.True(Vector3.Distance(new Vector3(0, 0, -s), Walk(1, 0)) < 0.001f);
+		Assert.Equal(s, Walk(1, 1).magnitude, 3);
+		Assert.Equal(s / 4, Walk(0, 0.5f).magnitude, 3);
+		Assert.Equal(Vector3.zero, Walk(0, 0));
+
+		Host.Key("Jump", true);
+		Host.Step(3);
+		Host.Key("Jump", false);
+		float top = 0;
+		for (int i = 0; i < 60; i++)
+		{
+			Host.Step();
+			top = Mathf.Max(top, player.transform.position.y);
+		}
+		Assert.InRange(top, 1, 3);
+		Assert.Equal(0, player.transform.position.y, 3);
 	}
 }

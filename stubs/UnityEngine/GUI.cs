@@ -102,7 +102,8 @@ namespace UnityEngine
 		public static bool RepeatButton(Rect r, string text)
 		{
 			Record("RepeatButton", r, text, "button");
-			return Hit(r);
+			// true on every pass while the left mouse button is held over it (GUI y runs down from the top)
+			return Hit(r) || (enabled && Input.GetMouseButton(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)));
 		}
 
 		// Returns the text the host typed (Host.TypedText) for this pass, else the text given.
