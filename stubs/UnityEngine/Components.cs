@@ -25,7 +25,10 @@ namespace UnityEngine
 
 		internal override void OnCloned()
 		{
-			states = new Dictionary<string, AnimationState>(states);
+			Dictionary<string, AnimationState> own = new Dictionary<string, AnimationState>();
+			foreach (KeyValuePair<string, AnimationState> s in states)
+				own[s.Key] = new AnimationState { length = s.Value.length, speed = s.Value.speed, time = s.Value.time };
+			states = own;
 			queued = new Queue<string>();
 		}
 
