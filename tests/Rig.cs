@@ -115,6 +115,7 @@ public static class Rig
 		Blank(mouse.AddComponent<hrMouse>());
 		GameObject line = New("Line", hero, typeof(Collider));
 		line.collider.isTrigger = true;
+		line.layer = 2; // "Ignore Raycast": the sight lines of guiLine and hrMouse pass through it
 		line.collider.size = new Vector3(20, 4, 20);
 		Blank(line.AddComponent<guiLine>());
 
@@ -129,9 +130,9 @@ public static class Rig
 		foreach (string d in items)
 			defs.Add(Item(d));
 		sleek.items = defs.ToArray();
-		sleek.aButton = attack[0].guiTexture;
-		sleek.bButton = attack[1].guiTexture;
-		sleek.cButton = attack[2].guiTexture;
+		sleek.aButton = controls.transform.Find("IconA").guiTexture;
+		sleek.bButton = controls.transform.Find("IconB").guiTexture;
+		sleek.cButton = controls.transform.Find("IconC").guiTexture;
 
 		GameObject device = New("Device", null);
 		Blank(New("doorNext", device, typeof(Collider)).AddComponent<bgDoorNext>());

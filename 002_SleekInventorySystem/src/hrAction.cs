@@ -2008,6 +2008,7 @@ public class hrAction : MonoBehaviour {
 			offset = new Vector3(0, 0, 2.0f);
 			width = 1.2f;
             duration = 0.9f;
+            projAngle = 0;
             hitMove = 1.2f;
 			attPower = (int)(Random.Range(sleek.damMin, sleek.damMax+1)* scale*2);
 			setAction(21);
@@ -2032,6 +2033,7 @@ public class hrAction : MonoBehaviour {
 			offset = new Vector3(0, 0, 3.0f);
 			width = 2.2f;
             duration = 0.9f;
+            projAngle = 0;
             hitMove = 1.5f;
 			attPower = (int)(Random.Range(sleek.damMin, sleek.damMax+1)* scale*2);
 			setAction(21);
@@ -2496,6 +2498,7 @@ public class hrAction : MonoBehaviour {
 			offset = new Vector3(0, 0, 1.5f);
 			width = 4.8f;
             duration = 1.2f;
+            projAngle = 0;
             hitMove = 2.1f;
 			attPower = (int)(Random.Range(sleek.damMin, sleek.damMax+1)* scale*8);
 			

@@ -133,15 +133,21 @@ namespace UnityEngine
 			return Raycast(ray.origin, ray.direction, out hit, distance);
 		}
 
-		// The nearest collider that the ray meets within distance (triggers too, as Unity 4 does by default).
+		// The nearest collider that the ray meets within distance (triggers too, as Unity 4 does by default; the
+		// default layer mask leaves out layer 2, "Ignore Raycast").
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
 		{
-			return Cast(new Ray(origin, direction), distance, null, out hit);
+			return Cast(new Ray(origin, direction), distance, IgnoreRaycast, out hit);
 		}
 
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit)
 		{
-			return Cast(new Ray(start, end - start), Vector3.Distance(start, end), null, out hit);
+			return Cast(new Ray(start, end - start), Vector3.Distance(start, end), IgnoreRaycast, out hit);
+		}
+
+		static bool IgnoreRaycast(Collider c)
+		{
+			return c.gameObject.layer == 2;
 		}
 
 		static bool Cast(Ray ray, float distance, Func<Collider, bool> skip, out RaycastHit hit)
