@@ -126,9 +126,9 @@ public static class Rig
 		foreach (string d in items)
 			defs.Add(Item(d));
 		sleek.items = defs.ToArray();
-		sleek.aButton = attack[0].guiTexture;
-		sleek.bButton = attack[1].guiTexture;
-		sleek.cButton = attack[2].guiTexture;
+		sleek.aButton = controls.transform.Find("IconA").guiTexture;
+		sleek.bButton = controls.transform.Find("IconB").guiTexture;
+		sleek.cButton = controls.transform.Find("IconC").guiTexture;
 
 		// Built after the rig, so that guiDungeonSet starts after camAction and hrMouse, whose Start put the camera
 		// and the companion at their menu spots: guiDungeonSet's placement is the one that holds.
