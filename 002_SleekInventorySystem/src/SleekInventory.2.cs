@@ -1339,10 +1339,10 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				{
 					if (item[selectBagItemString].damMax2 == item[selectBagItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i5 + " +" + item[selectBagItemString].damMin2);
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
 						k10 = k10 + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i5 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
 						k10 = k10 + 18;
 					}
 				}

@@ -168,6 +168,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
                     }
                     else
                     {
+                        wipi += item[selectNpcItemString].price;    // already owned: BuyAndEnoughWipi took the price, give it back
                         selectNpcItemConfirm = npcItemConfirm.buyHaveSkil;
                     }
                 }

@@ -608,8 +608,66 @@ public AudioClip bossSky;
 	}
 	void Start(){
 		grid = Screen.width * 0.000977f;
+		npcArea = new Rect(0, 42*grid, 332*grid, 332*grid);		// shop grid (5x5 of 64), the bag is the same area moved 692 right
+		statsArea = new Rect(400*grid, Screen.height - 170*grid, 424*grid, 170*grid);
+		npcItemArea = new Rect(0, Screen.height - 220*grid, 332*grid, 214*grid);
+		npcItemBtIconArea = new Rect(20*grid, Screen.height - 210*grid, 84*grid, 84*grid);
+		npcItemBtIconTitleArea = new Rect(114*grid, Screen.height - 210*grid, 212*grid, 30*grid);
+		npcItemBtArea = new Rect(236*grid, Screen.height - 50*grid, 90*grid, 40*grid);
+		npcItemConfirmArea = new Rect(332*grid, 100*grid, 360*grid, 270*grid);
+		npcItemConfirmYesArea = new Rect(422*grid, 320*grid, 80*grid, 40*grid);
+		npcItemConfirmNoArea = new Rect(522*grid, 320*grid, 80*grid, 40*grid);
+		pageIndentLeft = pageIndentRight = pageIndentTop = pageIndentBottom = tabButtonIndent = 6*grid;
+		tabButtonHeight = 36*grid;
+		tabButtonMaxWidth = 80*grid;
+		screenFinger = screenTalker = GameObject.Find("Player/Mouse/RABBIT_/RABBIT_ Pelvis").transform;
+		testInventory = this;
+		dragTarget1 = new ColliderDragTarget(hero.collider, new DraggableDroppedOnCustomTarget(ItemDroppOnHero));
+		AddCustomDragTarget(dragTarget1);
 		startSet();
+		equipSum();
 		CreatePages(this);
+	}
+	void Update(){
+		for(int i = 0; i < Pages.Count; i++) Pages[i].IsActiveTabPage = i == ActivePage;
+		if(Input.GetKey("escape")){quit = true; Time.timeScale = 0;}		// back button: quit dialog
+		if(!guiBtAction.gameStop || selectBagItemConfirm != bagItemConfirm.none) return;
+		if(Input.touchCount == 0){
+			if(CurrentlyDraggedItem != null) CurrentlyDraggedItem.OldDragTarget.OnDragAborted(CurrentlyDraggedItem);
+			CurrentlyDraggedItem = null;
+			return;
+		}
+		Touch touch = Input.GetTouch(0);
+		Vector2 pos = new Vector2(touch.position.x, Screen.height - touch.position.y);
+		IInventoryDragTarget target = Pages[ActivePage].GetDragTargetBelowCursor(pos);
+		foreach(CustomDragTarget t in CustomDragTargets) if(target == null && t.IsInside(pos)) target = t;
+		if(touch.phase == TouchPhase.Began){		// a touched bag item is selected and dragged
+			int id = Pages[ActivePage].GetDraggableItemSlotID(pos);
+			CurrentlyDraggedItem = Pages[ActivePage].GetDraggableItemBelowCursor(pos);
+			if(CurrentlyDraggedItem == null) return;
+			touchSlotX = id / 10;
+			touchSlotY = id % 10;
+			selectBagItemString = (CurrentlyDraggedItem as ImageItem).Icon.name;
+			selectBagItem = bagItem.click;
+			CurrentlyDraggedItem.OldDragTarget.OnDragStarted(CurrentlyDraggedItem);
+			CurrentlyBelowDragTarget = target;
+		}else if(CurrentlyDraggedItem != null){
+			if(target != CurrentlyBelowDragTarget){
+				if(CurrentlyBelowDragTarget != null) CurrentlyBelowDragTarget.OnDraggableLeft(CurrentlyDraggedItem);
+				if(target != null) target.OnDraggableEntered(CurrentlyDraggedItem);
+				CurrentlyBelowDragTarget = target;
+			}
+			if(touch.phase == TouchPhase.Ended){		// dropped on a free target, else back to its slot
+				if(target != null && target.GetItem() == null && target.OnDraggableDropped(CurrentlyDraggedItem)){
+					CurrentlyDraggedItem.OldDragTarget.OnItemRemoved(CurrentlyDraggedItem);
+					CurrentlyDraggedItem.OldDragTarget = target;
+				}else{
+					if(target != null) target.OnDraggableLeft(CurrentlyDraggedItem);
+					CurrentlyDraggedItem.OldDragTarget.OnDragAborted(CurrentlyDraggedItem);
+				}
+				CurrentlyDraggedItem = null;
+			}
+		}
 	}
 	public void startSet(){
 		SetLang();
