@@ -14,7 +14,8 @@ public class HeroTests : World
 		guiBtAction.gameStop = false;
 		camStats.statsBool = false;
 		Rig.NewSave();
-		PlayerPrefs.SetInt("hpField", 100);
+		PlayerPrefs.SetInt("str", 5);	// attacks of 10 (strength x 2, accuracy x 1.5)
+		PlayerPrefs.SetInt("acc", 7);
 	}
 
 	static hrAction Hero { get { return Rig.Get<hrAction>("Player/Hero"); } }
@@ -30,16 +31,14 @@ public class HeroTests : World
 		for (int i = 0; i < skills.Length; i++)
 			PlayerPrefs.SetString("skill" + (i + 1) + "string", skills[i]);
 		Rig.Load("Dungeon of Witch 4th", Scene, weapons == null ? new string[0] : weapons.Split(' '));
+		Sleek.hp = Sleek.hpInField = 100;
 	}
 
-	// The level's own parts: StartAsset joins the camera and the hero, the inventory's inspector stats, the
+	// The level's own parts: StartAsset joins the camera and the hero, the
 	// buttons' places on the screen.
 	static void Scene(string level)
 	{
 		new GameObject("StartAsset").AddComponent<StartAsset>();
-		SleekInventory s = GameObject.Find("Player/Inventory").GetComponent<SleekInventory>();
-		s.attSpeed = s.movSpeed = 100;
-		s.damMin = s.damMax = s.damMin2 = s.damMax2 = 10;
 		string[] bt = { "BtA", "BtB", "BtC", "BtAction", "BtCompass" };
 		float[] x = { 0.9f, 0.8f, 0.7f, 0.9f, 0.95f }, y = { 0.15f, 0.15f, 0.15f, 0.45f, 0.9f };
 		for (int i = 0; i < bt.Length; i++)
@@ -262,6 +261,7 @@ public class HeroTests : World
 		Assert.Equal(1, s.criticalField);
 
 		int hp = s.hpInField;
+		s.defense2 = 0;
 		foreach (int a in new[] { 101, 101, 0, 62 })
 		{
 			s.avoid = a;

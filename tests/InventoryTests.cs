@@ -41,6 +41,7 @@ public class InventoryTests : World
 			Host.Asset("cloth/" + n, dress);
 			Host.Asset("weapon/" + n, dress);
 		}
+		PlayerPrefs.SetInt("story", 6);	// past Karon Village's story gate: no companion talk
 		Rig.Load("Karon Village", extra, items);
 		sleek = Rig.Get<SleekInventory>("Player/Inventory");
 		foreach (InventoryItem item in sleek.items)

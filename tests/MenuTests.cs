@@ -47,6 +47,8 @@ public class MenuTests : World
 		hero.transform.parent = player.transform;
 		inv.hero = hero;
 		inv.textureBody = Rig.New("body", hero, typeof(SkinnedMeshRenderer));
+		Rig.New("Mouse/RABBIT_/RABBIT_ Pelvis", player);
+		inv.items = System.Array.ConvertAll(Rig.Empties, Rig.Item);
 
 		GameObject menu = new GameObject("Menu");
 		music = menu.AddComponent<AudioSource>();
