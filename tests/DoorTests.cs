@@ -1,0 +1,233 @@
+// Doors, levers, chests, pickups, spots and village people (issue #9), on the player rig: the hero walks into
+// each object's trigger and the player answers its dialog with GUI clicks.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DoorTests : World
+{
+	static Transform Hero { get { return GameObject.Find("Player/Hero").transform; } }
+	static SleekInventory Sleek { get { return Rig.Get<SleekInventory>("Player/Inventory"); } }
+
+	// The hero steps onto (or off) an object, one frame.
+	static void Walk(Vector3 to)
+	{
+		Hero.position = to;
+		Host.Step();
+	}
+
+	static bool Boxed(string part)
+	{
+		return Host.Drawn.Any(d => d.kind == "Box" && d.text.Contains(part));
+	}
+
+	// A first run's save at this story progress, then the level.
+	static void Start(string level, int story, System.Action<string> extra = null, params string[] items)
+	{
+		Host.Reset();
+		Rig.NewSave();
+		PlayerPrefs.SetInt("story", story);
+		Rig.Load(level, extra, items);
+		Host.Step();
+	}
+
+	static void Door(string level)
+	{
+		bgDoorNext door = Rig.Get<bgDoorNext>("Device/doorNext");
+		door.collider.isTrigger = true;
+		door.nextDungeon = "Karon Village";
+	}
+
+	[Fact]
+	public void NextDoorWaitsForTheGatekeeperThenLoadsAfterTheReview()
+	{
+		Start("Wood of Witch", 5, Door);
+		Walk(Vector3.zero);
+		Assert.True(Boxed("--Karon Village--\n\n..only if you..\n\nDefeat the Gatekeeper~!"));
+		Assert.False(Host.Shown("Yes"));
+		Walk(new Vector3(5, 0, 5));
+
+		// Back from the gatekeeper's level: the door is open.
+		PlayerPrefs.SetString("preDungeon", "Dungeon of Witch 1st");
+		Rig.Load("Wood of Witch", Door);
+		Host.Step();
+		Walk(Vector3.zero);
+		Assert.True(Boxed("Do you want to go to the\n\n--Karon Village--"));
+		Host.Click("No");
+		Host.Step();
+		Assert.False(Host.Shown("Yes"));
+		Walk(new Vector3(5, 0, 5));
+		Walk(Vector3.zero);
+		Host.Click("Yes");
+		Host.Run(2.1f);
+		Assert.Equal("Wood of Witch", PlayerPrefs.GetString("preDungeon"));
+		Assert.Equal("Wood of Witch", Application.loadedLevelName);
+		Assert.True(Boxed("Give us REVIEW?\n--500wipi--"));
+		int wipi = Sleek.wipi;
+		Host.Click("Yes");
+		Assert.Equal(wipi + 500, Sleek.wipi);
+		Assert.Single(Host.OpenedUrls);
+		Assert.StartsWith("market://details?id=", Host.OpenedUrls[0]);
+		Host.Run(0.6f);
+		Assert.Equal("Karon Village", Application.loadedLevelName);
+	}
+
+	// Steps until the level is loaded (its objects not yet started), at most 3 s; the time it took.
+	static float Until(string level)
+	{
+		for (int i = 1; i <= 150; i++)
+		{
+			Host.Step();
+			if (Application.loadedLevelName == level)
+				return i * Host.FrameTime;
+		}
+		throw new Xunit.Sdk.XunitException(level + " not loaded");
+	}
+
+	static T Place<T>(string path, Vector3 at) where T : MonoBehaviour
+	{
+		GameObject go = Rig.New(path, null, typeof(Collider), typeof(AudioSource));
+		go.collider.isTrigger = true;
+		go.transform.position = at;
+		return Rig.Blank(go.AddComponent<T>());
+	}
+
+	[Fact]
+	public void PortalOpensByCountAndLoadsItsLevel()
+	{
+		// count: the village's own number from its first visit on, again from 10 + it, always at 20, never above.
+		foreach (int count in new[] { 0, 10, 21, 1, 11, 20 })
+		{
+			Host.Reset();
+			Rig.NewSave();
+			PlayerPrefs.SetInt("story", 6);
+			PlayerPrefs.SetInt("count", count);
+			Rig.Load("Karon Village", l => Place<bgDoorNext2>("Device/portal", new Vector3(3, 0, 3)).nextDungeon = "Karon Palace 1st");
+			Host.Step();
+			Walk(new Vector3(3, 0, 3));
+			bool open = count == 1 || count == 11 || count == 20;
+			Assert.Equal(!open, Boxed("You can`t Goto the\n\n--Karon Palace 1st-- YET."));
+			Assert.Equal(open, Boxed("Do you want to go to the\n\n--Karon Palace 1st--"));
+		}
+		Host.Click("Yes");
+		Assert.InRange(Until("Karon Palace 1st"), 1.9f, 2.1f);
+		Assert.Equal("Karon Village", PlayerPrefs.GetString("preDungeon"));
+	}
+
+	[Fact]
+	public void VillageWarpListsTheVillagesReachedAndLoadsOne()
+	{
+		Start("Karon Village", 17, l => Place<bgDoorNext3>("Device/warp", new Vector3(3, 0, 3)));
+		Walk(new Vector3(3, 0, 3));
+		Assert.True(Host.Shown("Cristal Village"));
+		Assert.True(Host.Shown("???"));
+		Assert.False(Host.Shown("Holy Village"));
+		Host.Click("???");
+		Assert.Equal("Karon Village", Application.loadedLevelName);
+		Host.Click("Cristal Village");
+		Until("Cristal Village");
+		Assert.Equal("Karon Village", PlayerPrefs.GetString("preDungeon"));
+	}
+
+	[Fact]
+	public void BackDoorAsksForASaveBelowTheStoryGateThenLoads()
+	{
+		Start("Dungeon of Witch 3rd", 1, l => Place<bgDoorPre>("Device/doorPre", new Vector3(3, 0, 3)).nextDungeon = "Dungeon of Witch 4th");
+		Walk(new Vector3(3, 0, 3));
+		Assert.True(Boxed("Do you enter the\n\n--Dungeon of Witch 4th--"));
+		Host.Click("itemInformEng[24]");
+		Host.Step();
+		Assert.True(Boxed("You can Goto the\n--Dungeon of Witch 4th--\n\n..only if you..\n\nSave in this Dungeon~!"));
+		Assert.False(Host.Shown("No"));
+
+		PlayerPrefs.SetInt("story", 2);
+		Walk(Vector3.zero);
+		Walk(new Vector3(3, 0, 3));
+		Host.Click("itemInformEng[24]");
+		Until("Dungeon of Witch 4th");
+
+		// From the Wood, in the second rounds, the door leads to the witch's dungeon.
+		Start("Wood of Witch", 5, l => Place<bgDoorPre>("Device/doorPre", new Vector3(3, 0, 3)).nextDungeon = "Dungeon of Witch 1st");
+		PlayerPrefs.SetInt("count", 4);
+		Walk(new Vector3(3, 0, 3));
+		Host.Click("itemInformEng[24]");
+		Until("Dungeon of Witch_1st");
+		Assert.Equal("Wood of Witch", PlayerPrefs.GetString("preDungeon"));
+	}
+
+	// Lever puzzle 1: levers Collider1a/1b (lever 1a carries the top-right icon "lever"), the lever's arm
+	// LeverAction1, doors door1a/1b with their lock icons; one monster pack waiting under Device/respawnPack.
+	static void Levers(string level)
+	{
+		GameObject levers = Rig.New("Device/Lever", null);
+		for (int i = 0; i < 2; i++)
+		{
+			string m = "ab".Substring(i, 1);
+			GameObject lever = Rig.New("Collider1" + m, levers, typeof(Collider));
+			lever.collider.isTrigger = true;
+			lever.transform.position = new Vector3(4 + 4 * i, 0, 4);
+			lever.transform.rotation = Quaternion.Euler(0, 30, 0);
+			Rig.New("door1" + m + "/lock", levers, typeof(Renderer));
+			Rig.New("door1" + m, levers, typeof(Animation));
+		}
+		Rig.New("Collider1a/lever", levers, typeof(Renderer));
+		Rig.New("LeverAction1", levers, typeof(Animation));
+		Rig.New("Device/respawnPack/pack", null).SetActive(false);
+		foreach (string m in new[] { "a", "b" })
+			Rig.New("Collider1" + m, levers).AddComponent<bgLever>();
+		GameObject bt = GameObject.Find("Player/Controls/BtLever");
+		bt.transform.position = new Vector3(0.8f, 0.5f, 0);
+	}
+
+	static string Tex(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		return go.guiTexture != null ? go.guiTexture.texture.name : go.renderer.material.mainTexture.name;
+	}
+
+	static bool Playing(string path, string clip)
+	{
+		return GameObject.Find(path).animation.IsPlaying(clip);
+	}
+
+	[Fact]
+	public void LeverOpensItsDoorAndClosesThePairedOne()
+	{
+		Start("Dungeon of Witch 3rd", 2, Levers);
+		Walk(new Vector3(4, 0, 4));
+		Assert.Equal("topRightLever2", Tex("Player/Controls/BtLever/a"));
+		Host.Tap(new Vector2(0.8f * 1024, 300));
+		Assert.Equal("topRightLever0", Tex("Player/Controls/BtLever/a"));
+		Assert.Equal(120f, Hero.eulerAngles.y, 1);
+		Assert.True(Playing("Player/Hero", "pullLever"));
+		Assert.True(GameObject.Find("Device/respawnPack").transform.Find("pack").gameObject.activeInHierarchy);
+		Assert.Equal("doorUnlock", Tex("Device/Lever/door1a/lock"));
+		Assert.Equal("doorlock", Tex("Device/Lever/door1b/lock"));
+		Assert.Equal("topRightLever2", Tex("Device/Lever/Collider1a/lever"));
+		Host.Run(0.7f);
+		Assert.True(Playing("Device/Lever/door1a", "open"));
+		Assert.True(Playing("Device/Lever/door1b", "close"));
+		Assert.True(Playing("Device/Lever/LeverAction1", "open"));
+
+		// The pulled lever is spent; the other one swaps the doors back.
+		Walk(new Vector3(6, 0, 6));
+		Walk(new Vector3(4, 0, 4));
+		Assert.Equal("topRightLever0", Tex("Player/Controls/BtLever/a"));
+		Walk(new Vector3(6, 0, 6));
+		Walk(new Vector3(8, 0, 4));
+		Host.Tap(new Vector2(0.8f * 1024, 300));
+		Host.Run(0.7f);
+		Assert.Equal("topRightLever1", Tex("Device/Lever/Collider1a/lever"));
+		Assert.True(Playing("Device/Lever/door1b", "open"));
+		Assert.True(Playing("Device/Lever/door1a", "close"));
+		Assert.Equal("doorlock", Tex("Device/Lever/door1a/lock"));
+
+		// A cleared level starts with every door open and the levers still.
+		Start("Dungeon of Witch 3rd", 3, Levers);
+		Assert.True(Playing("Device/Lever/door1a", "open") && Playing("Device/Lever/door1b", "open"));
+		Assert.Equal("doorUnlock", Tex("Device/Lever/door1b/lock"));
+		Assert.Equal("topRightLever3", Tex("Device/Lever/Collider1a/lever"));
+		Walk(new Vector3(4, 0, 4));
+		Assert.Null(Rig.Get<guiBtLever>("Player/Controls/BtLever").targetLever);
+	}
+}
