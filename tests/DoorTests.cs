@@ -230,4 +230,185 @@ public class DoorTests : World
 		Walk(new Vector3(4, 0, 4));
 		Assert.Null(Rig.Get<guiBtLever>("Player/Controls/BtLever").targetLever);
 	}
+
+	static bgChest chest;
+
+	static void Chest(string level)
+	{
+		GameObject go = Rig.New("chest3", null, typeof(Animation));
+		go.transform.position = new Vector3(3, 0, 3);
+		chest = go.AddComponent<bgChest>();
+	}
+
+	static int Bag()
+	{
+		return Sleek.Pages[0].GetAllItems().Count;
+	}
+
+	[Fact]
+	public void ChestOpensNearbyAndGivesCoinsHeartsAndItems()
+	{
+		Start("Dungeon of Witch 3rd", 2, Chest, "bunnyHat:hat");
+		Assert.False(Host.Drawn.Any(d => d.style == "chest"));
+		Walk(new Vector3(3, 0, 3.9f));
+		Assert.True(Host.Drawn.Any(d => d.style == "chest"));
+		Assert.Equal(4, Host.Drawn.Count(d => d.kind == "Button" && (d.text == "wipi3" || d.text == "heart3")));
+		Assert.True(chest.animation.IsPlaying("open"));
+		Walk(new Vector3(3, 0, 4.2f));
+		Assert.False(Host.Drawn.Any(d => d.style == "chest"));
+		Assert.True(chest.animation.IsPlaying("close"));
+
+		chest.chest = new[] { "wipi3", "heart7", "bunnyHat", "heart0" };
+		Walk(new Vector3(3, 0, 3));
+		int wipi = Sleek.wipi, bag = Bag();
+		Host.Click("wipi3");
+		Assert.InRange(Sleek.wipi - wipi, 7, 8);
+		Sleek.hpInField = Sleek.hp - 2;
+		Host.Click("heart7");
+		Assert.Equal(Sleek.hp, Sleek.hpInField);
+		Host.Click("heart0");
+		Host.Click("bunnyHat");
+		Assert.Equal(new[] { "emptyItem", "emptyItem", "emptyItem", "heart0" }, chest.chest);
+		Assert.Equal(bag + 1, Bag());
+
+		// A full bag leaves the item in the chest.
+		Host.Reset();
+		Rig.NewSave();
+		for (int i = 0; i < 25; i++)
+			PlayerPrefs.SetString("page" + i, "wizadCloth");
+		PlayerPrefs.SetInt("story", 2);
+		Rig.Load("Dungeon of Witch 3rd", Chest, "bunnyHat:hat");
+		Host.Step();
+		chest.chest = new[] { "bunnyHat", "emptyItem", "emptyItem", "emptyItem" };
+		Walk(new Vector3(3, 0, 3));
+		Host.Click("bunnyHat");
+		Assert.Equal("bunnyHat", chest.chest[0]);
+		Assert.Equal(25, Bag());
+	}
+
+	static GameObject Pickup(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<Rigidbody>();
+		go.AddComponent<bgFielditem>();
+		return go;
+	}
+
+	static bgBreak crate;
+
+	// A crate whose fragments prefab has two pieces; the heart it drops.
+	static void Crate(string level)
+	{
+		GameObject pieces = new GameObject("pieces");
+		pieces.AddComponent<bgBreakRespawn>();
+		Rig.New("piece1", pieces);
+		Rig.New("piece2", pieces);
+		Host.Asset("fielditem/heart2", Pickup("heart2"));
+		GameObject go = Rig.New("crate2", null, typeof(Collider));
+		go.transform.position = new Vector3(3, 0, 3);
+		go.transform.localScale = new Vector3(2, 2, 2);
+		crate = go.AddComponent<bgBreak>();
+		crate.fragments = Host.Asset(null, pieces).transform;
+	}
+
+	[Fact]
+	public void BrokenCrateShattersAndDropsAHeartTakenNearby()
+	{
+		Start("Dungeon of Witch 3rd", 2, Crate);
+		crate.hit();
+		Assert.Null(GameObject.Find("crate2"));
+		Transform pieces = GameObject.Find("pieces(Clone)").transform, heart = GameObject.Find("heart2").transform;
+		Assert.Equal(new Vector3(3, 0, 3), pieces.position);
+		Assert.Equal(new Vector3(2, 2, 2), pieces.localScale);
+		Assert.Equal(0.03f, heart.position.y, 3);
+		Host.Step(5);
+		Assert.True(heart.position.y > 0.5f);
+		Assert.True(pieces.Find("piece1").rigidbody != null && pieces.Find("piece2").collider != null);
+
+		Sleek.hpInField = Sleek.hp - 5;
+		Walk(new Vector3(3.6f, 0, 3));
+		Assert.NotNull(GameObject.Find("heart2"));
+		Walk(new Vector3(3.4f, 0, 3));
+		Assert.Equal(Sleek.hp - 2, Sleek.hpInField);
+		Assert.Null(GameObject.Find("heart2"));
+
+		// The pieces fall, lose their bodies at 2.5 s, sink, and are gone at 8 s.
+		Host.Run(2.5f);
+		Transform piece = pieces.Find("piece1");
+		Assert.True(piece.position.y < 0 && piece.rigidbody == null && piece.collider == null);
+		float y = piece.position.y;
+		Host.Run(1);
+		Assert.InRange(piece.position.y, y - 0.52f, y - 0.48f);
+		Host.Run(4.5f);
+		Assert.Null(GameObject.Find("pieces(Clone)"));
+	}
+
+	[Fact]
+	public void PickupsGiveCoinsByDifficultyAndItemsAndVanishAfter20Seconds()
+	{
+		Start("Dungeon of Witch 3rd", 2, null, "bunnyHat:hat");
+		PlayerPrefs.SetInt("difficult", 2);
+		Pickup("wipi0").transform.position = new Vector3(3, 0, 3);
+		Pickup("bunnyHat").transform.position = new Vector3(6, 0, 3);
+		Pickup("heart0").transform.position = new Vector3(9, 0, 3);
+		Host.Step();
+		int wipi = Sleek.wipi, bag = Bag();
+		Walk(new Vector3(3, 0, 3));
+		Assert.Contains(Sleek.wipi - wipi, new[] { 5, 7, 10, 12 });
+		Walk(new Vector3(6, 0, 3));
+		Assert.Equal(bag + 1, Bag());
+		Assert.Null(GameObject.Find("wipi0"));
+		Assert.Null(GameObject.Find("bunnyHat"));
+		Host.Run(19.8f);
+		Assert.NotNull(GameObject.Find("heart0"));
+		Host.Run(0.2f);
+		Assert.Null(GameObject.Find("heart0"));
+	}
+
+	static void Spots(string level)
+	{
+		GameObject ring = Rig.New("Ring3", Place<bgSpotHp>("spotHp", new Vector3(3, 0, 3)).gameObject, typeof(ParticleEmitter), typeof(ParticleAnimator));
+		bgSpotMv a = Place<bgSpotMv>("padA", new Vector3(10, 0, 10)), b = Place<bgSpotMv>("padB", new Vector3(20, 0, 10));
+		a.movePosition = b.transform;
+		b.movePosition = a.transform;
+	}
+
+	[Fact]
+	public void HealingSpotFillsHpAndGoesAway()
+	{
+		Start("Dungeon of Witch 3rd", 2, Spots);
+		ParticleEmitter ring = GameObject.Find("spotHp/Ring3").GetComponent<ParticleEmitter>();
+		Assert.False(ring.emit);
+		Sleek.hpInField = 1;
+		Walk(new Vector3(3.3f, 0, 3));
+		Assert.True(Boxed("Recover all your HP.\n\nRecover now?"));
+		Assert.True(ring.emit);
+		Host.Click("No");
+		Host.Step();
+		Assert.False(Host.Shown("Yes"));
+		Assert.False(ring.emit);
+		Assert.Equal(1, Sleek.hpInField);
+
+		Walk(Vector3.zero);
+		Walk(new Vector3(3.3f, 0, 3));
+		Host.Click("Yes");
+		Assert.Equal(Sleek.hp, Sleek.hpInField);
+		Host.Run(0.4f);
+		Assert.Null(GameObject.Find("spotHp"));
+	}
+
+	[Fact]
+	public void TeleportPadMovesTheHeroToItsPairWithoutBouncingBack()
+	{
+		Start("Dungeon of Witch 3rd", 2, Spots);
+		Walk(new Vector3(10, 0, 10));
+		Host.Run(0.45f);
+		Assert.Equal(new Vector3(20, 0, 10), Hero.position);
+		Host.Run(1);
+		Assert.Equal(new Vector3(20, 0, 10), Hero.position);
+		Walk(new Vector3(15, 0, 10));
+		Walk(new Vector3(20, 0, 10));
+		Host.Run(0.45f);
+		Assert.Equal(new Vector3(10, 0, 10), Hero.position);
+	}
 }
