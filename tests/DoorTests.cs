@@ -4,8 +4,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class DoorTests : World
+public class DoorTests : World, System.IDisposable
 {
+	// The pause is the game's static flag: a test that opens a shop leaves it to the next.
+	public void Dispose()
+	{
+		guiBtAction.gameStop = false;
+	}
+
 	static Transform Hero { get { return GameObject.Find("Player/Hero").transform; } }
 	static SleekInventory Sleek { get { return Rig.Get<SleekInventory>("Player/Inventory"); } }
 
@@ -63,6 +69,7 @@ public class DoorTests : World
 		Assert.Equal("Wood of Witch", PlayerPrefs.GetString("preDungeon"));
 		Assert.Equal("Wood of Witch", Application.loadedLevelName);
 		Assert.True(Boxed("Give us REVIEW?\n--500wipi--"));
+		Assert.Equal(1f, Host.Drawn.Single(d => d.text == "fadeOutTexture").color.a);
 		int wipi = Sleek.wipi;
 		Host.Click("Yes");
 		Assert.Equal(wipi + 500, Sleek.wipi);
@@ -70,6 +77,12 @@ public class DoorTests : World
 		Assert.StartsWith("market://details?id=", Host.OpenedUrls[0]);
 		Host.Run(0.6f);
 		Assert.Equal("Karon Village", Application.loadedLevelName);
+
+		// Past the village's story step the door loads it straight away.
+		Start("Wood of Witch", 6, l => { PlayerPrefs.SetString("preDungeon", "Dungeon of Witch 1st"); Door(l); });
+		Walk(Vector3.zero);
+		Host.Click("Yes");
+		Assert.InRange(Until("Karon Village"), 1.9f, 2.1f);
 	}
 
 	// Steps until the level is loaded (its objects not yet started), at most 3 s; the time it took.
@@ -272,13 +285,12 @@ public class DoorTests : World
 		Assert.Equal(bag + 1, Bag());
 
 		// A full bag leaves the item in the chest.
-		Host.Reset();
-		Rig.NewSave();
-		for (int i = 0; i < 25; i++)
-			PlayerPrefs.SetString("page" + i, "wizadCloth");
-		PlayerPrefs.SetInt("story", 2);
-		Rig.Load("Dungeon of Witch 3rd", Chest, "bunnyHat:hat");
-		Host.Step();
+		Start("Dungeon of Witch 3rd", 2, l =>
+		{
+			for (int i = 0; i < 25; i++)
+				PlayerPrefs.SetString("page" + i, "wizadCloth");
+			Chest(l);
+		}, "bunnyHat:hat");
 		chest.chest = new[] { "bunnyHat", "emptyItem", "emptyItem", "emptyItem" };
 		Walk(new Vector3(3, 0, 3));
 		Host.Click("bunnyHat");
@@ -410,5 +422,92 @@ public class DoorTests : World
 		Walk(new Vector3(20, 0, 10));
 		Host.Run(0.45f);
 		Assert.Equal(new Vector3(10, 0, 10), Hero.position);
+	}
+
+	static enNpc Npc(string name)
+	{
+		enNpc npc = Place<enNpc>(name, new Vector3(3, 0, 3));
+		npc.collider.size = new Vector3(4, 2, 4);
+		npc.talkEng1 = name + " hello";
+		npc.talkEng2 = name + " again";
+		return npc;
+	}
+
+	// The speaker stands 6 units before the camera (the rig's camera does not follow the hero); the hero nears.
+	static void Near(string name)
+	{
+		Transform cam = Camera.main.transform, npc = GameObject.Find(name).transform;
+		npc.position = new Vector3(cam.position.x + cam.forward.x * 6, 0, cam.position.z + cam.forward.z * 6);
+		Walk(npc.position + new Vector3(0.5f, 0, 0.5f));
+	}
+
+	[Fact]
+	public void VillagerTalksAgainFromTheSecondVisit()
+	{
+		// count: Karon Village's second visit is from 1 on, again from 11; at 20 a goblin line.
+		foreach (int count in new[] { 0, 1, 10, 11, 20 })
+		{
+			Start("Karon Village", 6, l => { PlayerPrefs.SetInt("count", count); Npc("villager"); });
+			Assert.False(Host.Drawn.Any(d => d.style == "talk"));
+			Near("villager");
+			string said = Host.Drawn.Single(d => d.style == "talk").text;
+			if (count == 20)
+				Assert.Matches(@"^goblEng\[6[5-9]\]$", said);
+			else
+				Assert.Equal(count == 1 || count == 11 ? "villager again" : "villager hello", said);
+			Walk(new Vector3(-10, 0, -10));
+			Assert.False(Host.Drawn.Any(d => d.style == "talk"));
+		}
+	}
+
+	[Fact]
+	public void MerchantOpensItsShop()
+	{
+		Start("Cristal Village", 17, l => Npc("merArmorer"));
+		Near("merArmorer");
+		Assert.True(Host.Shown("finger"));
+		Host.Click("merArmorer hello");
+		Assert.Equal(SleekInventory.npc.CristalClo, Sleek.selectNpc);
+		Assert.True(guiBtAction.gameStop);
+		Host.Step();
+		Assert.False(Host.Shown("merArmorer hello"));
+	}
+
+	[Fact]
+	public void PoiResetsSkillPointsFor5000Wipi()
+	{
+		Start("Karon Village", 6, l => Npc("merPoi"));
+		Sleek.wipi = 4999;
+		Sleek.skillPoint = 1;
+		Sleek.strength = 2;
+		Sleek.vitality = 1;
+		Near("merPoi");
+		Host.Click("merPoi hello");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Boxed("Do you restore All Skill Point?\n\n--Cost : 5000--"));
+		Assert.True(Boxed("Skill Point: 1 -> 4"));
+		Host.Click("YES");
+		Host.Step();
+		Assert.True(Boxed("You don`t have ENOUGH wipi!"));
+		Host.Click("OK");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(4999, Sleek.wipi);
+
+		Sleek.wipi = 6000;
+		Host.Click("merPoi hello");
+		Host.Click("YES");
+		Assert.Equal(1000, Sleek.wipi);
+		Assert.Equal(4, Sleek.skillPoint);
+		Assert.Equal(0, Sleek.strength + Sleek.vitality);
+		Assert.Equal(1, Time.timeScale);
+		Host.Step();
+		Assert.False(Host.Shown("YES"));
+
+		Sleek.wipi = 5000;
+		Host.Click("merPoi hello");
+		Host.Click("YES");
+		Host.Step();
+		Assert.True(Boxed("You don`t have the Skill Point!"));
+		Assert.Equal(5000, Sleek.wipi);
 	}
 }
