@@ -4,14 +4,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class DoorTests : World, System.IDisposable
+public class DoorTests : World
 {
-	// The pause is the game's static flag: a test that opens a shop leaves it to the next.
-	public void Dispose()
-	{
-		guiBtAction.gameStop = false;
-	}
-
 	static Transform Hero { get { return GameObject.Find("Player/Hero").transform; } }
 	static SleekInventory Sleek { get { return Rig.Get<SleekInventory>("Player/Inventory"); } }
 

@@ -11,8 +11,6 @@ public class HeroTests : World
 
 	public HeroTests()
 	{
-		guiBtAction.gameStop = false;
-		camStats.statsBool = false;
 		Rig.NewSave();
 		PlayerPrefs.SetInt("str", 5);	// attacks of 10 (strength x 2, accuracy x 1.5)
 		PlayerPrefs.SetInt("acc", 7);
@@ -232,11 +230,13 @@ public class HeroTests : World
 
 		Press("BtC");
 		Host.Run(1);
-		Assert.Equal(5, Sleek.c1Time);
+		Assert.InRange(Sleek.c1Time, 4f, 5f);
 		Assert.Contains("lvUpSound", Host.Played(Sleek.audio));
 		ParticleSystem crit = Hero.transform.Find("critical").GetComponent<ParticleSystem>();
 		Assert.True(crit.enableEmission);
 		Assert.Equal(0.05f, crit.startSize);
+		Host.Run(5);
+		Assert.True(Sleek.c1Time == 0 && !crit.enableEmission);
 	}
 
 	[Fact]

@@ -12,8 +12,6 @@ public class InventoryTests : World
 
 	public InventoryTests()
 	{
-		guiBtAction.gameStop = camStats.statsBool = false;
-		SleekInventory.mouseTalk = 0;
 		Rig.NewSave();
 		PlayerPrefs.SetString("page0", "empty");
 	}
@@ -44,8 +42,6 @@ public class InventoryTests : World
 		PlayerPrefs.SetInt("story", 6);	// past Karon Village's story gate: no companion talk
 		Rig.Load("Karon Village", extra, items);
 		sleek = Rig.Get<SleekInventory>("Player/Inventory");
-		foreach (InventoryItem item in sleek.items)
-			item.addition1 = item.addition2 = string.Empty;		// as the inspector gives them
 	}
 
 	// The action button pauses the game and opens the bag.

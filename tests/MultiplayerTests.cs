@@ -17,7 +17,6 @@ public class MultiplayerTests : World
 
 	public MultiplayerTests()
 	{
-		NetworkHelper.TotalNPC = 0;
 		Host.OnLevelLoad = name => { loaded.Add(name); if (name == "MultiMap") BuildMap(); };
 	}
 

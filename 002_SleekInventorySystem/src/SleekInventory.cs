@@ -629,6 +629,11 @@ public AudioClip bossSky;
 		CreatePages(this);
 	}
 	void Update(){
+		// the buffs run out
+		s1Time = Mathf.Max(0, s1Time - Time.deltaTime); s2Time = Mathf.Max(0, s2Time - Time.deltaTime); s3Time = Mathf.Max(0, s3Time - Time.deltaTime); s4Time = Mathf.Max(0, s4Time - Time.deltaTime);
+		a1Time = Mathf.Max(0, a1Time - Time.deltaTime); a2Time = Mathf.Max(0, a2Time - Time.deltaTime); a3Time = Mathf.Max(0, a3Time - Time.deltaTime); a4Time = Mathf.Max(0, a4Time - Time.deltaTime);
+		c1Time = Mathf.Max(0, c1Time - Time.deltaTime); c2Time = Mathf.Max(0, c2Time - Time.deltaTime); c3Time = Mathf.Max(0, c3Time - Time.deltaTime); c4Time = Mathf.Max(0, c4Time - Time.deltaTime);
+		h1Time = Mathf.Max(0, h1Time - Time.deltaTime); h2Time = Mathf.Max(0, h2Time - Time.deltaTime); h3Time = Mathf.Max(0, h3Time - Time.deltaTime); h4Time = Mathf.Max(0, h4Time - Time.deltaTime);
 		for(int i = 0; i < Pages.Count; i++) Pages[i].IsActiveTabPage = i == ActivePage;
 		if(Input.GetKey("escape")){quit = true; Time.timeScale = 0;}		// back button: quit dialog
 		if(!guiBtAction.gameStop || selectBagItemConfirm != bagItemConfirm.none) return;

@@ -548,28 +548,43 @@ namespace UnityEngine
 		// string, array or list, or a new instance of a serializable class.
 		static void Deserialized(Component c)
 		{
-			if (!(c is MonoBehaviour))
-				return;
-			for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+			if (c is MonoBehaviour)
+				Deserialized(c, typeof(MonoBehaviour));
+		}
+
+		// The serialized fields of a script (up to its engine base) or of a serializable class's instance.
+		static void Deserialized(object o, Type stop)
+		{
+			for (Type t = o.GetType(); t != stop; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type ft = f.FieldType;
 					if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || typeof(Object).IsAssignableFrom(ft))
 						continue;
-					if (f.GetValue(c) is Array && Serialized(ft.GetElementType()))
-						foreach (int i in Enumerable.Range(0, ((Array)f.GetValue(c)).Length).Where(i => ((Array)f.GetValue(c)).GetValue(i) == null))
-							((Array)f.GetValue(c)).SetValue(Activator.CreateInstance(ft.GetElementType()), i);
-					if (f.GetValue(c) != null)
-						continue;
-					if (ft == typeof(string))
-						f.SetValue(c, string.Empty);
-					else if (ft.IsArray && ft.GetArrayRank() == 1)
-						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
-					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
-						f.SetValue(c, Activator.CreateInstance(ft));
-					else if (Serialized(ft))
-						f.SetValue(c, Activator.CreateInstance(ft));
+					if (f.GetValue(o) == null)
+					{
+						if (ft == typeof(string))
+							f.SetValue(o, string.Empty);
+						else if (ft.IsArray && ft.GetArrayRank() == 1)
+							f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
+						else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+							f.SetValue(o, Activator.CreateInstance(ft));
+						else if (Serialized(ft))
+							f.SetValue(o, Activator.CreateInstance(ft));
+					}
+					Array a = f.GetValue(o) as Array;
+					if (a != null && Serialized(ft.GetElementType()))
+						for (int i = 0; i < a.Length; i++)
+							Deserialized(a.GetValue(i) ?? SetNew(a, i), typeof(object));
+					else if (f.GetValue(o) != null && Serialized(ft))
+						Deserialized(f.GetValue(o), typeof(object));
 				}
+		}
+
+		static object SetNew(Array a, int i)
+		{
+			a.SetValue(Activator.CreateInstance(a.GetType().GetElementType()), i);
+			return a.GetValue(i);
 		}
 
 		static bool Serialized(Type t)

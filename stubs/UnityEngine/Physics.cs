@@ -31,6 +31,8 @@ namespace UnityEngine
 		public bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit();
+			if (!Active)
+				return false;
 			Vector3 s = Vector3.Scale(transform.lossyScale, size) * 0.5f;
 			Quaternion inv = Quaternion.Inverse(transform.rotation);
 			Vector3 o = inv * (ray.origin - transform.TransformPoint(center)), d = inv * ray.direction;
