@@ -4,9 +4,8 @@ using UnityEngine;
 public class HealSpell : MonoBehaviour
 {
     public float level;
-    public float Radius = 5;
     public void Start(){
-        foreach(Collider hit in Physics.OverlapSphere(transform.position, Radius))
+        foreach(Collider hit in Physics.OverlapSphere(transform.position, 5))
             if(hit.gameObject.CompareTag("Player") || hit.gameObject.CompareTag("mobile"))
                 hit.gameObject.SendMessage("GetHeal", level);
         Destroy(gameObject, 2);

@@ -4,9 +4,8 @@ using UnityEngine;
 public class LightningStorm : MonoBehaviour
 {
     public float level;
-    public float Radius = 5;
     public void Start(){
-        foreach(Collider hit in Physics.OverlapSphere(transform.position, Radius))
+        foreach(Collider hit in Physics.OverlapSphere(transform.position, 5))
             if(hit.gameObject.CompareTag("mobile"))
                 hit.gameObject.SendMessage("GetHit", level);
         Destroy(gameObject, 2);
