@@ -603,6 +603,8 @@ public class enAttackProjectile : MonoBehaviour {
 
 					_enAiScript=col.gameObject.GetComponent<enAi>();
 					if(_enAiScript){
+						if(damage>PlayerPrefs.GetInt("damagemax")){PlayerPrefs.SetInt("damagemax",damage);}//the Record's best hit
+						_sleek.damagemax=PlayerPrefs.GetInt("damagemax");
 						_enAiScript.hit(damage,enPosition,projBool,addType, slipLeng);//to enemy's AI script
 						if(penet==false){
 							kill();

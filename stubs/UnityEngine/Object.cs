@@ -8,8 +8,21 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name = string.Empty;
+		string objectName = string.Empty;
 		internal bool destroyed;
+
+		// A component's name is its game object's.
+		public string name
+		{
+			get { return this is Component && ((Component)this).go != null ? ((Component)this).go.name : objectName; }
+			set
+			{
+				if (this is Component && ((Component)this).go != null)
+					((Component)this).go.name = value;
+				else
+					objectName = value;
+			}
+		}
 
 		internal virtual bool Alive
 		{
@@ -500,12 +513,6 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToArray().GetEnumerator();
-		}
-
-		public new string name
-		{
-			get { return go.name; }
-			set { go.name = value; }
 		}
 	}
 
