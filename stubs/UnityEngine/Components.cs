@@ -379,7 +379,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force)
 		{
-			velocity += force * (Time.fixedDeltaTime / mass);
+			velocity += force * (Time.deltaTime / mass);
 		}
 
 		public void AddForce(float x, float y, float z)

@@ -52,11 +52,6 @@ namespace UnityEngine
 			get { return Host.FrameTime * Host.timeScale; }
 		}
 
-		public static float fixedDeltaTime
-		{
-			get { return deltaTime; }
-		}
-
 		public static float time
 		{
 			get { return Host.time; }
@@ -87,7 +82,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public int fingerId;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
 	}
 
@@ -179,11 +174,6 @@ namespace UnityEngine
 		{
 			Host.prefs[key] = value;
 		}
-
-		public static void DeleteKey(string key)
-		{
-			Host.prefs.Remove(key);
-		}
 	}
 
 	public static class Random
@@ -197,11 +187,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max <= min ? min : Host.random.Next(min, max);
-		}
-
-		public static float value
-		{
-			get { return Host.Random(); }
 		}
 	}
 
@@ -246,11 +231,6 @@ namespace UnityEngine
 			if (Host.Log.Count > 1000)
 				Host.Log.RemoveAt(0);
 			Host.Log.Add(message == null ? "Null" : message.ToString());
-		}
-
-		public static void LogError(object message)
-		{
-			Log(message);
 		}
 	}
 }

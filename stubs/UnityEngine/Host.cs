@@ -34,7 +34,7 @@ namespace UnityEngine
 		public static string TypedText;
 		// The GUI controls drawn by the last OnGUI pass.
 		public static List<GUIControl> Drawn = new List<GUIControl>();
-		public static int Frame;
+		internal static int Frame;
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Component> toAwake = new List<Component>();
@@ -93,11 +93,6 @@ namespace UnityEngine
 				Asset(path, (GameObject)asset);
 			else
 				assets[path] = asset;
-		}
-
-		public static void LoadLevel(string name)
-		{
-			Application.LoadLevel(name);
 		}
 
 		// One frame: Awake/Start, FixedUpdate, physics, Update, coroutines, animations, LateUpdate, OnGUI, destroys, level load.
@@ -178,10 +173,7 @@ namespace UnityEngine
 			Touch t = new Touch { fingerId = finger, position = position, phase = phase };
 			int i = touches.FindIndex(x => x.fingerId == finger);
 			if (i >= 0)
-			{
-				t.deltaPosition = position - touches[i].position;
 				touches[i] = t;
-			}
 			else
 				touches.Add(t);
 		}
@@ -378,13 +370,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine c in coroutines)
-				if (c.owner == (object)owner)
-					c.done = true;
-		}
-
 		static void Resume(Coroutine c)
 		{
 			if (c.done)
@@ -559,7 +544,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type ft = f.FieldType;
-					if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || typeof(Object).IsAssignableFrom(ft))
+					if (!f.IsPublic || f.IsNotSerialized || typeof(Object).IsAssignableFrom(ft))
 						continue;
 					if (f.GetValue(o) == null)
 					{

@@ -16,8 +16,7 @@ namespace UnityEngine
 			this.y = y;
 		}
 
-		public static Vector2 zero => new Vector2(0f, 0f);
-		public float magnitude => Mathf.Sqrt(x * x + y * y);
+		public float magnitude => MathF.Sqrt(x * x + y * y);
 
 		public static float Angle(Vector2 from, Vector2 to)
 		{
@@ -62,15 +61,13 @@ namespace UnityEngine
 		}
 
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
-		public static Vector3 back => new Vector3(0f, 0f, -1f);
 		public static Vector3 up => new Vector3(0f, 1f, 0f);
 		public static Vector3 down => new Vector3(0f, -1f, 0f);
 		public static Vector3 right => new Vector3(1f, 0f, 0f);
-		public static Vector3 left => new Vector3(-1f, 0f, 0f);
 		public static Vector3 zero => new Vector3(0f, 0f, 0f);
 		public static Vector3 one => new Vector3(1f, 1f, 1f);
 
-		public float magnitude => Mathf.Sqrt(x * x + y * y + z * z);
+		public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 		public float sqrMagnitude => x * x + y * y + z * z;
 
 		public Vector3 normalized
@@ -367,7 +364,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = MathF.PI;
 		public const float Deg2Rad = MathF.PI / 180f;
 		public const float Rad2Deg = 180f / MathF.PI;
 
@@ -376,7 +372,6 @@ namespace UnityEngine
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 		public static float Cos(float f) => MathF.Cos(f);
 		public static float Sin(float f) => MathF.Sin(f);
-		public static float Sqrt(float f) => MathF.Sqrt(f);
 		public static float Tan(float f) => MathF.Tan(f);
 		public static float Floor(float f) => MathF.Floor(f);
 		public static float Pow(float f, float p) => MathF.Pow(f, p);
@@ -394,20 +389,6 @@ namespace UnityEngine
 		public static int Clamp(int value, int min, int max)
 		{
 			return value < min ? min : (value > max ? max : value);
-		}
-
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (Abs(target - current) <= maxDelta)
-			{
-				return target;
-			}
-			return current + Sign(target - current) * maxDelta;
-		}
-
-		public static bool Approximately(float a, float b)
-		{
-			return Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), float.Epsilon * 8f);
 		}
 	}
 
@@ -440,8 +421,6 @@ namespace UnityEngine
 		public static Color magenta => new Color(1f, 0f, 1f, 1f);
 		public static Color white => new Color(1f, 1f, 1f, 1f);
 		public static Color yellow => new Color(1f, 0.92f, 0.016f, 1f);
-		public static Color red => new Color(1f, 0f, 0f, 1f);
-		public static Color blue => new Color(0f, 0f, 1f, 1f);
 
 		public override string ToString()
 		{
@@ -518,7 +497,7 @@ namespace UnityEngine
 		{
 			float vdot = Vector3.Dot(ray.direction, normal);
 			float ndot = -Vector3.Dot(ray.origin, normal) - distance;
-			if (Mathf.Approximately(vdot, 0f))
+			if (Mathf.Abs(vdot) < 1e-6f)
 			{
 				enter = 0f;
 				return false;
@@ -532,15 +511,11 @@ namespace UnityEngine
 	{
 		public float time;
 		public float value;
-		public float inTangent;
-		public float outTangent;
 
 		public Keyframe(float time, float value)
 		{
 			this.time = time;
 			this.value = value;
-			inTangent = 0f;
-			outTangent = 0f;
 		}
 	}
 

@@ -328,16 +328,6 @@ namespace UnityEngine
 		{
 			return StartCoroutine(routine);
 		}
-
-		public void StopAllCoroutines()
-		{
-			Host.StopCoroutines(this);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 
 	public sealed class Transform : Component, IEnumerable
@@ -437,11 +427,6 @@ namespace UnityEngine
 			return rotation * d;
 		}
 
-		public Vector3 InverseTransformDirection(Vector3 d)
-		{
-			return Quaternion.Inverse(rotation) * d;
-		}
-
 		public void LookAt(Vector3 target)
 		{
 			if (target != position)
@@ -503,11 +488,6 @@ namespace UnityEngine
 				if (t == (object)other)
 					return true;
 			return false;
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
 		}
 
 		public IEnumerator GetEnumerator()
@@ -576,11 +556,6 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Method)]
 	public sealed class RPC : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
 	{
 	}
 }

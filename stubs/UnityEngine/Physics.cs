@@ -84,8 +84,6 @@ namespace UnityEngine
 
 	public sealed class CharacterController : Collider
 	{
-		public bool isGrounded = true;
-
 		public bool SimpleMove(Vector3 speed)
 		{
 			transform.position += new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
@@ -112,11 +110,10 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		internal Collider other, self;
+		internal Collider other;
 		public Vector3 point;
 
 		public Collider otherCollider { get { return other; } }
-		public Collider thisCollider { get { return self; } }
 	}
 
 	public class Collision
@@ -233,8 +230,8 @@ namespace UnityEngine
 					}
 					else if (a.attachedRigidbody != null || b.attachedRigidbody != null)
 					{
-						a.gameObject.SendMessage("OnCollisionEnter", new Collision { points = new[] { new ContactPoint { self = a, other = b } } });
-						b.gameObject.SendMessage("OnCollisionEnter", new Collision { points = new[] { new ContactPoint { self = b, other = a } } });
+						a.gameObject.SendMessage("OnCollisionEnter", new Collision { points = new[] { new ContactPoint { other = b } } });
+						b.gameObject.SendMessage("OnCollisionEnter", new Collision { points = new[] { new ContactPoint { other = a } } });
 					}
 				}
 			foreach (long key in Host.contacts)
