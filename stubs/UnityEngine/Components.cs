@@ -90,12 +90,6 @@ namespace UnityEngine
 			this[name].time = 0;
 		}
 
-		public void Stop()
-		{
-			playing = null;
-			queued.Clear();
-		}
-
 		internal void Tick(float dt)
 		{
 			if (playing == null)

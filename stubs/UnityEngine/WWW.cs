@@ -23,10 +23,6 @@ namespace UnityEngine
 		volatile float prog;
 		AssetBundle bundle;
 
-		public WWW(string url) : this(url, null)
-		{
-		}
-
 		public WWW(string url, WWWForm form)
 		{
 			byte[] body = form?.Data();
@@ -35,14 +31,13 @@ namespace UnityEngine
 
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
-			return new WWW(url);
+			return new WWW(url, null);
 		}
 
 		public bool isDone => task.IsCompleted;
 		public float progress => task.IsCompleted ? 1f : prog;
 		public string error => task.IsCompleted ? err : null;
-		public byte[] bytes => task.IsCompleted && data != null ? data : new byte[0];
-		public string text => Encoding.UTF8.GetString(bytes);
+		public string text => Encoding.UTF8.GetString(task.IsCompleted && data != null ? data : new byte[0]);
 
 		public AssetBundle assetBundle
 		{
@@ -60,7 +55,7 @@ namespace UnityEngine
 				cancel.Cancel();
 		}
 
-		public static string MapUrl(string url)
+		static string MapUrl(string url)
 		{
 			string map = Environment.GetEnvironmentVariable("WWW_URL_MAP");
 			if (string.IsNullOrEmpty(map) || url == null)
