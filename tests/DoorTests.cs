@@ -256,13 +256,13 @@ public class DoorTests : World
 	public void ChestOpensNearbyAndGivesCoinsHeartsAndItems()
 	{
 		Start("Dungeon of Witch 3rd", 2, Chest, "bunnyHat:hat");
-		Assert.False(Host.Drawn.Any(d => d.style == "chest"));
+		Assert.DoesNotContain(Host.Drawn, d => d.style == "chest");
 		Walk(new Vector3(3, 0, 3.9f));
-		Assert.True(Host.Drawn.Any(d => d.style == "chest"));
+		Assert.Contains(Host.Drawn, d => d.style == "chest");
 		Assert.Equal(4, Host.Drawn.Count(d => d.kind == "Button" && (d.text == "wipi3" || d.text == "heart3")));
 		Assert.True(chest.animation.IsPlaying("open"));
 		Walk(new Vector3(3, 0, 4.2f));
-		Assert.False(Host.Drawn.Any(d => d.style == "chest"));
+		Assert.DoesNotContain(Host.Drawn, d => d.style == "chest");
 		Assert.True(chest.animation.IsPlaying("close"));
 
 		chest.chest = new[] { "wipi3", "heart7", "bunnyHat", "heart0" };
@@ -442,7 +442,7 @@ public class DoorTests : World
 		foreach (int count in new[] { 0, 1, 10, 11, 20 })
 		{
 			Start("Karon Village", 6, l => { PlayerPrefs.SetInt("count", count); Npc("villager"); });
-			Assert.False(Host.Drawn.Any(d => d.style == "talk"));
+			Assert.DoesNotContain(Host.Drawn, d => d.style == "talk");
 			Near("villager");
 			string said = Host.Drawn.Single(d => d.style == "talk").text;
 			if (count == 20)
@@ -450,7 +450,7 @@ public class DoorTests : World
 			else
 				Assert.Equal(count == 1 || count == 11 ? "villager again" : "villager hello", said);
 			Walk(new Vector3(-10, 0, -10));
-			Assert.False(Host.Drawn.Any(d => d.style == "talk"));
+			Assert.DoesNotContain(Host.Drawn, d => d.style == "talk");
 		}
 	}
 
