@@ -32,8 +32,7 @@ public class HeroTests : World
 		Sleek.hp = Sleek.hpInField = 100;
 	}
 
-	// The level's own parts: StartAsset joins the camera and the hero, the
-	// buttons' places on the screen.
+	// The level's own parts: StartAsset joins the camera and the hero; the buttons' places on the screen.
 	static void Scene(string level)
 	{
 		new GameObject("StartAsset").AddComponent<StartAsset>();
