@@ -163,7 +163,8 @@ public class DoorTests : World
 	}
 
 	// Lever puzzle 1: levers Collider1a/1b (lever 1a carries the top-right icon "lever"), the lever's arm
-	// LeverAction1, doors door1a/1b with their lock icons; one monster pack waiting under Device/respawnPack.
+	// LeverAction1, doors door1a/1b with their lock icons; under Device/respawnPack a monster pack, spent once the
+	// hero walks into it, and one the scene keeps asleep.
 	static void Levers(string level)
 	{
 		GameObject levers = Rig.New("Device/Lever", null);
@@ -179,7 +180,11 @@ public class DoorTests : World
 		}
 		Rig.New("Collider1a/lever", levers, typeof(Renderer));
 		Rig.New("LeverAction1", levers, typeof(Animation));
-		Rig.New("Device/respawnPack/pack", null).SetActive(false);
+		GameObject pack = Rig.New("respawnPack/01a", GameObject.Find("Device"), typeof(Collider));
+		pack.collider.isTrigger = true;
+		pack.transform.position = new Vector3(20, 0, 20);
+		pack.AddComponent<enRespawn>();
+		Rig.New("respawnPack/02a", GameObject.Find("Device")).SetActive(false);
 		foreach (string m in new[] { "a", "b" })
 			Rig.New("Collider1" + m, levers).AddComponent<bgLever>();
 		GameObject bt = GameObject.Find("Player/Controls/BtLever");
@@ -201,13 +206,16 @@ public class DoorTests : World
 	public void LeverOpensItsDoorAndClosesThePairedOne()
 	{
 		Start("Dungeon of Witch 3rd", 2, Levers);
+		Walk(new Vector3(20, 0, 20));
+		Assert.False(GameObject.Find("Device/respawnPack").transform.Find("01a").gameObject.activeInHierarchy);
 		Walk(new Vector3(4, 0, 4));
 		Assert.Equal("topRightLever2", Tex("Player/Controls/BtLever/a"));
 		Host.Tap(new Vector2(0.8f * 1024, 300));
 		Assert.Equal("topRightLever0", Tex("Player/Controls/BtLever/a"));
 		Assert.Equal(120f, Hero.eulerAngles.y, 1);
 		Assert.True(Playing("Player/Hero", "pullLever"));
-		Assert.True(GameObject.Find("Device/respawnPack").transform.Find("pack").gameObject.activeInHierarchy);
+		Assert.True(GameObject.Find("Device/respawnPack").transform.Find("01a").gameObject.activeInHierarchy);
+		Assert.False(GameObject.Find("Device/respawnPack").transform.Find("02a").gameObject.activeInHierarchy);
 		Assert.Equal("doorUnlock", Tex("Device/Lever/door1a/lock"));
 		Assert.Equal("doorlock", Tex("Device/Lever/door1b/lock"));
 		Assert.Equal("topRightLever2", Tex("Device/Lever/Collider1a/lever"));

@@ -265,6 +265,7 @@ public class InventoryTests : World
 		Assert.True(Host.Shown("wiclo1") && Bag() == "010:wiclo2");
 		Host.Click(I(25));
 		Assert.Equal("000:wiclo1 010:wiclo2", Bag());
+		Assert.Equal(500, sleek.wipi);
 
 		Host.Click("wiclo3");
 		Host.Click(I(43));
@@ -274,6 +275,7 @@ public class InventoryTests : World
 		Assert.Equal("", Bag());
 		Host.Click(I(24));
 		Assert.Equal("000:wiclo3", Bag());
+		Assert.Equal(400, sleek.wipi);
 		Assert.Empty(sleek.karonCom);
 	}
 
@@ -324,6 +326,7 @@ public class InventoryTests : World
 	[Fact]
 	public void QuitDialogYesQuitsNoResumes()
 	{
+		PlayerPrefs.SetInt("effect", 0);
 		Load(null);
 		Host.Key("escape", true);
 		Host.Step();
@@ -336,6 +339,7 @@ public class InventoryTests : World
 		Host.Step();
 		Host.Click(I(24));
 		Assert.True(Host.QuitCalled);
+		Assert.DoesNotContain("click", Host.Played(sleek.audio));
 	}
 
 	[Fact]

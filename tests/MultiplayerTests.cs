@@ -147,6 +147,12 @@ public class MultiplayerTests : World
 			PlayerPrefs.SetString("IP1", "192.168.0.8");
 			PlayerPrefs.SetString("IP2", "192.168.0.9");
 			BuildLobby();
+			Host.TypedText = "";
+			Host.Step();
+			Host.Click("Join");
+			Host.Step();
+			Assert.Equal("Connection failed!", Host.Drawn.Single(d => d.kind == "TextField").text);
+			Assert.False(listener.Pending());
 			Host.TypedText = "127.0.0.1";
 			Host.Step();
 			Host.Click("Join");

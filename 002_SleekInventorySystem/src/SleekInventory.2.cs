@@ -98,8 +98,8 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 		if(quit)
 		{
 				GUI.Box(new Rect(0,1, Screen.width, Screen.height), "\n\n\n\n" + i131 + "\n\n\n\n");				
-				if (GUI.Button(new Rect(Screen.width*0.2f, Screen.height*0.8f, Screen.width*0.3f, Screen.height*0.1f), i24)){audio.PlayOneShot(click); Application.Quit();}
-				if (GUI.Button(new Rect(Screen.width*0.5f, Screen.height*0.8f, Screen.width*0.3f, Screen.height*0.1f), i25)){audio.PlayOneShot(click); Time.timeScale = 1; quit = false;}				
+				if (GUI.Button(new Rect(Screen.width*0.2f, Screen.height*0.8f, Screen.width*0.3f, Screen.height*0.1f), i24)){ClickSound(); Application.Quit();}
+				if (GUI.Button(new Rect(Screen.width*0.5f, Screen.height*0.8f, Screen.width*0.3f, Screen.height*0.1f), i25)){ClickSound(); Time.timeScale = 1; quit = false;}				
 		}
 		GUI.skin.box.alignment = TextAnchor.MiddleLeft;		// wipi,hp바,xp,버프바 정렬기준
 		GUI.backgroundColor = new Color(0,0,0,0);	
@@ -1018,6 +1018,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 					}
 					if (GUI.Button(npcItemConfirmNoArea, i25))
 					{			NoAdditionAndPutInFirstFreeInventorySlot();
+								wipi += item[selectNpcItemString].price;	// BuyAndEnoughWipi took the price when the dialog opened
 								ClickSound();
 								box1string = "empty";
 								box2string = "empty";

@@ -76,7 +76,7 @@ namespace UnityEngine
 		// scene; with a path, Resources.Load(path) returns it.
 		public static GameObject Asset(string path, GameObject go)
 		{
-			foreach (Transform t in go.GetComponentsInChildren<Transform>())
+			foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
 			{
 				t.gameObject.isAsset = true;
 				objects.Remove(t.gameObject);
@@ -416,7 +416,7 @@ namespace UnityEngine
 			if (o is GameObject)
 			{
 				GameObject go = (GameObject)o;
-				foreach (Transform t in go.GetComponentsInChildren<Transform>())
+				foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
 				{
 					t.gameObject.destroyed = true;
 					foreach (Component c in t.gameObject.components)

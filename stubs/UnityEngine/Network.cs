@@ -49,6 +49,8 @@ namespace UnityEngine
 			TcpClient c = new TcpClient();
 			try
 			{
+				if (string.IsNullOrEmpty(ip))
+					throw new ArgumentException("no address to connect to");	// Unity refuses an empty target
 				c.Connect(ip, remotePort);
 			}
 			catch (Exception)

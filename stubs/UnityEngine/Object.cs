@@ -189,20 +189,23 @@ namespace UnityEngine
 			return (T)GetComponent(typeof(T));
 		}
 
-		public T[] GetComponentsInChildren<T>() where T : Component
+		// As Unity: components on inactive objects only when asked for.
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component
 		{
 			List<T> list = new List<T>();
-			Collect(transform, list);
+			Collect(transform, list, includeInactive);
 			return list.ToArray();
 		}
 
-		void Collect<T>(Transform t, List<T> list) where T : Component
+		void Collect<T>(Transform t, List<T> list, bool includeInactive) where T : Component
 		{
+			if (!includeInactive && !t.go.activeInHierarchy)
+				return;
 			foreach (Component c in t.go.components)
 				if (c is T && !c.destroyed)
 					list.Add((T)c);
 			foreach (Transform child in t.children)
-				Collect(child, list);
+				Collect(child, list, includeInactive);
 		}
 
 		public Component AddComponent(Type type)
