@@ -91,7 +91,7 @@ public class DoorTests : World
 		throw new Xunit.Sdk.XunitException(level + " not loaded");
 	}
 
-	static T Place<T>(string path, Vector3 at) where T : MonoBehaviour
+	internal static T Place<T>(string path, Vector3 at) where T : MonoBehaviour
 	{
 		GameObject go = Rig.New(path, null, typeof(Collider), typeof(AudioSource));
 		go.collider.isTrigger = true;
@@ -300,7 +300,7 @@ public class DoorTests : World
 		Assert.Equal(25, Bag());
 	}
 
-	static GameObject Pickup(string name)
+	internal static GameObject Pickup(string name)
 	{
 		GameObject go = new GameObject(name);
 		go.AddComponent<Rigidbody>();

@@ -1,6 +1,7 @@
 // The hero (issue 7): moving, attacks and skills, the critical and avoid rolls, damage and death, the action
 // button, auto-target, the camera and weapon trails, on the player rig of a dungeon level.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -270,6 +271,15 @@ public class HeroTests : World
 		Assert.Equal(hp - 10, s.hpInField);
 		Assert.Equal(2, s.avoidrow);
 		Assert.Equal(1, s.avoidField);
+
+		// leaving by the map's exit, the Record keeps each best row: this level's 2 criticals, an earlier 5 avoids
+		PlayerPrefs.SetInt("avoidrow", 5);
+		Host.ClickAt(Host.Drawn.Single(d => d.style == "mapButton").rect.center);
+		Host.Step();
+		Host.ClickAt(Host.Drawn.Single(d => d.style == "exit").rect.center);
+		Host.Click("Yes");
+		Host.Step();
+		Assert.Equal(new[] { 2, 5 }, new[] { PlayerPrefs.GetInt("criticalrow"), PlayerPrefs.GetInt("avoidrow") });
 	}
 
 	[Fact]

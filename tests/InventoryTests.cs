@@ -1,5 +1,6 @@
 // The inventory (SleekInventory on "Player/Inventory"): HUD, bag and equipment, equip by drag, shops, upgrade,
-// loot, experience, saving the bag, quit dialog and tutorial talk, other page generators; stats screen; map.
+// loot, experience, the hero carried to the next level, quit dialog and tutorial talk, other page generators;
+// stats screen; map.
 using System;
 using System.Linq;
 using SleekInventorySystem;
@@ -291,16 +292,60 @@ public class InventoryTests : World
 	}
 
 	[Fact]
-	public void SavingTheBagWritesEachSlotsIconOrEmpty()
+	public void TheNextLevelHasTheHeroAsHeLeftThroughThePortal()
 	{
 		PlayerPrefs.SetString("page0", "wiclo1");
-		Load(null, "wiclo1:cloth", "swd1a:weapon:sword");
+		PlayerPrefs.SetString("page1", "wiclo2");
+		PlayerPrefs.SetInt("count", 1);	// Karon Village's portal is open
+		GameObject spark = Host.Asset(null, Rig.New("spark", null, typeof(Renderer), typeof(ParticleEmitter)));
+		Load(level =>
+		{
+			if (level != "Karon Village")
+				return;
+			DoorTests.Place<bgDoorNext2>("portal", new Vector3(3, 0, 3)).nextDungeon = "Karon Palace 1st";
+			DoorTests.Pickup("bugl02").transform.position = new Vector3(6, 0, 3);
+			DoorTests.Pickup("wipi0").transform.position = new Vector3(9, 0, 3);
+			Rig.Blank(GameObject.Find("Player/Camera").AddComponent<camStats>());
+			DoorTests.Place<bgTrapPinchos>("lava", new Vector3(20, 0, 20)).hitEffectObj = spark;
+			GameObject imp = Rig.New("imp", null, typeof(CharacterController));
+			imp.transform.position = new Vector3(20, 0, 20);
+			enAi ai = imp.AddComponent<enAi>();
+			ai.hpMax = 10;
+			ai.xp = 200;
+		}, "wiclo1:cloth", "wiclo2:cloth", "bugl02:glove");
+		Transform hero = GameObject.Find("Player/Hero").transform;
+		Vector3 spawn = hero.position;
+
+		// the imp dies in the lava: level 2, and a skill point spent on vitality
+		Host.Click("Vitality");
+		Host.Click("Yes");
+		Host.Click("EXIT");
+		hero.position = new Vector3(6, 0, 3);
+		Host.Step();
+		hero.position = new Vector3(9, 0, 3);
+		Host.Step();
+		hero.position = spawn;
 		OpenBag();
-		Drag(Slot(0, 0), Slot(2, 1));
-		sleek.ChestItemGet("swd1a");
-		sleek.StartCoroutine(sleek.SaveInventorySlot());
-		Host.Step(5);
-		Assert.Equal(new[] { "empty", "wiclo1", "swd1a", "empty" }, new[] { 0, 7, 25, 26 }.Select(i => PlayerPrefs.GetString("page" + i)));
+		Assert.Equal("000:wiclo1 010:wiclo2 020:bugl02", Bag());
+		Drag(Slot(2, 0), Hero());
+		Drag(Slot(0, 0), Slot(0, 0));
+		Host.Click(I(45));
+		Host.Click(I(24));
+		Drag(Slot(1, 0), Slot(3, 2));
+		Assert.Equal("032:wiclo2", Bag());
+		Host.Click(I(13));
+		int[] left = { sleek.wipi, sleek.lv, sleek.xp, sleek.skillPoint, sleek.vitality };
+		Assert.Equal(new[] { 2, 50, 2, 1 }, left.Skip(1));
+
+		hero.position = new Vector3(3, 0, 3);
+		Host.Step();
+		Host.Click("Yes");
+		Host.Run(2.1f);
+		Assert.Equal("Karon Palace 1st", Application.loadedLevelName);
+		sleek = Rig.Get<SleekInventory>("Player/Inventory");
+		Assert.Equal("032:wiclo2", Bag());
+		Assert.NotNull(GameObject.Find("Player/Hero").transform.Find("bugl02"));
+		Assert.Equal(left, new[] { sleek.wipi, sleek.lv, sleek.xp, sleek.skillPoint, sleek.vitality });
 	}
 
 	[Fact]

@@ -76,6 +76,8 @@ public AudioClip bossSky;
 	public int save;
 	private int lang;
 	private bool quit;
+	private camMinimap _minimap;		// its exitBoolFin: the hero leaves the level
+	private bool exitSaved;
 
 	public string[] mouseKor;
 	public string[] mouseJpn;
@@ -627,6 +629,7 @@ public AudioClip bossSky;
 		startSet();
 		equipSum();
 		CreatePages(this);
+		_minimap = FindObjectOfType(typeof(camMinimap)) as camMinimap;
 	}
 	void Update(){
 		// the buffs run out
@@ -636,6 +639,7 @@ public AudioClip bossSky;
 		h1Time = Mathf.Max(0, h1Time - Time.deltaTime); h2Time = Mathf.Max(0, h2Time - Time.deltaTime); h3Time = Mathf.Max(0, h3Time - Time.deltaTime); h4Time = Mathf.Max(0, h4Time - Time.deltaTime);
 		for(int i = 0; i < Pages.Count; i++) Pages[i].IsActiveTabPage = i == ActivePage;
 		if(Input.GetKey("escape")){quit = true; Time.timeScale = 0;}		// back button: quit dialog
+		if(_minimap != null && _minimap.exitBoolFin && !exitSaved){exitSaved = true; exitSet();}
 		if(!guiBtAction.gameStop || selectBagItemConfirm != bagItemConfirm.none) return;
 		if(Input.touchCount == 0){
 			if(CurrentlyDraggedItem != null) CurrentlyDraggedItem.OldDragTarget.OnDragAborted(CurrentlyDraggedItem);
@@ -729,6 +733,36 @@ public AudioClip bossSky;
 		MakeupPutinStart( PlayerPrefs.GetString("makeup") );
 		TatooPutinStart( PlayerPrefs.GetString("tatoo") );
 
+	}
+	// Leaving the level: the hero is written back under the keys startSet reads, for the next level.
+	void exitSet(){
+		PlayerPrefs.SetInt( "lv", lv );
+		PlayerPrefs.SetInt( "xp", xp );
+		PlayerPrefs.SetInt( "hpField", hpInField );
+		PlayerPrefs.SetInt( "wipi", wipi );
+		PlayerPrefs.SetInt( "skillPoint", skillPoint );
+		PlayerPrefs.SetInt( "str", strength );
+		PlayerPrefs.SetInt( "acc", accuracy );
+		PlayerPrefs.SetInt( "act", activity );
+		PlayerPrefs.SetInt( "vit", vitality );
+		PlayerPrefs.SetString( "skill1string", skill1string );
+		PlayerPrefs.SetString( "skill2string", skill2string );
+		PlayerPrefs.SetString( "skill3string", skill3string );
+		foreach(string s in new[]{"swd1", "swd2", "swd3", "swd4", "swd5", "stf1", "stf2", "stf3", "stf4", "ham1", "ham2", "ham3", "ham4", "gun1", "gun2", "gun3", "gun4", "gun5"}){
+			PlayerPrefs.SetInt( "skil"+s, PlayerPrefs.GetInt("skil"+s+"f") );
+		}
+		PlayerPrefs.SetString( "cloth", cloth );
+		PlayerPrefs.SetString( "hat", hat );
+		PlayerPrefs.SetString( "glove", glove );
+		PlayerPrefs.SetString( "shoes", shoes );
+		PlayerPrefs.SetString( "pendant", pendant );
+		PlayerPrefs.SetString( "weapon", weapon );
+		PlayerPrefs.SetString( "hair", hair );
+		PlayerPrefs.SetString( "makeup", makeup );
+		PlayerPrefs.SetString( "tatoo", tatoo );
+		if(criticalrow > PlayerPrefs.GetInt("criticalrow")) PlayerPrefs.SetInt("criticalrow", criticalrow);
+		if(avoidrow > PlayerPrefs.GetInt("avoidrow")) PlayerPrefs.SetInt("avoidrow", avoidrow);
+		StartCoroutine(SaveInventorySlot());
 	}
 
 }
