@@ -31,26 +31,37 @@ public class DoorTests : World
 		Host.Step();
 	}
 
-	static void Door(string level)
+	// The next door, to Karon Village, and a gatekeeper let out by a bgDoorMid at (20, 0, 20) into the lava beyond it.
+	static void Keeper(string level)
 	{
 		bgDoorNext door = Rig.Get<bgDoorNext>("Device/doorNext");
 		door.collider.isTrigger = true;
 		door.nextDungeon = "Karon Village";
+		bgDoorMid mid = Place<bgDoorMid>("doorMid", new Vector3(20, 0, 20));
+		mid.enemyObject = EnemyTests.Enemy("keeper", 50, 0);
+		mid.type = 1;
+		mid.child = Rig.New("out", mid.gameObject).transform;
+		mid.child.position = new Vector3(20, 0, 30);
+		Place<bgTrapPinchos>("lava", new Vector3(20, 0, 30)).hitEffectObj = EnemyTests.Spark();
+	}
+
+	// The hero lets the gatekeeper out; it falls in the lava.
+	static void KeeperFalls()
+	{
+		Walk(new Vector3(20, 0, 20));
+		Host.Step();
 	}
 
 	[Fact]
 	public void NextDoorWaitsForTheGatekeeperThenLoadsAfterTheReview()
 	{
-		Start("Wood of Witch", 5, Door);
+		Start("Wood of Witch", 5, Keeper);
 		Walk(Vector3.zero);
 		Assert.True(Boxed("--Karon Village--\n\n..only if you..\n\nDefeat the Gatekeeper~!"));
 		Assert.False(Host.Shown("Yes"));
-		Walk(new Vector3(5, 0, 5));
 
-		// Back from the gatekeeper's level: the door is open.
-		PlayerPrefs.SetString("preDungeon", "Dungeon of Witch 1st");
-		Rig.Load("Wood of Witch", Door);
-		Host.Step();
+		// The gatekeeper has fallen: the door is open.
+		KeeperFalls();
 		Walk(Vector3.zero);
 		Assert.True(Boxed("Do you want to go to the\n\n--Karon Village--"));
 		Host.Click("No");
@@ -73,7 +84,8 @@ public class DoorTests : World
 		Assert.Equal("Karon Village", Application.loadedLevelName);
 
 		// Past the village's story step the door loads it straight away.
-		Start("Wood of Witch", 6, l => { PlayerPrefs.SetString("preDungeon", "Dungeon of Witch 1st"); Door(l); });
+		Start("Wood of Witch", 6, Keeper);
+		KeeperFalls();
 		Walk(Vector3.zero);
 		Host.Click("Yes");
 		Assert.InRange(Until("Karon Village"), 1.9f, 2.1f);

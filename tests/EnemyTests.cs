@@ -8,7 +8,7 @@ using Xunit;
 public class EnemyTests : World
 {
 	// An enemy prefab: enAi on a character with a head; it strikes with a goblnHand hitbox within 2 units.
-	static GameObject Enemy(string name, int hpMax, float speed)
+	internal static GameObject Enemy(string name, int hpMax, float speed)
 	{
 		GameObject go = Rig.New(name, null, typeof(CharacterController));
 		Rig.New("head", go).transform.localPosition = new Vector3(0, 2, 0);
@@ -17,7 +17,7 @@ public class EnemyTests : World
 		return Host.Asset(null, go);
 	}
 
-	static GameObject Spark()
+	internal static GameObject Spark()
 	{
 		return Host.Asset(null, Rig.New("spark", null, typeof(Renderer), typeof(ParticleEmitter)));
 	}
@@ -40,6 +40,11 @@ public class EnemyTests : World
 		go.collider.size = new Vector3(4, 4, 4);
 		go.transform.position = pos;
 		return Rig.Blank(go.AddComponent<T>());
+	}
+
+	static void Lava(Vector3 pos)
+	{
+		Zone<bgTrapPinchos>("lava", pos).hitEffectObj = Spark();
 	}
 
 	static Transform Point(MonoBehaviour zone, Vector3 offset)
@@ -185,54 +190,62 @@ public class EnemyTests : World
 	}
 
 	[Fact]
-	public void GatekeeperDoorsSpawnTheirKeeperWhoseDeathOpensTheWay()
+	public void FourFallenKeepersOpenTheLastDoorWhoseOwnKeeperOpensTheNextDoor()
 	{
-		GameObject boss = Enemy("boss", 50, 0), small = Enemy("small", 5, 0);
+		GameObject boss = Enemy("boss", 50, 0), last = Enemy("last", 5, 0);
 		Action<string> build = level =>
 		{
-			bgDoorMid mid = Zone<bgDoorMid>("doorMid", new Vector3(0, 0, 20));
-			mid.enemyObject = boss; mid.type = 3; mid.child = Point(mid, new Vector3(0, 0, 5));
-			bgDoorLast last = Zone<bgDoorLast>("doorLast", new Vector3(40, 0, 20), typeof(Animation));
-			last.enemyObject = small; last.type = 2; last.child = Point(last, new Vector3(0, 0, 5));
+			// a gate letting four keepers out into the lava; the last door's own keeper comes out there too
+			enRespawnGatekeeper gate = Zone<enRespawnGatekeeper>("respawnGate/05a", new Vector3(80, 0, 20));
+			gate.enemyObject = boss; gate.type = 1;
+			for (int i = 0; i < 4; i++)
+				Point(gate, new Vector3(i - 1.5f, 0, 10));
+			Lava(new Vector3(80, 0, 30));
+			bgDoorLast door = Zone<bgDoorLast>("doorLast", new Vector3(40, 0, 20), typeof(Animation));
+			door.enemyObject = last; door.type = 2; door.child = Point(door, new Vector3(40, 0, 10));
+			Rig.New("doorBoss", GameObject.Find("Device"), typeof(Animation));
+			GameObject.Find("Device/doorNext").collider.isTrigger = true;
 		};
+		PlayerPrefs.SetInt("story", 7);	// past the level's story talk
 		Level(build);
-		bgDoorLast door = Rig.Get<bgDoorLast>("Device/doorLast");
-		Assert.True(door.animation.IsPlaying("close"));
+		Animation lastDoor = GameObject.Find("Device/doorLast").animation, bossDoor = GameObject.Find("Device/doorBoss").animation;
+		Assert.True(lastDoor.IsPlaying("close"));
 
-		Walk(new Vector3(0, 0, 20));
-		Walk(new Vector3(0, 0, 60));
-		Walk(new Vector3(0, 0, 20));
-		enAi keeper = Assert.Single(Spawned("boss"));
-		Assert.Equal(3, keeper.gatekeeperType);
+		Walk(new Vector3(80, 0, 20));
+		Assert.True(bossDoor.IsPlaying("close"));
+		Assert.Equal(4, Spawned("boss").Count);
 		Host.Step();
-		Assert.Equal(50, keeper.hp);
-
-		// a gatekeeper's death ends the boss music and records how far the gatekeepers are beaten
-		AudioSource music = GameObject.Find("DungeonSet").audio;
-		Host.Run(1.1f);
-		keeper.hit(60, Hero.position, false, 0, 0);
-		Assert.Equal(3, PlayerPrefs.GetInt("gateKeeperInt"));
-		Assert.Equal(1, PlayerPrefs.GetInt("killenemy"));
-		float volume = music.volume;
-		Host.Step(5);
-		Assert.True(music.volume < volume);
-		keeper.hit(60, Hero.position, false, 0, 0);
-		Assert.Equal(1, PlayerPrefs.GetInt("killenemy"));
-
-		door.door1bool = door.door2bool = door.door3bool = true;
-		door.OpenDoor();
-		Assert.Empty(Spawned("small"));
-		door.door4bool = true;
-		door.OpenDoor();
-		Assert.True(door.animation.IsPlaying("open"));
-		enAi second = Assert.Single(Spawned("small"));
-		Assert.Equal(2, second.gatekeeperType);
+		Assert.Equal(1, PlayerPrefs.GetInt("gateKeeperInt"));
+		Assert.True(lastDoor.IsPlaying("open") && bossDoor.IsPlaying("open"));
+		enAi keeper = Assert.Single(Spawned("last"));
+		Assert.Equal(2, keeper.gatekeeperType);
 		Host.Step();
-		second.hit(60, Hero.position, false, 0, 0);
-		Assert.Equal(3, PlayerPrefs.GetInt("gateKeeperInt"));
+		Assert.True(keeper.hp < 1);
+		Assert.Equal(2, PlayerPrefs.GetInt("gateKeeperInt"));
+		Walk(Vector3.zero);
+		Assert.Contains(Host.Drawn, d => d.text.Contains("Do you want to go to the"));
 
 		Rig.Load("Karon Palace 1st", build);
 		Assert.True(Rig.Get<bgDoorLast>("Device/doorLast").animation.IsPlaying("open"));
+	}
+
+	[Fact]
+	public void AKeeperFallingAtOnceStillEndsTheBossMusic()
+	{
+		GameObject boss = Enemy("boss", 50, 0);
+		Level(level =>
+		{
+			bgDoorMid mid = Zone<bgDoorMid>("doorMid", new Vector3(0, 0, 20));
+			mid.enemyObject = boss; mid.type = 3; mid.child = Point(mid, new Vector3(0, 0, 10));
+			Lava(new Vector3(0, 0, 30));
+		});
+		AudioSource music = GameObject.Find("DungeonSet").audio;
+		Walk(new Vector3(0, 0, 20));
+		Host.Step();
+		Assert.True(Assert.Single(Spawned("boss")).hp < 1);
+		Host.Run(3);
+		Assert.Equal("bossSound", music.clip.name);
+		Assert.True(music.volume <= 0);
 	}
 
 	[Fact]
@@ -330,30 +343,35 @@ public class EnemyTests : World
 	}
 
 	[Fact]
-	public void DamageNumberRisesFadesAndGoes()
+	public void EachHitShowsItsDamageRisingFromTheEnemyUntilItFades()
 	{
-		GameObject go = new GameObject("damage");
-		go.AddComponent<GUIText>();
-		go.AddComponent<enDamageText>();
+		GameObject goblin = Enemy("goblin", 30, 0);
+		Level(level => Zone<bgTrapPinchos>("spikes", new Vector3(0, 0, 20)).hitEffectObj = Spark());
+		UnityEngine.Object.Instantiate(goblin, new Vector3(0, 0, 20), Quaternion.identity);
+		Vector3 spot = Camera.main.WorldToViewportPoint(new Vector3(0, 0, 20));
+		Host.Step();
+		GUIText text = (GUIText)UnityEngine.Object.FindObjectOfType(typeof(GUIText));
+		Assert.Equal("11", text.text);
+		Assert.Equal(new Vector2(spot.x, spot.y), new Vector2(text.transform.position.x, text.transform.position.y));
 		Host.Step(10);
-		Assert.Equal(0.08f * 0.02f * 10, go.transform.position.y, 5);
-		Assert.Equal(1.6f, go.GetComponent<GUIText>().material.color.a, 4);
+		Assert.Equal(spot.y + 0.08f * 0.02f * 10, text.transform.position.y, 5);
+		Assert.Equal(1.6f, text.material.color.a, 4);
 		Host.Run(1);
-		Assert.True(go == null);
+		Assert.True(text == null);
 	}
 
 	[Fact]
-	public void SinkingLowersTheObjectAndRemovesItAfterOneUnit()
+	public void AnEnemyKilledInLavaSinksOneUnitAndIsGone()
 	{
-		GameObject go = new GameObject("corpse");
-		go.transform.position = new Vector3(0, 2, 0);
-		alSinkUnder sink = go.AddComponent<alSinkUnder>();
+		GameObject slime = Enemy("slime", 30, 0);
+		slime.AddComponent<alSinkUnder>();
+		Level(level => Lava(new Vector3(40, 0, 20)));
+		enAi en = ((GameObject)UnityEngine.Object.Instantiate(slime, new Vector3(40, 0, 20), Quaternion.identity)).GetComponent<enAi>();
 		Host.Step();
-		Assert.Equal(2, go.transform.position.y, 4);
-		sink.startSink();
+		Assert.True(en.hp < 1);
 		Host.Step(50);
-		Assert.Equal(1.5f, go.transform.position.y, 3);
+		Assert.Equal(-0.5f, en.transform.position.y, 3);
 		Host.Step(51);
-		Assert.True(go == null);
+		Assert.True(en == null);
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class enAi : MonoBehaviour {
 	public int hp;
@@ -17,6 +18,7 @@ public class enAi : MonoBehaviour {
 	private SleekInventory _sleek;
 	private guiFadeInOut _fade;
 	private camAction _cam;
+	private float bossMusicAt; // when guiFadeInOut.BossStart switches to the boss music
 	
 	void Start () {
 		hp = hpMax;
@@ -27,6 +29,7 @@ public class enAi : MonoBehaviour {
 		if ( gatekeeperType > 0 ){ // a gatekeeper's fight: boss music and its cry
 			_fade.BossStart();
 			_sleek.BossSound();
+			bossMusicAt = Time.time + 1;
 		}
 	}
 	
@@ -56,6 +59,10 @@ public class enAi : MonoBehaviour {
 	public void hit(int damage, Vector3 from, bool projBool, int addType, float slip){
 		if ( hp < 1 ) return;
 		hp -= damage;
+		GameObject text = new GameObject("damageText"); // the damage rises from the enemy's spot on screen
+		text.transform.position = Camera.main.WorldToViewportPoint(transform.position);
+		text.AddComponent<GUIText>().text = "" + damage;
+		text.AddComponent<enDamageText>();
 		slipMove = new Vector3(transform.position.x - from.x, 0, transform.position.z - from.z).normalized*slip; // slip units away from the attacker
 		slipTime = 1;
 		if ( hp < 1 ) Die();
@@ -66,11 +73,29 @@ public class enAi : MonoBehaviour {
 		_sleek.Skillxp(xp);
 		_sleek.killenemy = PlayerPrefs.GetInt("killenemy") + 1;
 		PlayerPrefs.SetInt("killenemy", _sleek.killenemy);
+		if ( GetComponent<alSinkUnder>() ) GetComponent<alSinkUnder>().startSink();
 		if ( gatekeeperType > 0 ){
-			_fade.BossFinish();
+			StartCoroutine(BossFinish());
 			if ( gatekeeperType > PlayerPrefs.GetInt("gateKeeperInt") ) PlayerPrefs.SetInt("gateKeeperInt", gatekeeperType);
+			// the way on: a flag of the last door, unless it is the last door's own keeper; else the next door
+			bgDoorLast last = FindObjectOfType(typeof(bgDoorLast)) as bgDoorLast;
+			if ( last != null && last.type != gatekeeperType ){
+				if ( !last.door1bool ) last.door1bool = true;
+				else if ( !last.door2bool ) last.door2bool = true;
+				else if ( !last.door3bool ) last.door3bool = true;
+				else if ( !last.door4bool ) last.door4bool = true;
+				last.OpenDoor();
+			}
+			else if ( GameObject.Find("Device/doorNext") ) GameObject.Find("Device/doorNext").GetComponent<bgDoorNext>().nextBool = true;
+			if ( GameObject.Find("Device/doorBoss") ) GameObject.Find("Device/doorBoss").animation.CrossFade("open");
 		}
 		Destroy(gameObject, 5);
+	}
+	
+	IEnumerator BossFinish(){ // after BossStart's switch to the boss music, however soon the keeper fell
+		while ( Time.time < bossMusicAt ) yield return null;
+		yield return null;
+		_fade.BossFinish();
 	}
 	
 	public void Zoom(){ // the camera looks at its head: it holds still until EXIT

@@ -200,6 +200,13 @@ namespace UnityEngine
 			}
 			return new Vector3(px.x + (sx + 1) * 0.5f * px.width, px.y + (sy + 1) * 0.5f * px.height, l.z);
 		}
+
+		public Vector3 WorldToViewportPoint(Vector3 p)
+		{
+			Rect px = Pixels();
+			Vector3 s = WorldToScreenPoint(p);
+			return new Vector3((s.x - px.x) / px.width, (s.y - px.y) / px.height, s.z);
+		}
 	}
 
 	public sealed class Light : Behaviour
