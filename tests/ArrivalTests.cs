@@ -104,8 +104,8 @@ public class ArrivalTests : World
 		Assert.Equal("", PlayerPrefs.GetString("preDungeon"));
 	}
 
-	// The three routes that looked for the wrong anchor or the wrong level name (guiDungeonSet, first commit
-	// lines 912, 1439, 2568).
+	// The four routes that looked for the wrong anchor or the wrong level name (guiDungeonSet, first commit
+	// lines 912, 1439, 2423, 2568).
 	[Fact]
 	public void PalaceAndCastleRoutesStandAtTheirAnchors()
 	{
@@ -123,6 +123,10 @@ public class ArrivalTests : World
 		Arrive("Holy Village", "Holy Castle 4th");
 		Near(T("Holy Castle 1st").position, T("Player/Hero").position);
 		Yaw(180, T("Player/Hero"));
+
+		Arrive("Tower of Death 4th", "Holy Road");
+		Near(T("Holy Road").position, T("Player/Hero").position);
+		Yaw(0, T("Player/Hero"));
 		Assert.Equal("", PlayerPrefs.GetString("preDungeon"));
 	}
 

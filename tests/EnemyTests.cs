@@ -22,12 +22,14 @@ public class EnemyTests : World
 		return Host.Asset(null, Rig.New("spark", null, typeof(Renderer), typeof(ParticleEmitter)));
 	}
 
-	// "projectile/<name>": an attack carrying enAttackProjectile with a trigger box.
-	static void Projectile(string name, Vector3 size)
+	// "projectile/<name>": an attack carrying enAttackProjectile with a trigger box (and its particle effect child).
+	static void Projectile(string name, Vector3 size, string effect = null)
 	{
-		GameObject go = Rig.New(name, null, typeof(Collider), typeof(AudioSource));
+		GameObject go = Rig.New(name, null, typeof(Collider), typeof(AudioSource), typeof(Renderer));
 		go.collider.isTrigger = true;
 		go.collider.size = size;
+		if (effect != null)
+			Rig.New(effect, go, typeof(ParticleEmitter));
 		Rig.Blank(go.AddComponent<enAttackProjectile>()).hitEffectObj = Spark();
 		Host.Asset("projectile/" + name, go);
 	}
@@ -175,6 +177,11 @@ public class EnemyTests : World
 		Host.Run(1);
 		Assert.Equal(28, goblinAi.transform.position.z, 3);
 		Assert.True(Host.Shown("EXIT"));
+		// out of the zone and back before EXIT: no second pack
+		Walk(new Vector3(0, 0, 10));
+		Walk(new Vector3(0, 0, 20));
+		Assert.Single(Spawned("goblin"));
+		Assert.Same(goblinAi.transform.Find("head"), cam.target);
 
 		Host.Click("EXIT");
 		Assert.Same(Hero, cam.target);
@@ -299,6 +306,16 @@ public class EnemyTests : World
 		Host.Run(5);
 		Assert.True(en == null);
 		Assert.Equal(90, sleek.hpInField);
+
+		// a goblin's staff shot grows as it flies from 6 units away and strikes the same 10
+		GameObject staff = Enemy("staffGoblin", 15, 0);
+		staff.GetComponent<enAi>().attack = "goblnStf0";
+		staff.GetComponent<enAi>().reach = 8;
+		Projectile("goblnStf0", new Vector3(2, 4, 2), "meteorSpray");
+		sleek.avoid = 0;
+		UnityEngine.Object.Instantiate(staff, new Vector3(0, 0, 26), Quaternion.identity);
+		Host.Run(1.5f);
+		Assert.Equal(80, sleek.hpInField);
 	}
 
 	[Fact]

@@ -161,7 +161,7 @@ public class MultiplayerTests : World
 			Host.Step();
 			Assert.True(Host.Shown("Loading..."));
 			Assert.Equal(new[] { "MultiMap" }, loaded);
-			Assert.Equal(new[] { "127.0.0.1", "192.168.0.7", "192.168.0.8" }, new[] { "IP0", "IP1", "IP2" }.Select(PlayerPrefs.GetString));
+			Assert.Equal(new[] { "127.0.0.1", "192.168.0.7", "192.168.0.8" }, new[] { "IP0", "IP1", "IP2" }.Select(k => PlayerPrefs.GetString(k)));
 			MPEngine engine = GameObject.Find("Engine").GetComponent<MPEngine>();
 			Assert.Equal("127.0.0.1", engine.IP);
 			Assert.Equal(1, engine.IsClient);

@@ -98,7 +98,7 @@ public class ServerTests : World, IDisposable
 	{
 		port = FreePort();
 		servers.Add(GameServer.Program.Serve(port, null));
-		Map("http://game-server.example/=http://127.0.0.1:" + port + "/");
+		Map("https://game-server.example/=http://127.0.0.1:" + port + "/");
 	}
 
 	// What the server answers a plain request (seeding the server and reading back what it keeps).
@@ -158,7 +158,7 @@ public class ServerTests : World, IDisposable
 		// While the server has not answered: "CONNECTING..."; a connection that fails reads as a wrong password.
 		TcpListener hold = new TcpListener(IPAddress.Loopback, 0);
 		hold.Start();
-		Map("http://game-server.example/=http://127.0.0.1:" + ((IPEndPoint)hold.LocalEndpoint).Port + "/");
+		Map("https://game-server.example/=http://127.0.0.1:" + ((IPEndPoint)hold.LocalEndpoint).Port + "/");
 		hs.ServerDatafromServer0();
 		Host.Step(3);
 		Assert.True(Box("CONNECTING..."));
@@ -166,7 +166,7 @@ public class ServerTests : World, IDisposable
 		hold.Stop();
 		Until(() => Box("Password is not correct."));
 		Host.Click("OK");
-		Map("http://game-server.example/=http://127.0.0.1:" + port + "/");
+		Map("https://game-server.example/=http://127.0.0.1:" + port + "/");
 
 		Load();
 		ServerColumnShows(Values(1));
@@ -254,6 +254,18 @@ public class ServerTests : World, IDisposable
 		Until(() => Box("Password is not correct."));
 		Assert.Equal("42", Ask("load", "hero1", "pw1").Split('&')[11]);
 		Host.Click("OK");
+
+		// A save the server never answers leaves the buttons working.
+		Type("hero1", "pw1");
+		Map("https://game-server.example/=http://127.0.0.1:" + FreePort() + "/");
+		hs.ServerFromPlayerData0();
+		Host.Step();
+		Host.Click("YES");
+		Until(() => !hs.saveBool);
+		hs.ServerFromPlayerData0();
+		Host.Step();
+		Assert.True(Box("ID,PASSWORD,DATAFILES are stored on the Server."));
+		Host.Click("NO");
 
 		Type("hero 1", "pw1");
 		hs.ServerFromPlayerData0();
@@ -414,10 +426,13 @@ public class ServerTests : World, IDisposable
 		Assert.True(Host.Shown("Error: External storage is not available!"));
 		Assert.Empty(loaded);
 
+		// Storage without the file yet: the download is asked for, and the level loads once the file is there.
 		tmp = Path.Combine(Path.GetTempPath(), "obb" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(tmp);
-		File.WriteAllText(Path.Combine(tmp, "main.31.com.example.game.obb"), "Menu\n");
 		Environment.SetEnvironmentVariable("EXPANSION_FILE_PATH", tmp);
+		Host.Run(0.5f);
+		Assert.Empty(loaded);
+		File.WriteAllText(Path.Combine(tmp, "main.31.com.example.game.obb"), "Menu\n");
 		Until(() => loaded.Count > 0);
 		Assert.Equal(new[] { "0start" }, loaded);
 		Assert.False(Host.Shown("Error: External storage is not available!"));

@@ -978,7 +978,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				}
 				break;
 			case npcItemConfirm.buy2Addition:
-					upgradeTarget1 = new ColliderDragTarget(GameObject.Find("Camera/box1").collider, new DraggableDroppedOnCustomTarget(ItemDroppOnBox1));
+					if(upgradeTarget1 == null) upgradeTarget1 = new ColliderDragTarget(GameObject.Find("Camera/box1").collider, new DraggableDroppedOnCustomTarget(ItemDroppOnBox1));
 					if(lang == 1)
 					{GUI.Box(npcItemConfirmArea, "\n\n\n\n\n" + i39 + "\n\n"+ item[item[selectNpcItemString].addition1].kor + "\n+\n"+ item[item[selectNpcItemString].addition2].kor);	}			// p q 습득 2.4f, 1.7f
 					else if(lang == 2)
@@ -1945,7 +1945,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 		{
 				float draggableWidth = CurrentlyDraggedItem.GetLastDrawingSize().x;
 				float draggableHeight = CurrentlyDraggedItem.GetLastDrawingSize().y;
-				Rect position = new Rect(Input.mousePosition.x - draggableHeight / 2, Screen.height - Input.mousePosition.y - draggableWidth / 2, draggableHeight, draggableWidth);
+				Rect position = new Rect(Input.mousePosition.x - draggableWidth / 2, Screen.height - Input.mousePosition.y - draggableHeight / 2, draggableWidth, draggableHeight);
 				CurrentlyDraggedItem.OnGUI(position, true);
 		}
 	}

@@ -721,7 +721,7 @@ public AudioClip bossSky;
 		PlayerPrefs.SetInt ("skilswd5f",PlayerPrefs.GetInt ("skilswd5"));
 		PlayerPrefs.SetInt ("skilgun5f",PlayerPrefs.GetInt ("skilgun5"));
 		for (var i = 0; i < 100; i++) {
-			page[i] = PlayerPrefs.GetString("page"+i);
+			page[i] = PlayerPrefs.GetString("page"+i, "empty");
 		}
 		ClothPutinStart( PlayerPrefs.GetString("cloth") );
 		HatPutinStart( PlayerPrefs.GetString("hat") );

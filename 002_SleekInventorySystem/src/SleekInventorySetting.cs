@@ -13,7 +13,7 @@ public sealed class SleekInventorySetting : MonoBehaviour, IInventoryPageGenerat
 
 	void Start () {
 		for(int i =0;i<90;i++){
-			page[i] = PlayerPrefs.GetString("page"+i);
+			page[i] = PlayerPrefs.GetString("page"+i, "empty");
 		}
 		testInventory = this.gameObject.GetComponent<SleekInventory> ();
 		testInventory.CreatePages (this);

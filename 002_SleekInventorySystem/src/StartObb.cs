@@ -34,7 +34,8 @@ public class StartObb : MonoBehaviour {
 			mainPath = GooglePlayDownloader.GetMainOBBPath(expPath);
 			if (mainPath == null)
 			{
-				GooglePlayDownloader.FetchOBB();
+				if (!downloadStarted)
+					GooglePlayDownloader.FetchOBB();
 				StartCoroutine(LoadCache());
 			}
 			else
@@ -57,6 +58,9 @@ public class StartObb : MonoBehaviour {
 			
 			if (www.error == null)  
 				Application.LoadLevel("0start");
+			else
+				downloadStarted = false;	// not there yet: the next GUI pass tries again
+			www.Dispose();
 		}
 		yield return new WaitForSeconds(0.001f);
 	}

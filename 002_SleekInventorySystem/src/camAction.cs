@@ -76,6 +76,7 @@ public class camAction : MonoBehaviour
 				joy = FindObjectOfType(typeof(guiJoystick)) as guiJoystick;
 				if(symmetry.eulerAngles.y - transform.eulerAngles.y > 10f)
 				{
+					plusBool = symmetry.eulerAngles.y - transform.eulerAngles.y < 180f;	// the shorter way round
 					setAngle = joy.joyAngle>0 ? joy.joyAngle - 180f : joy.joyAngle + 180f;
 					if(!plusBool)
 					{
@@ -85,6 +86,7 @@ public class camAction : MonoBehaviour
 				}
 				else if(symmetry.eulerAngles.y - transform.eulerAngles.y < -10f)
 				{
+					plusBool = symmetry.eulerAngles.y - transform.eulerAngles.y < -180f;
 					setAngle = joy.joyAngle>0 ? joy.joyAngle - 180f : joy.joyAngle + 180f;
 					if(!plusBool)
 					{
@@ -98,6 +100,7 @@ public class camAction : MonoBehaviour
 			{
 				if(symmetry.eulerAngles.y - transform.eulerAngles.y > 10f)
 				{
+					plusBool = symmetry.eulerAngles.y - transform.eulerAngles.y < 180f;	// the shorter way round
 					if(!plusBool)
 					{
 						transform.eulerAngles += Vector3.up * -Speed * Time.deltaTime;
@@ -106,6 +109,7 @@ public class camAction : MonoBehaviour
 				}
 				else if(symmetry.eulerAngles.y - transform.eulerAngles.y < -10f)
 				{
+					plusBool = symmetry.eulerAngles.y - transform.eulerAngles.y < -180f;
 					if(!plusBool)
 					{
 						transform.eulerAngles += Vector3.up * -Speed * Time.deltaTime;

@@ -277,7 +277,7 @@ public class camMinimap : MonoBehaviour {
 				GUI.Box (new Rect(Screen.width * 0.35f, Screen.height * 0.35f, Screen.width * 0.3f, Screen.height * 0.3f), _sleekScript.itemInformKor[62] + "\n\n" + _sleekScript.itemInformKor[63] + "\n\n\n\n");
 		
 				if( GUI.Button(new Rect(Screen.width * 0.360f, Screen.height * 0.575f, Screen.width * 0.135f, Screen.height * 0.060f), _sleekScript.itemInformKor[24])) {
-					StartCoroutine (LoadMenu());
+					if(!exitBoolFin) StartCoroutine (LoadMenu());
 					if(PlayerPrefs.GetInt ("effect") == 1) {
 						audio.PlayOneShot (click);
 						}
@@ -495,7 +495,7 @@ public class camMinimap : MonoBehaviour {
 				GUI.Box (new Rect(Screen.width * 0.35f, Screen.height * 0.35f, Screen.width * 0.3f, Screen.height * 0.3f), _sleekScript.itemInformJpn[62] + "\n\n" + _sleekScript.itemInformJpn[63] + "\n\n\n\n");
 		
 				if( GUI.Button(new Rect(Screen.width * 0.360f, Screen.height * 0.575f, Screen.width * 0.135f, Screen.height * 0.060f), _sleekScript.itemInformJpn[24])) {
-					StartCoroutine (LoadMenu());
+					if(!exitBoolFin) StartCoroutine (LoadMenu());
 					if(PlayerPrefs.GetInt ("effect") == 1) {
 						audio.PlayOneShot (click);
 						}
@@ -560,7 +560,7 @@ public class camMinimap : MonoBehaviour {
 				GUI.Box (new Rect(Screen.width * 0.35f, Screen.height * 0.35f, Screen.width * 0.3f, Screen.height * 0.3f), "Not saved files will be deleted.\n\nExit now?\n\n\n\n");
 		
 				if( GUI.Button(new Rect(Screen.width * 0.360f, Screen.height * 0.575f, Screen.width * 0.135f, Screen.height * 0.060f), "Yes")) {
-					StartCoroutine (LoadMenu());
+					if(!exitBoolFin) StartCoroutine (LoadMenu());
 					if(PlayerPrefs.GetInt ("effect") == 1) {
 						audio.PlayOneShot (click);
 						}

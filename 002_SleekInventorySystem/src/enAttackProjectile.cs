@@ -292,7 +292,7 @@ public class enAttackProjectile : MonoBehaviour {
 			effect=transform.Find("meteorSpray");effect.GetComponent<ParticleEmitter>().minSize*=2;effect.GetComponent<ParticleEmitter>().maxSize*=2;
 			effect.GetComponent<ParticleEmitter>().rndVelocity*=1f; effect.GetComponent<ParticleEmitter>().worldVelocity=moveDir*3.5f;
 			break;
-		case "goblnStf0(Clone)":attackPower=power;slipLeng=1;projBool=true;speed=moveDir*5;
+		case "goblnStf0(Clone)":attackPower=power;slipLeng=1;projBool=true;scaleEnd=0.4f;scaleSpeed=1f;speed=moveDir*5;
 			effect=transform.Find("meteorSpray");effect.GetComponent<ParticleEmitter>().minSize*=1;effect.GetComponent<ParticleEmitter>().maxSize*=1;
 			effect.GetComponent<ParticleEmitter>().rndVelocity*=1f; effect.GetComponent<ParticleEmitter>().worldVelocity=moveDir*3.5f;
 			break;

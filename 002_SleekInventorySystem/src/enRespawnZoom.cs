@@ -44,7 +44,7 @@ public class enRespawnZoom : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.GetComponent<hrAction>())
+		if (col.gameObject.GetComponent<hrAction>() && !zoomBool)	// once: the zone stays until EXIT
 		{
 			if (opposition != null)
 			{

@@ -46,7 +46,7 @@ public class enRespawnZoom1_2 : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.GetComponent<hrAction>())
+		if (col.gameObject.GetComponent<hrAction>() && !zoomBool)	// once: the zone stays until EXIT
 		{
 			if (opposition != null)
 			{

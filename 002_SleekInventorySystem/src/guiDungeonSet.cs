@@ -2407,7 +2407,7 @@ public class guiDungeonSet : MonoBehaviour {
 		else if(Application.loadedLevelName == "Tower of Death 4th")
 		{
 			// From "Tower of Death 3rd" the Hero faces 180 degrees with nextBool. From "Holy
-			// Village" it faces 0 degrees with the delayed reset.
+			// Road" it faces 0 degrees with the delayed reset.
 			if(PlayerPrefs.GetString("preDungeon") == "Tower of Death 3rd")
 			{
 				
@@ -2420,12 +2420,12 @@ public class guiDungeonSet : MonoBehaviour {
 				
 				
 			}
-			else if(PlayerPrefs.GetString("preDungeon") == "Holy Village")
+			else if(PlayerPrefs.GetString("preDungeon") == "Holy Road")
 			{
 				
 				
 				
-				_back = GameObject.Find("Holy Village").transform;
+				_back = GameObject.Find("Holy Road").transform;
 				player.FindChild("Hero").rotation = Quaternion.Euler(0,0,0);
 				_next = GameObject.Find("Device/doorNext").GetComponent<bgDoorNext>();
 				

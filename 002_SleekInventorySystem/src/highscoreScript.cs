@@ -40,7 +40,7 @@ public class highscoreScript : MonoBehaviour {
 	public UILabel spendantLabel;
 	public UILabel sweaponLabel;
 
-	private string url = "http://game-server.example/sbxboard.php";
+	private string url = "https://game-server.example/sbxboard.php";
 	public WWW www;
 
 	public bool loadBool=false;
@@ -687,6 +687,8 @@ public class highscoreScript : MonoBehaviour {
 			saveOverwrite=true;
 		}else if(loadSet=="pwderr"){
 			savePwdFalse=true;
+		}else{
+			guiBool=false;
 		}
 		saveBool=false;
 	}

@@ -550,7 +550,7 @@ public class hrAction : MonoBehaviour {
 		{
 			
 			
-			if(!audio.isPlaying || SleekInventory.menuInt < 2)
+			if(!audio.isPlaying)
 			{
 				if(animation.IsPlaying("run") && PlayerPrefs.GetInt("effect")==1)
 					audio.Play();	

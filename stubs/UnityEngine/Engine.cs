@@ -154,10 +154,10 @@ namespace UnityEngine
 			return Host.prefs.TryGetValue(key, out v) && v is float ? (float)v : 0f;
 		}
 
-		public static string GetString(string key)
+		public static string GetString(string key, string defaultValue = "")
 		{
 			object v;
-			return Host.prefs.TryGetValue(key, out v) && v is string ? (string)v : string.Empty;
+			return Host.prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
 		}
 
 		public static void SetInt(string key, int value)

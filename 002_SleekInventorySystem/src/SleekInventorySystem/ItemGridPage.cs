@@ -225,7 +225,7 @@ namespace SleekInventorySystem {
 		public override IInventoryDragTarget GetFirstFreeInventorySlot() {
 			IInventoryDragTarget result = null;
 			foreach (InventorySlot slot in this.InventorySlots) {
-				if (slot.GetItem() == null) {
+				if (slot.GetItem() == null && this.DoesSlotExist(slot.SlotId.GridIdX, slot.SlotId.GridIdY)) {
 					result = slot;
 					break;
 				}

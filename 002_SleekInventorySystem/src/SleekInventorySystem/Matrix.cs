@@ -52,7 +52,7 @@ namespace SleekInventorySystem {
 				try {
 					return this.matrix[y][x];
 				}
-				catch (IndexOutOfRangeException) {
+				catch (ArgumentOutOfRangeException) {
 					throw new InvalidOperationException();
 				}
 			}
