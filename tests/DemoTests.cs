@@ -392,12 +392,13 @@ public class DemoTests : World
 		local.transform.rotation = world.transform.rotation = Quaternion.Euler(0, 90, 0);
 		world.local = false;
 		Renderer r = Obj("statue").AddComponent<Renderer>();
-		r.sharedMaterials = new[] { new Material(), new Material() };
-		Texture[] tex = Enumerable.Range(0, 4).Select(i => (Texture)new Texture2D()).ToArray();
-		for (int i = 0; i < 2; i++)
+		r.sharedMaterials = new[] { new Material(), new Material(), new Material() };	// the first a plain diffuse one
+		Texture[] tex = Enumerable.Range(0, 5).Select(i => (Texture)new Texture2D()).ToArray();
+		r.sharedMaterials[0].mainTexture = tex[4];
+		for (int i = 1; i < 3; i++)
 		{
-			r.sharedMaterials[i].mainTexture = tex[2 * i];
-			r.sharedMaterials[i].SetTexture("_BumpMap", tex[2 * i + 1]);
+			r.sharedMaterials[i].mainTexture = tex[2 * i - 2];
+			r.sharedMaterials[i].SetTexture("_BumpMap", tex[2 * i - 1]);
 		}
 		r.gameObject.AddComponent<Mipmap>();
 

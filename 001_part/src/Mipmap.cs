@@ -16,8 +16,10 @@ public class Mipmap : MonoBehaviour {
 			renderer.sharedMaterials[i].mainTexture.mipMapBias = mipmap;
 			
 			Texture bumpMap = renderer.sharedMaterials[i].GetTexture("_BumpMap");
-			bumpMap.mipMapBias = mipmap;
-			renderer.sharedMaterials[i].SetTexture("_BumpMap", bumpMap);
+			if(bumpMap != null) {	// a plain diffuse material has none
+				bumpMap.mipMapBias = mipmap;
+				renderer.sharedMaterials[i].SetTexture("_BumpMap", bumpMap);
+			}
 		}
 	}
 }

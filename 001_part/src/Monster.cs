@@ -98,7 +98,7 @@ public class Monster : MonoBehaviour
     public void GetHeal(float Point){
         if(Died == 1)
             return;
-        HP += Point;
+        HP = Mathf.Min(HP + Point, MaxHP);
         PointEffect("+" + Point + " Heal!");
     }
     public IEnumerator ReturnToIdle(float WaitFor){

@@ -29,9 +29,10 @@ public class Spell_Damager : MonoBehaviour
                 if ((gameObject.name.Contains("Lightningball"))) {
                     NetworkHelper.CreateLightning(level, transform.position);
                 }
-                // Destroy takes effect after the frame, so the remaining contacts in the loop are
-                // still processed.
+                // Destroy takes effect after the frame: the loop stops here, so an object touched at
+                // several points is hit once.
                 Destroy(gameObject);
+                break;
             }
         }
     }
