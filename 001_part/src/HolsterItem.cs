@@ -30,14 +30,14 @@ public class HolsterItem : MonoBehaviour {
 		// the item always ends parented to the hand.
 		transform.parent = holsterTransform;
 		
-		Quaternion finalRotation, handRotation;
+		Quaternion holsterRotation, handRotation;
 		
 		Vector3 newEuler = holsterLocalRotation;
 		Quaternion newRotation = transform.localRotation;
 		
 		newRotation.eulerAngles = newEuler;
 		transform.localRotation = newRotation;
-		finalRotation = transform.rotation;
+		holsterRotation = transform.rotation;
 		
 		transform.parent = handTransform;
 			
@@ -49,7 +49,7 @@ public class HolsterItem : MonoBehaviour {
 		
 		handRotation = transform.rotation;
 		
-		transform.rotation = Quaternion.Slerp(handRotation, finalRotation, transition);
+		transform.rotation = Quaternion.Slerp(handRotation, holsterRotation, transition);
 		
 		
 	}

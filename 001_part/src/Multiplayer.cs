@@ -82,21 +82,21 @@ public class Multiplayer : MonoBehaviour
     public void CreateSpell(string spellName, float level, Vector3 Position, Quaternion Rotation)
     {
         Transform newSpell = (Transform) Instantiate((Transform) Resources.Load("spells/" + spellName, typeof(Transform)),Position,Rotation);
-        Spell_Damager numSpel = newSpell.gameObject.AddComponent<Spell_Damager>();
-        numSpel.level = level;
+        Spell_Damager spellScript = newSpell.gameObject.AddComponent<Spell_Damager>();
+        spellScript.level = level;
     }
 
     [RPC]
     public void Create_Heal(float level, Vector3 Position){
         Transform newSpell = (Transform) Instantiate((Transform) Resources.Load("spells/Heal", typeof(Transform)),Position,transform.rotation);
-        HealSpell numSpel = newSpell.gameObject.AddComponent<HealSpell>();
-        numSpel.level = level;
+        HealSpell spellScript = newSpell.gameObject.AddComponent<HealSpell>();
+        spellScript.level = level;
     }
 
     [RPC]
     public void CreateLightning(float level, Vector3 Position){
         Transform newSpell = (Transform) Instantiate((Transform) Resources.Load("particles/LightningStorm", typeof(Transform)),Position,transform.rotation);
-        LightningStorm numSpel = newSpell.gameObject.AddComponent<LightningStorm>();
-        numSpel.level = level;
+        LightningStorm spellScript = newSpell.gameObject.AddComponent<LightningStorm>();
+        spellScript.level = level;
     }
 }

@@ -181,14 +181,14 @@ public class PlayerScript : MonoBehaviour
                 CharacterMenu = 0;
             }
         }
-        // Bar height is proportional to HP. On a 600-pixel screen with HP 30 of 40, H_PR is 450,
+        // Bar height is proportional to HP. On a 600-pixel screen with HP 30 of 40, healthBarHeight is 450,
         // so the bar starts 150 pixels from the top.
-        float H_PR = (((Screen.height * HP)) / MaxHP);
-        GUI.DrawTexture(new Rect(Screen.width - Screen.width / 6, Screen.height - H_PR, Screen.width / 72, Screen.height), Health, ScaleMode.StretchToFill, true);
+        float healthBarHeight = (((Screen.height * HP)) / MaxHP);
+        GUI.DrawTexture(new Rect(Screen.width - Screen.width / 6, Screen.height - healthBarHeight, Screen.width / 72, Screen.height), Health, ScaleMode.StretchToFill, true);
         // Width is proportional to progress: on an 800-pixel screen with Experience 15 of 60, the
         // bar is 200 pixels wide.
-        float L_EX = (((Screen.width * Experience)) / NextLevel);
-        GUI.DrawTexture(new Rect(0, Screen.height - Screen.width / 36, L_EX, Screen.height / 36), ExpBar, ScaleMode.StretchToFill, true);
+        float expBarWidth = (((Screen.width * Experience)) / NextLevel);
+        GUI.DrawTexture(new Rect(0, Screen.height - Screen.width / 36, expBarWidth, Screen.height / 36), ExpBar, ScaleMode.StretchToFill, true);
 
         if (CharacterMenu == 1) {
             GUI.DrawTexture(new Rect(0, 0, Screen.width - Screen.width / 6, Screen.height), CharMenuBG, ScaleMode.StretchToFill, true);
@@ -249,15 +249,15 @@ public class PlayerScript : MonoBehaviour
     /// </summary>
     public virtual bool MoveCanSee()
     {
-        RaycastHit raycastHit_S;
-        raycastHit_S = new RaycastHit();
-        Vector3 MyPosition = (moveTarget.transform.position - transform.position);
-        bool TMP;
-        if (!(Physics.Raycast((transform.position + new Vector3(0, 0.5f, 0)), MyPosition + new Vector3(0, 0, 0), out raycastHit_S, 7)))
-            TMP = true;
+        RaycastHit hit;
+        hit = new RaycastHit();
+        Vector3 toTarget = (moveTarget.transform.position - transform.position);
+        bool canSee;
+        if (!(Physics.Raycast((transform.position + new Vector3(0, 0.5f, 0)), toTarget + new Vector3(0, 0, 0), out hit, 7)))
+            canSee = true;
         else
-            TMP = !(gameObject != raycastHit_S.collider.gameObject);
-        return TMP;
+            canSee = !(gameObject != hit.collider.gameObject);
+        return canSee;
     }
     /// <summary>
     /// Allows the move when the terrain under MoveTarget is at most one unit higher than under the
@@ -266,20 +266,20 @@ public class PlayerScript : MonoBehaviour
     /// </summary>
     public virtual bool CheckTerrain()
     {
-        Vector3 MoveTarget = GameObject.Find("MoveTarget").transform.position;
-        Vector3 zax = transform.position;
-        bool TMP;
-        if (!((Terrain.activeTerrain.SampleHeight(MoveTarget) - 1) <= Terrain.activeTerrain.SampleHeight(zax)))
-            TMP = false;
+        Vector3 targetPosition = GameObject.Find("MoveTarget").transform.position;
+        Vector3 heroPosition = transform.position;
+        bool withinStep;
+        if (!((Terrain.activeTerrain.SampleHeight(targetPosition) - 1) <= Terrain.activeTerrain.SampleHeight(heroPosition)))
+            withinStep = false;
         else
-            TMP = true;
-        return TMP;
+            withinStep = true;
+        return withinStep;
     }
     public virtual void MovePlayer()
     {
         // The two checks below are compared against this true value, so movement needs both to
         // pass.
-        bool TMP_IF = true;
+        bool expected = true;
         if (CantMove == 1) {
             return;
         }
@@ -289,11 +289,11 @@ public class PlayerScript : MonoBehaviour
                 Touch[] Touches = Input.touches;
                 for (int i = 0, j = Touches.Length; i < j; i++)
                 {
-                    Touch TT;
-                    TT = Touches[i];
+                    Touch touch;
+                    touch = Touches[i];
                     // A touch on the spell column stops movement for this frame and shows idle. It
                     // returns before the walk/run animation step below.
-                    if (!((TT.position.x < (Screen.width - Screen.width / 6)))) {
+                    if (!((touch.position.x < (Screen.width - Screen.width / 6)))) {
                         if ((!animation.IsPlaying("idle"))) {
                             AnimationPlay("idle");
                         }
@@ -302,7 +302,7 @@ public class PlayerScript : MonoBehaviour
                     // The hit point of the camera ray on a horizontal plane through the hero
                     // becomes the ground target.
                     Plane playerPlane = new Plane(Vector3.up, transform.position);
-                    Ray ray = GameObject.Find("Main Camera").camera.ScreenPointToRay(TT.position);
+                    Ray ray = GameObject.Find("Main Camera").camera.ScreenPointToRay(touch.position);
                     var hitdist = 0F;
 
                     if (playerPlane.Raycast(ray, out hitdist)) {
@@ -321,7 +321,7 @@ public class PlayerScript : MonoBehaviour
                             PlayerState = "run";
                             MoveSpeed = 12;
                         }
-                        if (((MoveCanSee() == TMP_IF) && (CheckTerrain() == TMP_IF))) {
+                        if (((MoveCanSee() == expected) && (CheckTerrain() == expected))) {
                             transform.Translate((Vector3.forward * Time.deltaTime) * MoveSpeed);
                         }
                         if (IsMultiplayer == 1) {
@@ -329,7 +329,7 @@ public class PlayerScript : MonoBehaviour
                         }
                         // The loop ends after the first touch whose ray met the plane, unless that
                         // touch lies within 40 pixels of the right edge.
-                        if (!((TT.position.x > (Screen.width - 40)))) {
+                        if (!((touch.position.x > (Screen.width - 40)))) {
                             break;
                         }
                     }
@@ -353,7 +353,7 @@ public class PlayerScript : MonoBehaviour
                 Ray ray = GameObject.Find("Main Camera").camera.ScreenPointToRay(Input.mousePosition);
                 var hitdist = 0F;
                 if ((playerPlane.Raycast(ray, out hitdist))) {
-                    Vector3 targetPoint = new Vector3(ray.GetPoint(hitdist).x, (float)0, ray.GetPoint(hitdist).z);
+                    Vector3 targetPoint = new Vector3(ray.GetPoint(hitdist).x, 0, ray.GetPoint(hitdist).z);
                     transform.rotation = Quaternion.LookRotation((targetPoint - new Vector3(transform.position.x, 0, transform.position.z)));
                     float MoveSpeed;
                     if ((!((Vector3.Distance(targetPoint, transform.position) >= 9)))) {
@@ -364,7 +364,7 @@ public class PlayerScript : MonoBehaviour
                         PlayerState = "run";
                         MoveSpeed = 12;
                     }
-                    if (((MoveCanSee() == TMP_IF) && (CheckTerrain() == TMP_IF))) {
+                    if (((MoveCanSee() == expected) && (CheckTerrain() == expected))) {
                         transform.Translate(Vector3.forward * Time.deltaTime * MoveSpeed);
                     }
                     if ((IsMultiplayer == 1)) {

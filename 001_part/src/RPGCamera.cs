@@ -10,21 +10,21 @@ public class RPGCamera : MonoBehaviour
     public Transform Player;
     public virtual void Update()
     {
-        float R_LX = (Player.position.x + 20.5f);
-        Vector3 z_ax;
-        z_ax = transform.position;
-        z_ax.x = R_LX;
-        transform.position = z_ax;
-        float R_LZ = (Player.position.z - 14);
-        Vector3 a_x;
-        a_x = transform.position;
-        a_x.z = R_LZ;
-        transform.position = a_x;
-        float R_LY = (Player.position.y + 34);
-        Vector3 a_y;
-        a_y = transform.position;
-        a_y.y = R_LY;
-        transform.position = a_y;
+        float targetX = (Player.position.x + 20.5f);
+        Vector3 posX;
+        posX = transform.position;
+        posX.x = targetX;
+        transform.position = posX;
+        float targetZ = (Player.position.z - 14);
+        Vector3 posZ;
+        posZ = transform.position;
+        posZ.z = targetZ;
+        transform.position = posZ;
+        float targetY = (Player.position.y + 34);
+        Vector3 posY;
+        posY = transform.position;
+        posY.y = targetY;
+        transform.position = posY;
     }
     public virtual void Main()
     {

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 [Serializable]
 public class SCR_attackTrail : MonoBehaviour
 {
@@ -17,8 +15,7 @@ public class SCR_attackTrail : MonoBehaviour
         lifeSpan = duration;
         ((TrailRenderer)GetComponent(typeof(TrailRenderer))).startWidth = width;
         ((TrailRenderer)GetComponent(typeof(TrailRenderer))).endWidth = width;
-        Transform trailTransform = transform;
-        trailTransform.parent = target.transform;
+        transform.parent = target.transform;
         transform.localPosition = offset;
         displayColour();
     }

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 [Serializable]
 public class SCR_devil : MonoBehaviour
 {
@@ -40,7 +38,7 @@ public class SCR_devil : MonoBehaviour
     public virtual void startUp(float scale)
     {
         attackTime = new float[2];
-        float ps = 0f;
+        float particleScale = 0f;
         if (type == 0)
         {
             nameStr = "imp_";
@@ -57,7 +55,7 @@ public class SCR_devil : MonoBehaviour
             fallImpactScale = 0.725f;
             attackOffset = new Vector2(1.15f, 1.05f);
             emergeTime = 0.455f;
-            ps = 0.8f;
+            particleScale = 0.8f;
         }
         if (type == 1)
         {
@@ -76,7 +74,7 @@ public class SCR_devil : MonoBehaviour
             attackHitScale = 0.95f;
             attackOffset = new Vector2(2.1f, 1.3f);
             emergeTime = 0.52f;
-            ps = 1;
+            particleScale = 1;
         }
         if (type == 2)
         {
@@ -93,7 +91,7 @@ public class SCR_devil : MonoBehaviour
             fallImpactScale = 0.85f;
             attackOffset = new Vector2(1.15f, 1.05f);
             emergeTime = 0.65f;
-            ps = 1;
+            particleScale = 1;
         }
         if (type == 3)
         {
@@ -112,7 +110,7 @@ public class SCR_devil : MonoBehaviour
             attackHitScale = 1.1f;
             attackOffset = new Vector2(3.1f, 0.25f);
             emergeTime = 1.4f;
-            ps = 1;
+            particleScale = 1;
         }
         setAction(100);
         attackTrailWidth *= scale;
@@ -127,13 +125,13 @@ public class SCR_devil : MonoBehaviour
         float r = UnityEngine.Random.Range(0.85f, 1.15f);
         fallForce *= r;
         ((SCR_sinkUnder)GetComponent(typeof(SCR_sinkUnder))).shakeScale = ((SCR_sinkUnder)GetComponent(typeof(SCR_sinkUnder))).shakeScale * scale;
-        ps *= scale;
+        particleScale *= scale;
         GameObject go = (GameObject)UnityEngine.Object.Instantiate(effectObj[0], transform.position, new Quaternion(0, 0, 0, 0));
-        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).minSize = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).minSize * ps;
-        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).maxSize = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).maxSize * ps;
-        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).rndVelocity = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).rndVelocity * ps;
-        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).worldVelocity = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).worldVelocity * ps;
-        ((ParticleAnimator)go.GetComponent(typeof(ParticleAnimator))).force = ((ParticleAnimator)go.GetComponent(typeof(ParticleAnimator))).force * ps;
+        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).minSize = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).minSize * particleScale;
+        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).maxSize = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).maxSize * particleScale;
+        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).rndVelocity = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).rndVelocity * particleScale;
+        ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).worldVelocity = ((ParticleEmitter)go.GetComponent(typeof(ParticleEmitter))).worldVelocity * particleScale;
+        ((ParticleAnimator)go.GetComponent(typeof(ParticleAnimator))).force = ((ParticleAnimator)go.GetComponent(typeof(ParticleAnimator))).force * particleScale;
     }
 
     public virtual void setTarget(GameObject newTarget, bool forceRotation)
@@ -173,11 +171,11 @@ public class SCR_devil : MonoBehaviour
             if (checkRange())
             {
                 Vector3 posHit = transform.position + transform.forward * attackOffset.x + Vector3.up * attackOffset.y;
-                GameObject go1 = (GameObject)UnityEngine.Object.Instantiate(effectObj[3], posHit, transform.rotation);
-                ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).minSize = ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).minSize * attackHitScale;
-                ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).maxSize = ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).maxSize * attackHitScale;
-                ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).localVelocity = ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).localVelocity * attackHitScale;
-                ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).rndVelocity = ((ParticleEmitter)go1.GetComponent(typeof(ParticleEmitter))).rndVelocity * attackHitScale;
+                GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(effectObj[3], posHit, transform.rotation);
+                ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).minSize = ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).minSize * attackHitScale;
+                ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).maxSize = ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).maxSize * attackHitScale;
+                ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).localVelocity = ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).localVelocity * attackHitScale;
+                ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).rndVelocity = ((ParticleEmitter)hitEffect.GetComponent(typeof(ParticleEmitter))).rndVelocity * attackHitScale;
                 ((SCR_priest)target.GetComponent(typeof(SCR_priest))).hit(attackPower, transform.position);
             }
             action++;
@@ -301,8 +299,8 @@ public class SCR_devil : MonoBehaviour
     {
         if ((bool)target)
         {
-            Vector3 tVec = new Vector3(target.transform.position.x, 0, target.transform.position.z) - new Vector3(transform.position.x, 0, transform.position.z);
-            rotTarget = Quaternion.LookRotation(tVec);
+            Vector3 toTarget = new Vector3(target.transform.position.x, 0, target.transform.position.z) - new Vector3(transform.position.x, 0, transform.position.z);
+            rotTarget = Quaternion.LookRotation(toTarget);
         }
         transform.rotation = Quaternion.Slerp(transform.rotation, rotTarget, Time.deltaTime * 4.5f);
         if (action == 1) speed = transform.forward * walkSpeed;

@@ -53,8 +53,8 @@ public class Spawn : MonoBehaviour
     {
         // Copies are matched by name containment, since instantiated copies keep the creature's
         // name with a "(Clone)" suffix.
-        foreach (Collider ColliersAroundMe in UnityEngine.Physics.OverlapSphere(transform.position, 15f))
-            if ((ColliersAroundMe.gameObject.name.Contains(creature.name))) {
+        foreach (Collider nearbyCollider in UnityEngine.Physics.OverlapSphere(transform.position, 15f))
+            if ((nearbyCollider.gameObject.name.Contains(creature.name))) {
                 return true;
             }
         return false;

@@ -15,9 +15,9 @@ public class Spell_Damager : MonoBehaviour
     public virtual void FixedUpdate() => transform.Translate((Vector3.forward * Time.deltaTime) * 10);
     public virtual void OnCollisionEnter(Collision collision)
     {
-        foreach (ContactPoint EnteredObject in collision.contacts)
+        foreach (ContactPoint contact in collision.contacts)
         {
-            GameObject CollidedObject = EnteredObject.otherCollider.gameObject;
+            GameObject CollidedObject = contact.otherCollider.gameObject;
             if (((CollidedObject.CompareTag("mobile") || CollidedObject.CompareTag("Player")))) {
                 CollidedObject.SendMessage("GetHit", level);
             }
