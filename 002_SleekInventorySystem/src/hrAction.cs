@@ -51,7 +51,7 @@ public class hrAction : MonoBehaviour {
 	/// Aim rotation from spawn height toward the locked target, recomputed by fireproj for every
 	/// projectile.
 	/// </summary>
-	private Quaternion rotTarget2;
+	private Quaternion aimRotation;
 
 	//attack varaible setting
 
@@ -643,7 +643,7 @@ public class hrAction : MonoBehaviour {
 			}
 			
 			// Direction to the attacker on the ground plane, so the hit turn changes only the yaw.
-			Vector3 enemyPosFlat = new Vector3(enemyPos.x, 0 , enemyPos.z) - new Vector3(transform.position.x, 0, transform.position.z);
+			Vector3 enemyDirFlat = new Vector3(enemyPos.x, 0 , enemyPos.z) - new Vector3(transform.position.x, 0, transform.position.z);
 			int taken;
 			
 			// Damage taken is (damage minus defense) times 0.5 times the difficulty scale; the int
@@ -677,7 +677,7 @@ public class hrAction : MonoBehaviour {
 			{
 				animation.Play("hit");
 				hitCounter = 0.5f;
-				rotTarget = Quaternion.LookRotation(enemyPosFlat);
+				rotTarget = Quaternion.LookRotation(enemyDirFlat);
 			}
 			else if(animation.IsPlaying("run"))
 			{
@@ -3629,7 +3629,7 @@ public class hrAction : MonoBehaviour {
 		else
 			diffScale = 0.6f;
 		
-		int shotMode;
+		int fanSlot;
 		bool grenadeBool = false;
 		// Fan slot from the shot index: 0, 1, -1, 2, -2 and so on up to -5 for the eleventh shot,
 		// then 0 again. The yaw offset is projAngle times the slot, so five shots at projAngle 7
@@ -3637,14 +3637,14 @@ public class hrAction : MonoBehaviour {
 		switch(projCurrent)
 		{
 		case 0:
-			shotMode = 0;
+			fanSlot = 0;
 			
 			break;
 		case 1:
-			shotMode = 1;
+			fanSlot = 1;
 			break;
 		case 2:
-			shotMode = -1;
+			fanSlot = -1;
 			
 			// The third shot of a gun tier 3 skill loads the prefab named with a b suffix, while
 			// keeping fan slot -1.
@@ -3657,31 +3657,31 @@ public class hrAction : MonoBehaviour {
 			}
 			break;
 		case 3:
-			shotMode = 2;
+			fanSlot = 2;
 			break;
 		case 4:
-			shotMode = -2;
+			fanSlot = -2;
 			break;
 		case 5:
-			shotMode = 3;
+			fanSlot = 3;
 			break;
 		case 6:
-			shotMode = -3;
+			fanSlot = -3;
 			break;
 		case 7:
-			shotMode = 4;
+			fanSlot = 4;
 			break;
 		case 8:
-			shotMode = -4;
+			fanSlot = -4;
 			break;
 		case 9:
-			shotMode = 5;
+			fanSlot = 5;
 			break;
 		case 10:
-			shotMode = -5;
+			fanSlot = -5;
 			break;
 		default:
-			shotMode = 0;
+			fanSlot = 0;
 			break;
 		}
 		
@@ -3708,12 +3708,12 @@ public class hrAction : MonoBehaviour {
 			
 			// Aims from 1.2 above the character's origin toward 0.5 below the target's head child,
 			// using the target's own x and z.
-			Vector3 targetPosFlat = new Vector3(targetEn.position.x, targetEn.FindChild("head").position.y-0.5f, targetEn.position.z) - new Vector3(transform.position.x, transform.position.y + 1.2f, transform.position.z);
+			Vector3 aimDirection = new Vector3(targetEn.position.x, targetEn.FindChild("head").position.y-0.5f, targetEn.position.z) - new Vector3(transform.position.x, transform.position.y + 1.2f, transform.position.z);
 			
-			rotTarget2 = Quaternion.LookRotation(targetPosFlat);
+			aimRotation = Quaternion.LookRotation(aimDirection);
 			// Keeps the aim's pitch and roll and adds the fan yaw, so fanned shots still tilt
 			// toward the target.
-			attack.transform.rotation = Quaternion.Euler(new Vector3 (rotTarget2.eulerAngles.x, rotTarget2.eulerAngles.y + (projAngle * shotMode), rotTarget2.eulerAngles.z));
+			attack.transform.rotation = Quaternion.Euler(new Vector3 (aimRotation.eulerAngles.x, aimRotation.eulerAngles.y + (projAngle * fanSlot), aimRotation.eulerAngles.z));
 			// Passes true, the damage truncated to an int, the projectile's forward direction, its
 			// rotation and the shooter's position.
 			attack.GetComponent<enAttackProjectile>().startUp(true, (int)(attPower *diffScale),attack.transform.forward, attack.transform.rotation, transform.position);
@@ -3722,7 +3722,7 @@ public class hrAction : MonoBehaviour {
 		else
 		{
 			// Without a target, the shot follows the body's own facing plus the fan yaw.
-			attack.transform.rotation = Quaternion.Euler(new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y + (projAngle * shotMode), transform.eulerAngles.z));
+			attack.transform.rotation = Quaternion.Euler(new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y + (projAngle * fanSlot), transform.eulerAngles.z));
 			attack.GetComponent<enAttackProjectile>().startUp(true, (int)(attPower * diffScale),attack.transform.forward, attack.transform.rotation, transform.position);
 		}
 		

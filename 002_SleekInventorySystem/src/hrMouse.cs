@@ -104,7 +104,7 @@ public class hrMouse : MonoBehaviour{
 	/// </summary>
 	void Start(){
 		_sleek = FindObjectOfType(typeof(SleekInventory)) as SleekInventory;
-		cc = GetComponent<CharacterController>() as CharacterController;
+		cc = GetComponent<CharacterController>();
 		hrTalker = GameObject.Find("Player/Hero/symmetry").transform;
 		msTalker = GameObject.Find("Player/Mouse/RABBIT_/RABBIT_ Pelvis").transform;
 		talker = msTalker;
@@ -189,9 +189,9 @@ public class hrMouse : MonoBehaviour{
 		        // Flat distance to the node. Within 0.5 units the chase ends and the next step
 		        // takes the idle branch above. The node itself stays in the list until sight
 		        // returns.
-		        float dis2 = Vector3.Distance(new Vector3(transform.position.x,0f,transform.position.z), new Vector3(Follownodes[0].x,0f,Follownodes[0].z));
+		        float nodeDis = Vector3.Distance(new Vector3(transform.position.x,0f,transform.position.z), new Vector3(Follownodes[0].x,0f,Follownodes[0].z));
 		
-				if(dis2 < 0.5f){
+				if(nodeDis < 0.5f){
 		            followTarget = false;
 		        }else{	 
 		        	speed = transform.forward * walkSpeed;
@@ -299,7 +299,7 @@ public class hrMouse : MonoBehaviour{
 			// so the skin needs at least eight custom styles.
 			GUI.skin = Resources.Load("skin/sleek_inventory_skin", typeof(GUISkin)) as GUISkin;
 			int language = PlayerPrefs.GetInt("language");
-			GUIStyle tmpstyleAC = GUI.skin.label;
+			GUIStyle labelStyle = GUI.skin.label;
 			guiDungeonSet gds;			
 
 			// Font size scales with screen width: a 1920-pixel-wide screen gives 1920 * 0.02 =
@@ -311,7 +311,7 @@ public class hrMouse : MonoBehaviour{
 			GUI.skin.customStyles[4].fontSize = fontSize;
 			GUI.skin.button.fontSize = fontSize;
 			GUI.skin.box.fontSize = fontSize;
-			tmpstyleAC.fontSize = fontSize;
+			labelStyle.fontSize = fontSize;
 			
 			if(language == 1){
 				// The bubble is 1.2 screen heights wide and 0.09 high, centred horizontally on the
