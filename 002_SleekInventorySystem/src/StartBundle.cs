@@ -74,12 +74,12 @@ public class StartBundle : MonoBehaviour {
 				yield return new WaitForSeconds(0.1f);
 				
 				if(Application.loadedLevelName == "1mainMenu"){
-					GameObject mainCharac = Instantiate(asset.assetBundle.Load("Menu", typeof(GameObject))) as GameObject;
-					mainCharac.name = "Menu";
+					GameObject bundleObject = Instantiate(asset.assetBundle.Load("Menu", typeof(GameObject))) as GameObject;
+					bundleObject.name = "Menu";
 				}else{
-					GameObject mainCharac = Instantiate(asset.assetBundle.Load(Application.loadedLevelName, typeof(GameObject))) as GameObject;
-					mainCharac.name = Application.loadedLevelName;
-					StaticBatchingUtility.Combine(mainCharac.transform.FindChild("Static").gameObject);
+					GameObject bundleObject = Instantiate(asset.assetBundle.Load(Application.loadedLevelName, typeof(GameObject))) as GameObject;
+					bundleObject.name = Application.loadedLevelName;
+					StaticBatchingUtility.Combine(bundleObject.transform.FindChild("Static").gameObject);
 				}
 				
 				
@@ -93,15 +93,15 @@ public class StartBundle : MonoBehaviour {
 		GUI.skin = Resources.Load("skin/sleek_inventory_skin", typeof(GUISkin)) as GUISkin;
 		GUIStyle label = GUI.skin.label;
 		
-		int temp = (int)(Screen.width / 70);
+		int fontSize = Screen.width / 70;
 		
-		GUI.skin.customStyles[11].fontSize = temp;
-		GUI.skin.customStyles[9].fontSize = temp;
-		GUI.skin.customStyles[5].fontSize = temp;
-		GUI.skin.customStyles[4].fontSize = temp;
-		GUI.skin.button.fontSize = temp;
-		GUI.skin.box.fontSize = temp;
-		label.fontSize = temp;
+		GUI.skin.customStyles[11].fontSize = fontSize;
+		GUI.skin.customStyles[9].fontSize = fontSize;
+		GUI.skin.customStyles[5].fontSize = fontSize;
+		GUI.skin.customStyles[4].fontSize = fontSize;
+		GUI.skin.button.fontSize = fontSize;
+		GUI.skin.box.fontSize = fontSize;
+		label.fontSize = fontSize;
 		
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 		

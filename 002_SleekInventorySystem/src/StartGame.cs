@@ -32,21 +32,17 @@ public class StartGame : MonoBehaviour
 	
 		if (langBool) {
 			GUI.Box (new Rect (Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.7f, Screen.height * 0.7f), string.Empty);
-			var str = "Select Language.(언어를 선택하세요)";
-			GUI.Box (new Rect (Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.7f, Screen.height * 0.1f), str);
+			GUI.Box (new Rect (Screen.width * 0.15f, Screen.height * 0.15f, Screen.width * 0.7f, Screen.height * 0.1f), "Select Language.(언어를 선택하세요)");
 			GUI.Box (new Rect (Screen.width * 0.15f, Screen.height * 0.25f, Screen.width * 0.7f, Screen.height * 0.6f), string.Empty);
-			var engStr = "English";
-			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.07f), engStr)) {
+			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.07f), "English")) {
 					PlayerPrefs.SetInt ("language", 0);
 					StartSet ();
 			}
-			var korStr = "Korea(한글)";
-			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.5f, Screen.width * 0.2f, Screen.height * 0.07f), korStr)) {
+			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.5f, Screen.width * 0.2f, Screen.height * 0.07f), "Korea(한글)")) {
 					PlayerPrefs.SetInt ("language", 1);
 					StartSet ();
 			}
-			var japStr = "Japan(日本語)";
-			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.2f, Screen.height * 0.07f), japStr)) {
+			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.2f, Screen.height * 0.07f), "Japan(日本語)")) {
 					PlayerPrefs.SetInt ("language", 2);
 					StartSet ();
 			}

@@ -531,13 +531,13 @@ public class enAttackProjectile : MonoBehaviour {
 			if(heroBool==false){ //if the projectile is from an enemy
 				if (col.gameObject.GetComponent<hrAction>()){ //a hero is hit
 					int rand = Random.Range(0,101);//avoid randomize
-					int heroItemBs;
-					if(_sleek.h4Time>0){heroItemBs=39;//avoid bonus given by consumables
-					}else if(_sleek.h3Time>0){heroItemBs=30;
-					}else if(_sleek.h2Time>0){heroItemBs=20;
-					}else if(_sleek.h1Time>0){heroItemBs=10;
-					}else{heroItemBs=0;}
-					if(rand<_sleek.avoid+heroItemBs){//avoided
+					int avoidBonus;
+					if(_sleek.h4Time>0){avoidBonus=39;//avoid bonus given by consumables
+					}else if(_sleek.h3Time>0){avoidBonus=30;
+					}else if(_sleek.h2Time>0){avoidBonus=20;
+					}else if(_sleek.h1Time>0){avoidBonus=10;
+					}else{avoidBonus=0;}
+					if(rand<_sleek.avoid+avoidBonus){//avoided
 						if(_sleek.avoidBool==true){ //use avoid. increment row count on avoid window
 							_sleek.avoidField+=1;
 							if(_sleek.avoidField>_sleek.avoidrow){
@@ -568,18 +568,18 @@ public class enAttackProjectile : MonoBehaviour {
 					int rand = Random.Range(0,101);//critical randomize
 					int baseSize = 5;
 
-					int enemyItemBs;
-					if(_sleek.c4Time>0){enemyItemBs=39;//critical bonus given by consumables
-					}else if(_sleek.c3Time>0){enemyItemBs=30;
-					}else if(_sleek.c2Time>0){enemyItemBs=20;
-					}else if(_sleek.c1Time>0){enemyItemBs=10;
-					}else{enemyItemBs=0;}
+					int criticalBonus;
+					if(_sleek.c4Time>0){criticalBonus=39;//critical bonus given by consumables
+					}else if(_sleek.c3Time>0){criticalBonus=30;
+					}else if(_sleek.c2Time>0){criticalBonus=20;
+					}else if(_sleek.c1Time>0){criticalBonus=10;
+					}else{criticalBonus=0;}
 					Vector3 posit=col.transform.position-col.transform.forward*0.1f+col.transform.up*0.5f; //make a spray particle on enemy
 					GameObject hitEffectClone=Instantiate(hitEffectObj, posit, transform.rotation)as GameObject;//make a spray particle on enemy
 					hitEffectClone.renderer.material.SetColor("_TintColor", new Color(0.8f, 0.2f, 0, 0.6f)); //spray particle color
 
 					int damage=attackPower;
-					if(rand<_sleek.critical+enemyItemBs){ //a critical!
+					if(rand<_sleek.critical+criticalBonus){ //a critical!
 						ClickSound();
 						damage=attackPower*3;//critical damage
 						baseSize=1000;//size
@@ -595,11 +595,11 @@ public class enAttackProjectile : MonoBehaviour {
 					}else{ //not a critical
 						_sleek.criticalBool=false;
 					}
-					float a;
-					ParticleEmitter b=hitEffectClone.GetComponent<ParticleEmitter>();
-					a=baseSize;
-					hitEffectClone.GetComponent<ParticleEmitter>().maxSize=a;
-					b.minSize=a;
+					float hitSize;
+					ParticleEmitter hitEmitter=hitEffectClone.GetComponent<ParticleEmitter>();
+					hitSize=baseSize;
+					hitEffectClone.GetComponent<ParticleEmitter>().maxSize=hitSize;
+					hitEmitter.minSize=hitSize;
 
 					_enAiScript=col.gameObject.GetComponent<enAi>();
 					if(_enAiScript){
@@ -653,11 +653,11 @@ public class enAttackProjectile : MonoBehaviour {
 				   col.gameObject.name.Substring(0,3)=="Tra"){
 					Vector3 posit=transform.position+transform.forward*0.1f; //make a spray particle at the hit point
 					GameObject hitEffectClone=Instantiate(hitEffectObj, posit, transform.rotation)as GameObject;
-					float a;
-					ParticleEmitter b=hitEffectClone.GetComponent<ParticleEmitter>();
-					a=1;
-					hitEffectClone.GetComponent<ParticleEmitter>().maxSize=a;
-					b.minSize=a;
+					float hitSize;
+					ParticleEmitter hitEmitter=hitEffectClone.GetComponent<ParticleEmitter>();
+					hitSize=1;
+					hitEffectClone.GetComponent<ParticleEmitter>().maxSize=hitSize;
+					hitEmitter.minSize=hitSize;
 
 					kill();
 				}
@@ -667,11 +667,11 @@ public class enAttackProjectile : MonoBehaviour {
 					}else{
 						Vector3 posit=transform.position+transform.forward*0.1f; //make a spray particle at the hit point
 						GameObject hitEffectClone=Instantiate(hitEffectObj, posit, transform.rotation)as GameObject;
-						float a;
-						ParticleEmitter b=hitEffectClone.GetComponent<ParticleEmitter>();
-						a=1;
-						hitEffectClone.GetComponent<ParticleEmitter>().maxSize=a;
-						b.minSize=a;
+						float hitSize;
+						ParticleEmitter hitEmitter=hitEffectClone.GetComponent<ParticleEmitter>();
+						hitSize=1;
+						hitEffectClone.GetComponent<ParticleEmitter>().maxSize=hitSize;
+						hitEmitter.minSize=hitSize;
 
 						kill();
 					}

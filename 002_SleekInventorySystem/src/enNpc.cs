@@ -18,7 +18,7 @@ public class enNpc : MonoBehaviour {
 	
 	private int lang;
 	private Vector3 screenPos;
-	private int intCount20;
+	private int goblLineIndex;
 	private bool insidebool;
 	private Transform target;
 	
@@ -27,7 +27,7 @@ public class enNpc : MonoBehaviour {
 	private guiBtAction _actionScript;
 	
 	void Start () {
-		intCount20 = Random.Range (65,70);
+		goblLineIndex = Random.Range (65,70);
 		lang = PlayerPrefs.GetInt("language");
 		target = 		GameObject.Find("Player/Hero").transform;
 		_hrScript = 	target.GetComponent<hrAction>();
@@ -78,7 +78,7 @@ public class enNpc : MonoBehaviour {
 			GUI.skin.font = Resources.Load("font/shiftychica", typeof(Font)) as Font;
 		GUI.skin = Resources.Load("skin/sleek_inventory_skin", typeof(GUISkin)) as GUISkin;
 		
-		GUIStyle buttonText = GUI.skin.label;
+		GUIStyle labelStyle = GUI.skin.label;
 		
 		int _fontsize;
 		_fontsize = (int)(Screen.width*0.02f);
@@ -88,7 +88,7 @@ public class enNpc : MonoBehaviour {
 		GUI.skin.customStyles[4].fontSize = _fontsize;
 		GUI.skin.button.fontSize = _fontsize;
 		GUI.skin.box.fontSize = _fontsize;
-		buttonText.fontSize = _fontsize;
+		labelStyle.fontSize = _fontsize;
 		
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 		
@@ -106,8 +106,7 @@ public class enNpc : MonoBehaviour {
 							GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), talk2, "talk");
 					}
 					else {
-						string temptext=_sleekScript.goblKor[intCount20];
-						GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), temptext, "talk");
+						GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), _sleekScript.goblKor[goblLineIndex], "talk");
 					}
 				}
 				else if ( lang == 2 ){
@@ -118,8 +117,7 @@ public class enNpc : MonoBehaviour {
 							GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), talkJpn2, "talk");
 					}
 					else {
-						string temptext=_sleekScript.goblJpn[intCount20];
-						GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), temptext, "talk");
+						GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), _sleekScript.goblJpn[goblLineIndex], "talk");
 					}
 				}
 				else {
@@ -130,8 +128,7 @@ public class enNpc : MonoBehaviour {
 							GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), talkEng2, "talk");
 					}
 					else {
-						string temptext=_sleekScript.goblEng[intCount20];
-						GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), temptext, "talk");
+						GUI.Box(new Rect(screenPos.x-Screen.height*0.6f, Screen.height-screenPos.y, Screen.height*1.2f, Screen.height*0.07f), _sleekScript.goblEng[goblLineIndex], "talk");
 					}
 				}
 			}
@@ -181,53 +178,53 @@ public class enNpc : MonoBehaviour {
 			}
 		}
 		
-		string pointText1, pointText2, pointText3, pointText4, pointText5, pointText6, pointText7;
+		string restoreAskText, costText, yesText, noText, skillPointText, noWipiText, noPointText;
 		
 		if ( lang == 1){
-			pointText1 = _sleekScript.itemInformKor[124];
-			pointText2 = _sleekScript.itemInformKor[125];
-			pointText3 = _sleekScript.itemInformKor[24];
-			pointText4 = _sleekScript.itemInformKor[25];
-			pointText5 = _sleekScript.itemInformKor[126];
-			pointText6 = _sleekScript.itemInformKor[52];
-			pointText7 = _sleekScript.itemInformKor[94];
+			restoreAskText = _sleekScript.itemInformKor[124];
+			costText = _sleekScript.itemInformKor[125];
+			yesText = _sleekScript.itemInformKor[24];
+			noText = _sleekScript.itemInformKor[25];
+			skillPointText = _sleekScript.itemInformKor[126];
+			noWipiText = _sleekScript.itemInformKor[52];
+			noPointText = _sleekScript.itemInformKor[94];
 		}
 		else if ( lang == 2 ){ 
-			pointText1 = _sleekScript.itemInformJpn[124];
-			pointText2 = _sleekScript.itemInformJpn[125];
-			pointText3 = _sleekScript.itemInformJpn[24];
-			pointText4 = _sleekScript.itemInformJpn[25];
-			pointText5 = _sleekScript.itemInformJpn[126];
-			pointText6 = _sleekScript.itemInformJpn[52];
-			pointText7 = _sleekScript.itemInformJpn[94];
+			restoreAskText = _sleekScript.itemInformJpn[124];
+			costText = _sleekScript.itemInformJpn[125];
+			yesText = _sleekScript.itemInformJpn[24];
+			noText = _sleekScript.itemInformJpn[25];
+			skillPointText = _sleekScript.itemInformJpn[126];
+			noWipiText = _sleekScript.itemInformJpn[52];
+			noPointText = _sleekScript.itemInformJpn[94];
 		}
 		else{ 
-			pointText1 = "Do you restore All Skill Point?";
-			pointText2 = "Cost : ";
-			pointText3 = "YES";
-			pointText4 = "NO";
-			pointText5 = "Skill Point: ";
-			pointText6 = "You don`t have ENOUGH wipi!";
-			pointText7 = "You don`t have the Skill Point!";
+			restoreAskText = "Do you restore All Skill Point?";
+			costText = "Cost : ";
+			yesText = "YES";
+			noText = "NO";
+			skillPointText = "Skill Point: ";
+			noWipiText = "You don`t have ENOUGH wipi!";
+			noPointText = "You don`t have the Skill Point!";
 		}
 		
 		
 		if ( pointBool ){
-			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n" + pointText1 + "\n\n--" + pointText2 + "5000--\n\n\n\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n" + restoreAskText + "\n\n--" + costText + "5000--\n\n\n\n\n\n");
 			GUI.backgroundColor = new Color ( 0f, 0f, 0f, 0f );
 			GUI.color = Color.yellow;
-			int temp1 = _sleekScript.activity + _sleekScript.accuracy + _sleekScript.strength + _sleekScript.vitality;
-			int temp2 = _sleekScript.skillPoint + _sleekScript.activity + _sleekScript.accuracy + _sleekScript.strength + _sleekScript.vitality;
-			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n\n\n\n\n" + pointText5 + _sleekScript.skillPoint + " -> " + temp2 + "\n\n" );
+			int spentPoints = _sleekScript.activity + _sleekScript.accuracy + _sleekScript.strength + _sleekScript.vitality;
+			int restoredPoints = _sleekScript.skillPoint + _sleekScript.activity + _sleekScript.accuracy + _sleekScript.strength + _sleekScript.vitality;
+			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n\n\n\n\n" + skillPointText + _sleekScript.skillPoint + " -> " + restoredPoints + "\n\n" );
 			GUI.backgroundColor = new Color ( 1f, 1f, 1f, 1f );
 			GUI.color = Color.white;
 			
-			if (GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.625f, Screen.width*0.19f, Screen.height*0.06f), pointText3)){
+			if (GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.625f, Screen.width*0.19f, Screen.height*0.06f), yesText)){
 				if ( _sleekScript.wipi >= 5000 ){
-					if ( temp1 != 0 ){
+					if ( spentPoints != 0 ){
 						_sleekScript.GetCoinBig();
 						_sleekScript.wipi-=5000;
-						_sleekScript.skillPoint += temp1;
+						_sleekScript.skillPoint += spentPoints;
 						
 						_sleekScript.activity = _sleekScript.accuracy = _sleekScript.strength = _sleekScript.vitality = 0;
 						Time.timeScale = 1f;
@@ -244,14 +241,14 @@ public class enNpc : MonoBehaviour {
 				}
 			}
 			
-			if (GUI.Button(new Rect(Screen.width*0.5f, Screen.height*0.625f, Screen.width*0.19f, Screen.height*0.06f), pointText4)){
+			if (GUI.Button(new Rect(Screen.width*0.5f, Screen.height*0.625f, Screen.width*0.19f, Screen.height*0.06f), noText)){
 				_sleekScript.GetClickSound();
 				Time.timeScale = 1f;
 				pointBool = false;
 			}
 		}
 		if ( pointWipiBool ){
-			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n" + pointText6 + "\n\n");
+			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n" + noWipiText + "\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.625f, Screen.width*0.2f, Screen.height*0.06f), "OK")){
 				_sleekScript.GetClickSound();
 				Time.timeScale = 1f;
@@ -259,7 +256,7 @@ public class enNpc : MonoBehaviour {
 			}
 		}
 		if ( pointPointBool ){
-			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n" + pointText7 + "\n\n");
+			GUI.Box(new Rect(Screen.width*0.15f, Screen.height*0.3f, Screen.width*0.7f, Screen.height*0.4f), "\n\n" + noPointText + "\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.625f, Screen.width*0.2f, Screen.height*0.06f), "OK")){
 				_sleekScript.GetClickSound();
 				Time.timeScale = 1f;

@@ -9,14 +9,14 @@ public class enRespawn2 : MonoBehaviour {
 	void Start () {
 		target = GameObject.Find("Player/Hero").transform;
 		
-		string text1 = name.Substring(2, 1);
-		string text2;
-		if ( text1 == "a" ) text2 = "b";
-		else text2 = "a";
+		string side = name.Substring(2, 1);
+		string otherSide;
+		if ( side == "a" ) otherSide = "b";
+		else otherSide = "a";
 		
-		string text3 = name.Substring(0, 2);
+		string pairId = name.Substring(0, 2);
 		
-		if ( GameObject.Find("Device/respawnPack2/"+text3+text2) != null )	opposition =  GameObject.Find("Device/respawnPack2/"+text3+text2);
+		if ( GameObject.Find("Device/respawnPack2/"+pairId+otherSide) != null )	opposition =  GameObject.Find("Device/respawnPack2/"+pairId+otherSide);
 		else opposition = null;
 	}
 	

@@ -6,7 +6,7 @@ public class enRespawnGatekeeper : MonoBehaviour
 	public GameObject enemyObject;	
 	private GameObject opposition;	
 	private GameObject doorBoss;
-	private bool aBool;
+	private bool isSideA;
 	
 	public int type;	
 	private SleekInventory _sleek;
@@ -18,12 +18,12 @@ public class enRespawnGatekeeper : MonoBehaviour
 			doorBoss = GameObject.Find("Device/doorBoss");
 		}
 		
-		string s0 = this.name.Substring(2, 1);
-		string s1;
-		if (s0 == "a")
+		string side = this.name.Substring(2, 1);
+		string otherSide;
+		if (side == "a")
 		{
-			s1 = "b";
-			aBool = true;
+			otherSide = "b";
+			isSideA = true;
 			if (doorBoss != null)
 			{
 				doorBoss.animation.CrossFade("open");
@@ -31,14 +31,14 @@ public class enRespawnGatekeeper : MonoBehaviour
 		}
 		else
 		{
-			s1 = "a";
-			aBool = false;
+			otherSide = "a";
+			isSideA = false;
 		}
 
-		string s2 = this.name.Substring(0,2);
-		if (GameObject.Find("Device/respawnGate/" + s2 + s1) != null)
+		string pairId = this.name.Substring(0,2);
+		if (GameObject.Find("Device/respawnGate/" + pairId + otherSide) != null)
 		{
-			opposition = GameObject.Find("Device/respawnGate/" + s2 + s1);
+			opposition = GameObject.Find("Device/respawnGate/" + pairId + otherSide);
 		}
 		else
 		{
@@ -52,7 +52,7 @@ public class enRespawnGatekeeper : MonoBehaviour
 	{
 		if (col.gameObject.GetComponent<hrAction>())
 		{
-			if (aBool && doorBoss != null)
+			if (isSideA && doorBoss != null)
 			{	
 				doorBoss.animation.CrossFade("close");
 				

@@ -22,21 +22,21 @@ public class enRespawnZoom1_2 : MonoBehaviour
 		
 		zoomBool = false;
 
-		string s0 = this.name.Substring(2, 1);
-		string s1;
-		if (s0 == "a")
+		string side = this.name.Substring(2, 1);
+		string otherSide;
+		if (side == "a")
 		{
-			s1 = "b";
+			otherSide = "b";
 		}
 		else
 		{
-			s1 = "a";
+			otherSide = "a";
 		}
 		
-		string s2 = this.name.Substring(0,2);
-		if (GameObject.Find("Device/respawnPack/" + s2 + s1) != null)
+		string pairId = this.name.Substring(0,2);
+		if (GameObject.Find("Device/respawnPack/" + pairId + otherSide) != null)
 		{
-			opposition = GameObject.Find("Device/respawnPack/" + s2 + s1);
+			opposition = GameObject.Find("Device/respawnPack/" + pairId + otherSide);
 		}
 		else
 		{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Text;
 using System.Collections;
 
 public class highscoreScript : MonoBehaviour {
@@ -98,23 +97,23 @@ public class highscoreScript : MonoBehaviour {
 	public void ServerDatafromServer0(){
 		if(guiBool){return;}
 		guiBool=true;
-		bool everything=false;
+		bool invalidInput=false;
 		foreach(char c in idLabel.text) {
 			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')||(c >= 44032 && c <= 55215)||(c >= '0' && c <= '9')){
 			}else{
-				everything=true;
+				invalidInput=true;
 			}
 		}
 		foreach(char c in pwdLabel.text) {
 			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')||(c >= 44032 && c <= 55215)||(c >= '0' && c <= '9')){
 			}else{
-				everything=true;
+				invalidInput=true;
 			}
 		}
 		if(idLabel.text==string.Empty || pwdLabel.text==string.Empty){
-			everything=true;
+			invalidInput=true;
 		}
-		if(everything){
+		if(invalidInput){
 			connectTextFalse=true;
 		}else{
 			connectTextTrue=true;
@@ -311,23 +310,23 @@ public class highscoreScript : MonoBehaviour {
 	public void SetintFromServerData0(){
 		if(guiBool){return;}
 		guiBool=true;
-		bool everything=false;
+		bool invalidInput=false;
 		foreach(char c in idLabel.text) {
 			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')||(c >= 44032 && c <= 55215)||(c >= '0' && c <= '9')){
 			}else{
-				everything=true;
+				invalidInput=true;
 			}
 		}
 		foreach(char c in pwdLabel.text) {
 			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')||(c >= 44032 && c <= 55215)||(c >= '0' && c <= '9')){
 			}else{
-				everything=true;
+				invalidInput=true;
 			}
 		}
 		if(idLabel.text==string.Empty || pwdLabel.text==string.Empty||slvLabel.text=="---"){
-			everything=true;
+			invalidInput=true;
 		}
-		if(everything){
+		if(invalidInput){
 			loadNoExist=true;
 		}else{
 			loadExist=true;
@@ -493,23 +492,23 @@ public class highscoreScript : MonoBehaviour {
 	public void ServerFromPlayerData0(){
 		if(guiBool){return;}
 		guiBool=true;
-		bool everything=false;
+		bool invalidInput=false;
 		foreach(char c in idLabel.text) {
 			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')||(c >= 44032 && c <= 55215)||(c >= '0' && c <= '9')){
 			}else{
-				everything=true;
+				invalidInput=true;
 			}
 		}
 		foreach(char c in pwdLabel.text) {
 			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')||(c >= 44032 && c <= 55215)||(c >= '0' && c <= '9')){
 			}else{
-				everything=true;
+				invalidInput=true;
 			}
 		}
 		if(idLabel.text==string.Empty || pwdLabel.text==string.Empty){
-			everything=true;
+			invalidInput=true;
 		}
-		if(everything){
+		if(invalidInput){
 			saveTextFalse=true;
 		}else{
 			saveTextTrue=true;
@@ -678,14 +677,14 @@ public class highscoreScript : MonoBehaviour {
 		WaitWWW(www);
 	}
 	public void ServerFromPlayerData2(){
-		string loadSet = www.text;
-		if(loadSet=="new"){
+		string reply = www.text;
+		if(reply=="new"){
 			ServerDatafromServer1();
 			saveNew=true;
-		}else if(loadSet=="cover"){
+		}else if(reply=="cover"){
 			ServerDatafromServer1();
 			saveOverwrite=true;
-		}else if(loadSet=="pwderr"){
+		}else if(reply=="pwderr"){
 			savePwdFalse=true;
 		}else{
 			guiBool=false;
@@ -724,44 +723,44 @@ public class highscoreScript : MonoBehaviour {
 		GUI.skin = Resources.Load("skin/sleek_inventory_skin", typeof(GUISkin)) as GUISkin;
 		GUI.skin.box.alignment=TextAnchor.MiddleLeft;
 		GUI.color=Color.white;
-		string text1,text2,text3,text4,text5,text6,text7,text8,text9,text10,text11,text12,text13,text14,text15;
+		string typingErrorText,typingRuleText,connectingText,noIdText,wrongPwdText,saveStoredText,saveOverwriteText,saveAskText,saveNewText,saveDoneText,overwriteDoneText,savePwdErrorText,loadNoFileText,loadDeleteText,loadAskText;
 		if(lang==1){
 			GUI.skin.font = (Font)(Resources.Load("font/heum", typeof(Font)));
-			text1=kor[0];
-			text2=kor[1];
-			text3=kor[2];
-			text4=kor[3];
-			text5=kor[4];
-			text6=kor[5];
-			text7=kor[6];
-			text8=kor[7];
-			text9=kor[8];
-			text10=kor[9];
-			text11=kor[10];
-			text12=kor[11];
-			text13=kor[12];
-			text14=kor[13];
-			text15=kor[14];
+			typingErrorText=kor[0];
+			typingRuleText=kor[1];
+			connectingText=kor[2];
+			noIdText=kor[3];
+			wrongPwdText=kor[4];
+			saveStoredText=kor[5];
+			saveOverwriteText=kor[6];
+			saveAskText=kor[7];
+			saveNewText=kor[8];
+			saveDoneText=kor[9];
+			overwriteDoneText=kor[10];
+			savePwdErrorText=kor[11];
+			loadNoFileText=kor[12];
+			loadDeleteText=kor[13];
+			loadAskText=kor[14];
 		}else{
 			GUI.skin.font = (Font)(Resources.Load("font/shiftychica", typeof(Font)));
-			text1="ID,PASSWORD TYPING ERROR.";
-			text2="ENGLISH and NUMBER only , 12characters or less.";
-			text3="CONNECTING...";
-			text4="ID does not exist.";
-			text5="Password is not correct.";
-			text6="ID,PASSWORD,DATAFILES are stored on the Server.";
-			text7="An existing ID will be overwritten.";
-			text8="Save the current state on the Server?";
-			text9="NewID,PASSWORD is created on the Server.";
-			text10="Current state has been stored on the Server.";
-			text11="Overwriting is Completed.";
-			text12="Password is not correct.";
-			text13="The file does not EXIST on the Server.";
-			text14="The current STATE of the player will be DELETED.";
-			text15="OVERWRITE current STATE with the server STATUS?";
+			typingErrorText="ID,PASSWORD TYPING ERROR.";
+			typingRuleText="ENGLISH and NUMBER only , 12characters or less.";
+			connectingText="CONNECTING...";
+			noIdText="ID does not exist.";
+			wrongPwdText="Password is not correct.";
+			saveStoredText="ID,PASSWORD,DATAFILES are stored on the Server.";
+			saveOverwriteText="An existing ID will be overwritten.";
+			saveAskText="Save the current state on the Server?";
+			saveNewText="NewID,PASSWORD is created on the Server.";
+			saveDoneText="Current state has been stored on the Server.";
+			overwriteDoneText="Overwriting is Completed.";
+			savePwdErrorText="Password is not correct.";
+			loadNoFileText="The file does not EXIST on the Server.";
+			loadDeleteText="The current STATE of the player will be DELETED.";
+			loadAskText="OVERWRITE current STATE with the server STATUS?";
 		}
 		if(connectTextFalse){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text1+"\n\n"+text2+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),typingErrorText+"\n\n"+typingRuleText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -769,10 +768,10 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(connectTextTrue){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text3);
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),connectingText);
 		}
 		if(connectNoid){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text4+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),noIdText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -780,7 +779,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(connectNopwd){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text5+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),wrongPwdText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -788,7 +787,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(saveTextFalse){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text1+"\n\n"+text2+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),typingErrorText+"\n\n"+typingRuleText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -796,7 +795,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(saveTextTrue){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text6+"\n\n"+text7+"\n\n"+text8+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),saveStoredText+"\n\n"+saveOverwriteText+"\n\n"+saveAskText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "YES")){
 				audio.PlayOneShot(click);
 				ServerFromPlayerData1();
@@ -809,7 +808,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(saveNew){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text9+"\n\n"+text10+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),saveNewText+"\n\n"+saveDoneText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -817,7 +816,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(saveOverwrite){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text11+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),overwriteDoneText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -825,7 +824,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(savePwdFalse){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text12+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),savePwdErrorText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -833,7 +832,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(loadNoExist){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text13+"\n\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),loadNoFileText+"\n\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.4f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "OK")){
 				audio.PlayOneShot(click);
 				guiBool=false;
@@ -841,7 +840,7 @@ public class highscoreScript : MonoBehaviour {
 			}
 		}
 		if(loadExist){
-			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),text14+"\n\n"+text15+"\n\n");
+			GUI.Box(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.6f),loadDeleteText+"\n\n"+loadAskText+"\n\n");
 			if (GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.6f,Screen.width*0.2f, Screen.height*0.1f), "YES")){
 				audio.PlayOneShot(click);
 				SetintFromServerData();
