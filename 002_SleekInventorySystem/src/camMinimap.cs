@@ -59,8 +59,8 @@ public class camMinimap : MonoBehaviour {
 		GUIStyle textStyle = GUI.skin.label;
 		
 		int getPlayerLanguage;
-		string locationController;
-		string locationController2;
+		string locationKor;
+		string locationJpn;
 		
 		int resolutionFont = (int)(Screen.width*0.02f);
 		GUI.skin.customStyles[7].fontSize = resolutionFont;
@@ -116,159 +116,159 @@ public class camMinimap : MonoBehaviour {
 				GUI.backgroundColor = Color.clear;
 				
 				if(Application.loadedLevelName == "Dungeon of Witch_4th") {
-					locationController = _sleekScript.itemInformKor[66] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 4th") {
-					locationController = _sleekScript.itemInformKor[66] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 3rd") {
-					locationController = _sleekScript.itemInformKor[66] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 2nd") {
-					locationController = _sleekScript.itemInformKor[66] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 1st") {
-					locationController = _sleekScript.itemInformKor[66] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Wood of Witch") {
-					locationController = _sleekScript.itemInformKor[67];
+					locationKor = _sleekScript.itemInformKor[67];
 				}
 				
 				else if(Application.loadedLevelName == "Karon Village") {
-					locationController = _sleekScript.itemInformKor[68];
+					locationKor = _sleekScript.itemInformKor[68];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 1st") {
-					locationController = _sleekScript.itemInformKor[69] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[69] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 2nd") {
-					locationController = _sleekScript.itemInformKor[69] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[69] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 3rd") {
-					locationController = _sleekScript.itemInformKor[69] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[69] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 4th") {
-					locationController = _sleekScript.itemInformKor[69] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[69] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Forgotten Cemetery") {
-					locationController = _sleekScript.itemInformKor[70];
+					locationKor = _sleekScript.itemInformKor[70];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 1st") {
-					locationController = _sleekScript.itemInformKor[71] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[71] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 2nd") {
-					locationController = _sleekScript.itemInformKor[71] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[71] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 3rd") {
-					locationController = _sleekScript.itemInformKor[71] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[71] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 4th") {
-					locationController = _sleekScript.itemInformKor[71] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[71] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Land of Ice") {
-					locationController = _sleekScript.itemInformKor[72];
+					locationKor = _sleekScript.itemInformKor[72];
 				}
 				else if(Application.loadedLevelName == "Cristal Village") {
-					locationController = _sleekScript.itemInformKor[73];
+					locationKor = _sleekScript.itemInformKor[73];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 1st") {
-					locationController = _sleekScript.itemInformKor[74] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[74] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 2nd") {
-					locationController = _sleekScript.itemInformKor[74] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[74] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 3rd") {
-					locationController = _sleekScript.itemInformKor[74] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[74] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 4th") {
-					locationController = _sleekScript.itemInformKor[74] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[74] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Swamp of Witch") {
-					locationController = _sleekScript.itemInformKor[75];
+					locationKor = _sleekScript.itemInformKor[75];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 1st") {
-					locationController = _sleekScript.itemInformKor[76] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[76] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 2nd") {
-					locationController = _sleekScript.itemInformKor[76] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[76] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 3rd") {
-					locationController = _sleekScript.itemInformKor[76] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[76] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 4th") {
-					locationController = _sleekScript.itemInformKor[76] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[76] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Plain of Death") {
-					locationController = _sleekScript.itemInformKor[77];
+					locationKor = _sleekScript.itemInformKor[77];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 1st") {
-					locationController = _sleekScript.itemInformKor[78] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[78] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 2nd") {
-					locationController = _sleekScript.itemInformKor[78] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[78] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 3rd") {
-					locationController = _sleekScript.itemInformKor[78] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[78] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 4th") {
-					locationController = _sleekScript.itemInformKor[78] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[78] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Holy Road") {
-					locationController = _sleekScript.itemInformKor[79];
+					locationKor = _sleekScript.itemInformKor[79];
 				}
 				else if(Application.loadedLevelName == "Holy Village") {
-					locationController = _sleekScript.itemInformKor[80];
+					locationKor = _sleekScript.itemInformKor[80];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 1st") {
-					locationController = _sleekScript.itemInformKor[81] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[81] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 2nd") {
-					locationController = _sleekScript.itemInformKor[81] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[81] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 3rd") {
-					locationController = _sleekScript.itemInformKor[81] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[81] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 4th") {
-					locationController = _sleekScript.itemInformKor[81] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[81] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				
 				else if(Application.loadedLevelName == "Floating Mountain") {
-					locationController = _sleekScript.itemInformKor[82];
+					locationKor = _sleekScript.itemInformKor[82];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 1st") {
-					locationController = _sleekScript.itemInformKor[83] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[83] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 2nd") {
-					locationController = _sleekScript.itemInformKor[83] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[83] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 3rd") {
-					locationController = _sleekScript.itemInformKor[83] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[83] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 4th") {
-					locationController = _sleekScript.itemInformKor[83] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[83] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch_1st") {
-					locationController = _sleekScript.itemInformKor[66] + " 1" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 1" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch_2nd") {
-					locationController = _sleekScript.itemInformKor[66] + " 2" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 2" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch_3rd") {
-					locationController = _sleekScript.itemInformKor[66] + " 3" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 3" + _sleekScript.itemInformKor[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch__4th") {
-					locationController = _sleekScript.itemInformKor[66] + " 4" + _sleekScript.itemInformKor[65];
+					locationKor = _sleekScript.itemInformKor[66] + " 4" + _sleekScript.itemInformKor[65];
 				}
 				else {
-					locationController = "";
+					locationKor = "";
 				}
 				
-				GUI.Box(new Rect(Screen.width * 0.30f, Screen.height * 0.8f, Screen.width * 0.4f, Screen.height * 0.2f), locationController);
+				GUI.Box(new Rect(Screen.width * 0.30f, Screen.height * 0.8f, Screen.width * 0.4f, Screen.height * 0.2f), locationKor);
 			}
 			
 			if(exitBool == true) {
@@ -334,159 +334,159 @@ public class camMinimap : MonoBehaviour {
 				GUI.backgroundColor = Color.clear;
 				
 				if(Application.loadedLevelName == "Dungeon of Witch_4th") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 4th") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch 1st") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Wood of Witch") {
-					locationController2 = _sleekScript.itemInformJpn[67];
+					locationJpn = _sleekScript.itemInformJpn[67];
 				}
 				
 				else if(Application.loadedLevelName == "Karon Village") {
-					locationController2 = _sleekScript.itemInformJpn[68];
+					locationJpn = _sleekScript.itemInformJpn[68];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 1st") {
-					locationController2 = _sleekScript.itemInformJpn[69] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[69] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[69] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[69] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[69] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[69] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Karon Palace 4th") {
-					locationController2 = _sleekScript.itemInformJpn[69] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[69] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Forgotten Cemetery") {
-					locationController2 = _sleekScript.itemInformJpn[70];
+					locationJpn = _sleekScript.itemInformJpn[70];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 1st") {
-					locationController2 = _sleekScript.itemInformJpn[71] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[71] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[71] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[71] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[71] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[71] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Underground Cemetery 4th") {
-					locationController2 = _sleekScript.itemInformJpn[71] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[71] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Land of Ice") {
-					locationController2 = _sleekScript.itemInformJpn[72];
+					locationJpn = _sleekScript.itemInformJpn[72];
 				}
 				else if(Application.loadedLevelName == "Cristal Village") {
-					locationController2 = _sleekScript.itemInformJpn[73];
+					locationJpn = _sleekScript.itemInformJpn[73];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 1st") {
-					locationController2 = _sleekScript.itemInformJpn[74] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[74] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[74] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[74] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[74] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[74] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Cristal Palace 4th") {
-					locationController2 = _sleekScript.itemInformJpn[74] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[74] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Swamp of Witch") {
-					locationController2 = _sleekScript.itemInformJpn[75];
+					locationJpn = _sleekScript.itemInformJpn[75];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 1st") {
-					locationController2 = _sleekScript.itemInformJpn[76] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[76] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[76] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[76] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[76] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[76] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Witch 4th") {
-					locationController2 = _sleekScript.itemInformJpn[76] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[76] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Plain of Death") {
-					locationController2 = _sleekScript.itemInformJpn[77];
+					locationJpn = _sleekScript.itemInformJpn[77];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 1st") {
-					locationController2 = _sleekScript.itemInformJpn[78] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[78] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[78] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[78] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[78] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[78] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Tower of Death 4th") {
-					locationController2 = _sleekScript.itemInformJpn[78] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[78] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Holy Road") {
-					locationController2 = _sleekScript.itemInformJpn[79];
+					locationJpn = _sleekScript.itemInformJpn[79];
 				}
 				else if(Application.loadedLevelName == "Holy Village") {
-					locationController2 = _sleekScript.itemInformJpn[80];
+					locationJpn = _sleekScript.itemInformJpn[80];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 1st") {
-					locationController2 = _sleekScript.itemInformJpn[81] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[81] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[81] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[81] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[81] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[81] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Holy Castle 4th") {
-					locationController2 = _sleekScript.itemInformJpn[81] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[81] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				
 				else if(Application.loadedLevelName == "Floating Mountain") {
-					locationController2 = _sleekScript.itemInformJpn[82];
+					locationJpn = _sleekScript.itemInformJpn[82];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 1st") {
-					locationController2 = _sleekScript.itemInformJpn[83] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[83] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 2nd") {
-					locationController2 = _sleekScript.itemInformJpn[83] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[83] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 3rd") {
-					locationController2 = _sleekScript.itemInformJpn[83] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[83] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Floating Tower 4th") {
-					locationController2 = _sleekScript.itemInformJpn[83] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[83] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch_1st") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 1" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 1" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch_2nd") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 2" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 2" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch_3rd") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 3" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 3" + _sleekScript.itemInformJpn[65];
 				}
 				else if(Application.loadedLevelName == "Dungeon of Witch__4th") {
-					locationController2 = _sleekScript.itemInformJpn[66] + " 4" + _sleekScript.itemInformJpn[65];
+					locationJpn = _sleekScript.itemInformJpn[66] + " 4" + _sleekScript.itemInformJpn[65];
 				}
 				else {
-					locationController2 = "";
+					locationJpn = "";
 				}
 				
-				GUI.Box(new Rect(Screen.width * 0.30f, Screen.height * 0.8f, Screen.width * 0.4f, Screen.height * 0.2f), locationController2);
+				GUI.Box(new Rect(Screen.width * 0.30f, Screen.height * 0.8f, Screen.width * 0.4f, Screen.height * 0.2f), locationJpn);
 			}
 			
 			if(exitBool == true) {

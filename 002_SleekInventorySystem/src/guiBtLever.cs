@@ -93,7 +93,7 @@ public class guiBtLever : MonoBehaviour
 					
 					if(targetLever != null)
 					{
-						GameObject.Find("Player/Controls/BtLever/a").guiTexture.texture = (Texture)(Resources.Load("gui/topRightLever0", typeof(Texture2D)) as Texture2D);
+						GameObject.Find("Player/Controls/BtLever/a").guiTexture.texture = Resources.Load("gui/topRightLever0", typeof(Texture2D)) as Texture2D;
 						
 						_leverScript = targetLever.GetComponent<bgLever>();
 						_leverScript.AnimationStart();

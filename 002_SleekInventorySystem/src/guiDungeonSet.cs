@@ -101,7 +101,7 @@ public class guiDungeonSet : MonoBehaviour {
 			
 			// The Controls children are collapsed to zero scale inline, with the same result as
 			// BtScaleZero. _mouse.mouseInt is left untouched on this path.
-			Transform _btAfter = player.FindChild("Controls/BtA");
+			Transform _btA = player.FindChild("Controls/BtA");
 			
 				Vector3 scalez = Vector3.zero;
 						
@@ -110,7 +110,7 @@ public class guiDungeonSet : MonoBehaviour {
 			player.FindChild("Controls/BtCompass").localScale = scalez;
 			player.FindChild("Controls/BtC").localScale = scalez;
 			player.FindChild("Controls/BtB").localScale = scalez;
-			_btAfter.localScale = scalez;
+			_btA.localScale = scalez;
 			// A zero scale shrinks the joystick to nothing. This hides it while the object stays
 			// active in the hierarchy.
 			player.FindChild("Controls/JoystickCircle").localScale = Vector3.zero;
@@ -209,7 +209,7 @@ public class guiDungeonSet : MonoBehaviour {
 			
 			
 			
-			Transform _btAfter = player.FindChild("Controls/BtA");
+			Transform _btA = player.FindChild("Controls/BtA");
 			
 				Vector3 scalez = Vector3.zero;
 						
@@ -218,7 +218,7 @@ public class guiDungeonSet : MonoBehaviour {
 			player.FindChild("Controls/BtCompass").localScale = scalez;
 			player.FindChild("Controls/BtC").localScale = scalez;
 			player.FindChild("Controls/BtB").localScale = scalez;
-			_btAfter.localScale = scalez;
+			_btA.localScale = scalez;
 			player.FindChild("Controls/JoystickCircle").localScale = Vector3.zero;
 			
 		
@@ -3306,22 +3306,20 @@ public class guiDungeonSet : MonoBehaviour {
 	/// BtAction and BtCompass.
 	/// </summary>
 	public void BtScaleFull(){
-		Transform _btAfter = player.FindChild("Controls/BtA");
+		Transform _btA = player.FindChild("Controls/BtA");
 		
 		
-		// Both sizes are cast to float before dividing. Integer division of 1920 by 1080 would
-		// give 1 and drop the aspect stretch.
-		Vector3 scalea = new Vector3(0.072f,0.072f*(float)Screen.width/(float)Screen.height,1);
+		Vector3 scalea = new Vector3(0.072f,0.072f*Screen.width/Screen.height,1);
 		// Chained assignment: BtB receives scalea first, and the value of that assignment is then
 		// stored into BtC, so both get the same scale.
 		player.FindChild("Controls/BtC").localScale = 
 			player.FindChild("Controls/BtB").localScale = scalea;
-		_btAfter.localScale = scalea;
+		_btA.localScale = scalea;
 		
 		Transform _btCom = player.FindChild("Controls/BtCompass");
 		// The smaller group at 0.048 is computed with the same aspect factor, so both groups
 		// stretch equally when the screen shape changes.
-		Vector3 scaleb = new Vector3(0.048f,0.048f*(float)Screen.width/(float)Screen.height,1);
+		Vector3 scaleb = new Vector3(0.048f,0.048f*Screen.width/Screen.height,1);
 		player.FindChild("Controls/BtLever").localScale =
 			player.FindChild("Controls/BtAction").localScale = scaleb;
 		_btCom.localScale = scaleb;
@@ -3339,7 +3337,7 @@ public class guiDungeonSet : MonoBehaviour {
 	/// exist, because FindChild returns null for a missing path and the scale write then throws.
 	/// </summary>
 	public void BtScaleZero(){
-		Transform _btAfter = player.FindChild("Controls/BtA");
+		Transform _btA = player.FindChild("Controls/BtA");
 		
 		Vector3 scalez = Vector3.zero;
 		player.FindChild("Controls/JoystickCircle").localScale = scalez;
@@ -3352,7 +3350,7 @@ public class guiDungeonSet : MonoBehaviour {
 		player.FindChild("Controls/BtC").localScale = scalez;
 		player.FindChild("Controls/BtB").localScale = scalez;
 		
-		_btAfter.localScale = scalez;
+		_btA.localScale = scalez;
 
 	}
 }

@@ -227,14 +227,14 @@ public class guiJoystick : MonoBehaviour {
 
     void TouchControlForJoystick()
     {
-        int touchCout = Input.touchCount;
+        int touchCount = Input.touchCount;
 
-        if(touchCout > 0)
+        if(touchCount > 0)
         {
             this.isResetPreviously = false;
             hasTouchOnButton = false;
 
-            for (int i = 0; i < touchCout; i++)
+            for (int i = 0; i < touchCount; i++)
             {
                 touch = Input.GetTouch(i);
                 touchPositionFinger = touch.position - touchOffset;

@@ -6,8 +6,8 @@ public class guiJoystickCam : MonoBehaviour
 	public Transform camTransform;
 	public Transform transformThumbArea;
 	public Transform transformThumbFinger;
-	public Vector2 touchOffsetRatio = new Vector2((float)0, (float)0);
-	public Rect areaAvailableRatio = new Rect((float)0.5, (float)0, (float)0.5, (float)0.8);
+	public Vector2 touchOffsetRatio = new Vector2(0, 0);
+	public Rect areaAvailableRatio = new Rect(0.5f, 0, 0.5f, 0.8f);
 	private Vector2 touchOffset;
 	private Rect areaAvailable;
 	public float radiusThumbAreaRatio;
@@ -25,16 +25,16 @@ public class guiJoystickCam : MonoBehaviour
 	
 	void Start ()
 	{
-		this.areaAvailable.x = this.areaAvailableRatio.x * (float)Screen.width;
-		this.areaAvailable.y = this.areaAvailableRatio.y * (float)Screen.height;
-		this.areaAvailable.width = this.areaAvailableRatio.width * (float)Screen.width;
-		this.areaAvailable.height = this.areaAvailableRatio.height * (float)Screen.height;
-		this.touchOffset = new Vector2(this.touchOffsetRatio.x * (float)Screen.width, this.touchOffsetRatio.y * (float)Screen.height);
-		this.radiusThumbArea = this.radiusThumbAreaRatio * (float)Screen.width;
-		if (this.radiusThumbArea <= (float)0) {
-			this.radiusThumbArea = this.transformThumbArea.localScale.x * (float)Screen.width * (float)0.4;
+		this.areaAvailable.x = this.areaAvailableRatio.x * Screen.width;
+		this.areaAvailable.y = this.areaAvailableRatio.y * Screen.height;
+		this.areaAvailable.width = this.areaAvailableRatio.width * Screen.width;
+		this.areaAvailable.height = this.areaAvailableRatio.height * Screen.height;
+		this.touchOffset = new Vector2(this.touchOffsetRatio.x * Screen.width, this.touchOffsetRatio.y * Screen.height);
+		this.radiusThumbArea = this.radiusThumbAreaRatio * Screen.width;
+		if (this.radiusThumbArea <= 0) {
+			this.radiusThumbArea = this.transformThumbArea.localScale.x * Screen.width * 0.4f;
 		}
-		this.positionInitialThumbArea = new Vector2(this.transformThumbArea.position.x * (float)Screen.width, this.transformThumbArea.position.y * (float)Screen.height);
+		this.positionInitialThumbArea = new Vector2(this.transformThumbArea.position.x * Screen.width, this.transformThumbArea.position.y * Screen.height);
 	}
 
 	private void Reset()
@@ -44,10 +44,10 @@ public class guiJoystickCam : MonoBehaviour
 
 	private void showThumbArea(Vector2 centerPositionThumbArea)
 	{
-		float centerPositionThumbAreaXWorld = centerPositionThumbArea.x / (float)Screen.width;
-		float centerPositionThumbAreaYWorld = centerPositionThumbArea.y / (float)Screen.height;
-		this.transformThumbArea.position = new Vector3(centerPositionThumbAreaXWorld, centerPositionThumbAreaYWorld, (float)0);
-		this.transformThumbFinger.position = new Vector3(centerPositionThumbAreaXWorld, centerPositionThumbAreaYWorld, (float)0);
+		float centerPositionThumbAreaXWorld = centerPositionThumbArea.x / Screen.width;
+		float centerPositionThumbAreaYWorld = centerPositionThumbArea.y / Screen.height;
+		this.transformThumbArea.position = new Vector3(centerPositionThumbAreaXWorld, centerPositionThumbAreaYWorld, 0);
+		this.transformThumbFinger.position = new Vector3(centerPositionThumbAreaXWorld, centerPositionThumbAreaYWorld, 0);
 		this.positionInitialThumbArea = centerPositionThumbArea;
 	}
 
@@ -60,7 +60,7 @@ public class guiJoystickCam : MonoBehaviour
 		if (distToCenter <= this.radiusThumbArea) {
 			this.outputForce = distToCenter * distToCenter / (this.radiusThumbArea * this.radiusThumbArea);
 		} else {
-			this.outputForce = (float)1;
+			this.outputForce = 1;
 		}
 	}
 
@@ -102,7 +102,7 @@ public class guiJoystickCam : MonoBehaviour
 					} else if (this.lastFingerId == touch.fingerId) {
 						this.hasTouchOnButton = true;
 						this.showThumbFinger(touchPositionFinger);
-						if (this.outputForce > (float)0.25) {
+						if (this.outputForce > 0.25f) {
 							((camAction)FindObjectOfType(typeof(camAction))).currentAngle =  ((this.touchPositionFinger.x - this.positionInitialThumbArea.x) * 0.0003f * Screen.width);
 						} else {
 							((camAction)FindObjectOfType(typeof(camAction))).currentRot = ((camAction)FindObjectOfType(typeof(camAction))).currentRot + ((camAction)FindObjectOfType(typeof(camAction))).currentAngle;

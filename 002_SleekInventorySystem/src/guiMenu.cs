@@ -59,37 +59,31 @@ public class guiMenu : MonoBehaviour {
 		
 		Transform _player = GameObject.Find("Player").transform;
 
-		Transform _icon4 = _player.FindChild("Controls/Bt0");
+		Transform _iconBt0 = _player.FindChild("Controls/Bt0");
 		Vector3 nullScale = Vector3.zero;
 
 		Transform _joystickCircle = _player.FindChild("Controls/JoystickCircle");
 		_joystickCircle.localScale = nullScale;
-		nullScale = nullScale;
 
-		Transform _icon0 = _player.FindChild("Controls/BtLever");
-		_icon0.localScale = nullScale;
-		nullScale = nullScale;
+		Transform _iconLever = _player.FindChild("Controls/BtLever");
+		_iconLever.localScale = nullScale;
 		
-		Transform _icon1 = _player.FindChild("Controls/BtAction");
-		_icon1.localScale = nullScale;
-		nullScale = nullScale;
+		Transform _iconAction = _player.FindChild("Controls/BtAction");
+		_iconAction.localScale = nullScale;
 		
 		Transform _iconcom = _player.FindChild("Controls/BtCompass");
 		_iconcom.localScale = nullScale;
-		nullScale = nullScale;
 		
 		Transform _iconbc = _player.FindChild("Controls/BtC");
 		_iconbc.localScale = nullScale;
-		nullScale = nullScale;
 		
 		Transform _iconbb = _player.FindChild("Controls/BtB");
 		_iconbb.localScale = nullScale;
-		nullScale = nullScale;
 		
 		Transform _iconba = _player.FindChild("Controls/BtA");
 		_iconba.localScale = nullScale;
 		
-		_icon4.localScale = nullScale;
+		_iconBt0.localScale = nullScale;
 	}
 	
 
@@ -230,20 +224,15 @@ public class guiMenu : MonoBehaviour {
 	private void OnGUI(){
 		GUI.skin = Resources.Load("skin/sleek_inventory_skin", typeof(GUISkin)) as GUISkin;
 
-		GUIStyle myButton = GUI.skin.label;
+		GUIStyle labelStyle = GUI.skin.label;
 		int size = (int)(Screen.width*0.02f);
 		GUI.skin.customStyles[11].fontSize = size;
-		size = size;
 		GUI.skin.customStyles[9].fontSize = size;
-		size = size;
 		GUI.skin.customStyles[5].fontSize = size;
-		size = size;
 		GUI.skin.customStyles[4].fontSize = size;
-		size = size;
 		GUI.skin.button.fontSize = size;
-		size = size;
 		GUI.skin.box.fontSize = size;
-		myButton.fontSize = size;
+		labelStyle.fontSize = size;
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 		
 		GUI.color = Color.white;
@@ -1149,11 +1138,11 @@ public class guiMenu : MonoBehaviour {
 					}
 				}
 
-				string vb3 = string.Empty;
-				vb3 = h6+"\n\n"+h8+"\n\n"+h7;
+				string boxText = string.Empty;
+				boxText = h6+"\n\n"+h8+"\n\n"+h7;
 
 				GUI.backgroundColor = Color.clear;
-				GUI.Box(new Rect(Screen.width*0.35f,Screen.height*0.3f,Screen.width*0.44f,Screen.height*0.22f),vb3);
+				GUI.Box(new Rect(Screen.width*0.35f,Screen.height*0.3f,Screen.width*0.44f,Screen.height*0.22f),boxText);
 				GUI.backgroundColor = Color.white;
 			} else if(tutorialBool){
 				ostString = string.Empty;
@@ -1204,19 +1193,19 @@ public class guiMenu : MonoBehaviour {
 					PlayerPrefs.SetInt("difficult",2);
 				}
 
-				string vb3 = string.Empty;
+				string boxText = string.Empty;
 				int difficul = PlayerPrefs.GetInt("difficult");
 				GUI.backgroundColor = Color.clear;
 				if(difficul == 0){
-					vb3 = "-"+h6+"-"+"\n\n"+h7;
+					boxText = "-"+h6+"-"+"\n\n"+h7;
 				} else if(difficul == 1){
-					vb3 = "--"+h8+"--"+"\n\n"+h9;
+					boxText = "--"+h8+"--"+"\n\n"+h9;
 					GUI.color = Color.yellow;
 				} else{
-					vb3 = "---"+h10+"---"+"\n\n"+h5;
+					boxText = "---"+h10+"---"+"\n\n"+h5;
 					GUI.color = Color.magenta;
 				}
-				GUI.Box(new Rect(Screen.width*0.35f,Screen.height*0.23f,Screen.width*0.44f,Screen.height*0.12f),vb3);
+				GUI.Box(new Rect(Screen.width*0.35f,Screen.height*0.23f,Screen.width*0.44f,Screen.height*0.12f),boxText);
 				GUI.color = Color.white;
 				GUI.backgroundColor = Color.white;
 			} else{
