@@ -12,7 +12,7 @@ public class bgBreakRespawn : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		destroyBool=false;
-		StartCoroutine(breakObject2());
+		StartCoroutine(breakApart());
 	}
 	
 	void FixedUpdate () {
@@ -22,7 +22,7 @@ public class bgBreakRespawn : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator  breakObject2(){
+	IEnumerator  breakApart(){
 		foreach (Transform child in transform){
 
 			if(!child.gameObject.transform.collider){

@@ -284,8 +284,7 @@ public class bgChest : MonoBehaviour {
 							chest[i]="emptyItem";
 						} else if (chest[i]=="heart0"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=1;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=1;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -294,8 +293,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart1"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=2;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=2;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -304,8 +302,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart2"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=3;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=3;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -314,8 +311,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart3"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=4;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=4;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -324,8 +320,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart4"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=5;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=5;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -334,8 +329,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart5"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=6;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=6;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -344,8 +338,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart6"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=7;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=7;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";
@@ -354,8 +347,7 @@ public class bgChest : MonoBehaviour {
 							}
 						} else if (chest[i]=="heart7"){
 							if (_Sleek.hpInField<_Sleek.hp){
-								int rand=8;
-								_Sleek.hpInField+=rand;
+								_Sleek.hpInField+=8;
 								if(_Sleek.hpInField>_Sleek.hp){_Sleek.hpInField=_Sleek.hp;}
 								_Sleek.GetHeartSound();
 								chest[i]="emptyItem";

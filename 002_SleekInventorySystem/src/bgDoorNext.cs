@@ -251,7 +251,7 @@ public class bgDoorNext : MonoBehaviour
 		if( !camMinimap.miniBool || guiBtAction.gameStop || _mouseScript.mouseInt > 0 ) return;
 		
 		GUI.skin = Resources.Load( "skin/sleek_inventory_skin", typeof(GUISkin) ) as GUISkin;	
-		GUIStyle standardShow = GUI.skin.label;
+		GUIStyle labelStyle = GUI.skin.label;
 		int sizeTxt = (int)( Screen.width * 0.02f );
 		GUI.skin.customStyles[11].fontSize = sizeTxt;
 		GUI.skin.customStyles[9].fontSize = sizeTxt;
@@ -259,7 +259,7 @@ public class bgDoorNext : MonoBehaviour
 		GUI.skin.customStyles[4].fontSize = sizeTxt;
 		GUI.skin.button.fontSize = sizeTxt;
 		GUI.skin.box.fontSize = sizeTxt;
-		standardShow.fontSize = sizeTxt;
+		labelStyle.fontSize = sizeTxt;
 		GUI.depth = -1;
 		
 		if( insideBool ) {

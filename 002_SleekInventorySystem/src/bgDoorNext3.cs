@@ -80,14 +80,14 @@ public class bgDoorNext3 : MonoBehaviour {
             GUI.skin = Resources.Load("skin/sleek_inventory_skin", typeof(GUISkin)) as GUISkin;
             GUI.depth = -1;
             GUIStyle labelSkin = GUI.skin.label;
-            int fs = (int)(Screen.width * 0.02f);
-            GUI.skin.customStyles[7].fontSize = fs;
-            GUI.skin.customStyles[6].fontSize = fs;
-            GUI.skin.customStyles[5].fontSize = fs;
-            GUI.skin.customStyles[4].fontSize = fs;
-            GUI.skin.button.fontSize = fs;
-            GUI.skin.box.fontSize = fs; 
-            labelSkin.fontSize = fs;
+            int fontSize = (int)(Screen.width * 0.02f);
+            GUI.skin.customStyles[7].fontSize = fontSize;
+            GUI.skin.customStyles[6].fontSize = fontSize;
+            GUI.skin.customStyles[5].fontSize = fontSize;
+            GUI.skin.customStyles[4].fontSize = fontSize;
+            GUI.skin.button.fontSize = fontSize;
+            GUI.skin.box.fontSize = fontSize; 
+            labelSkin.fontSize = fontSize;
 
             GUI.depth = 100;
             if (lang == 1) {

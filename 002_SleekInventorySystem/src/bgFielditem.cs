@@ -33,11 +33,11 @@ public class bgFielditem : MonoBehaviour {
 		var distance = Vector2.Distance (fieldPos, heroPos);
 		if (distance <= 0.5f) {
 			_Sleek = GameObject.Find("Player/Inventory").GetComponent<SleekInventory>();
-			int isPush = PlayerPrefs.GetInt("difficult");
+			int difficulty = PlayerPrefs.GetInt("difficult");
 			float multi;
-			if(isPush == 0)
+			if(difficulty == 0)
 				multi = 0.6f;
-			else if(isPush == 1)
+			else if(difficulty == 1)
 				multi = 1f;
 			else
 				multi = 2.5f;

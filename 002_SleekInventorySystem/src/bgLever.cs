@@ -35,30 +35,30 @@ public class bgLever : MonoBehaviour
 		_btLeverScript = GameObject.Find("Player/Controls/BtLever").transform.GetComponent<guiBtLever>();		
 		
 		// Object Setting
-		string subName; // op name
-		string subName02 = name.Substring(8, 1);
+		string oppositeSide; // op name
+		string leverNum = name.Substring(8, 1);
 		if(name.Substring(9, 1) == "a") {
 			main = "a";
-			subName = "b";
+			oppositeSide = "b";
 		} else {
 			main = "b";
-			subName = "a";
+			oppositeSide = "a";
 		}
 		
-		leverIcon = GameObject.Find("Device/Lever/Collider" + subName02 + "a/lever");
-		lever = GameObject.Find("Device/Lever/LeverAction" + subName02);
-		doorOpen = GameObject.Find("Device/Lever/door" + subName02 + main);
-		doorOpenIcon = GameObject.Find("Device/Lever/door" + subName02 + main + "/lock");
+		leverIcon = GameObject.Find("Device/Lever/Collider" + leverNum + "a/lever");
+		lever = GameObject.Find("Device/Lever/LeverAction" + leverNum);
+		doorOpen = GameObject.Find("Device/Lever/door" + leverNum + main);
+		doorOpenIcon = GameObject.Find("Device/Lever/door" + leverNum + main + "/lock");
 		
-		if(GameObject.Find("Device/Lever/Collider" + subName02 + subName) != null) {
-			leverOpposite = GameObject.Find("Device/Lever/Collider" + subName02 + subName);
+		if(GameObject.Find("Device/Lever/Collider" + leverNum + oppositeSide) != null) {
+			leverOpposite = GameObject.Find("Device/Lever/Collider" + leverNum + oppositeSide);
 			_leverScript = leverOpposite.GetComponent<bgLever>();
 		}
-		if(GameObject.Find("Device/Lever/door" + subName02 + subName) != null) {
-			doorClose = GameObject.Find("Device/Lever/door" + subName02 + subName);
+		if(GameObject.Find("Device/Lever/door" + leverNum + oppositeSide) != null) {
+			doorClose = GameObject.Find("Device/Lever/door" + leverNum + oppositeSide);
 		}
-		if(GameObject.Find("Device/Lever/door" + subName02 + subName + "/lock") != null) {
-			doorCloseIcon = GameObject.Find("Device/Lever/door" + subName02 + subName + "/lock");
+		if(GameObject.Find("Device/Lever/door" + leverNum + oppositeSide + "/lock") != null) {
+			doorCloseIcon = GameObject.Find("Device/Lever/door" + leverNum + oppositeSide + "/lock");
 		}
 		
 		
@@ -72,7 +72,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 1) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -84,7 +84,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 2) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -96,7 +96,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 3) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -108,7 +108,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 4) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -120,7 +120,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 5) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -132,7 +132,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 6) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -144,7 +144,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 7) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -156,7 +156,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 8) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -168,7 +168,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 9) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -180,7 +180,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 10) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -192,7 +192,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 11) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -204,7 +204,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 12) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -216,7 +216,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 13) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -228,7 +228,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 14) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -240,7 +240,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 15) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -252,7 +252,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 16) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -264,7 +264,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 17) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -276,7 +276,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 18) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -288,7 +288,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 19) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -300,7 +300,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 20) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -312,7 +312,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 21) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -324,7 +324,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 22) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -336,7 +336,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 23) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -348,7 +348,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 24) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -360,7 +360,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 25) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -372,7 +372,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 26) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -384,7 +384,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 27) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -396,7 +396,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 28) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -408,7 +408,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 29) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -420,7 +420,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 30) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -432,7 +432,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 31) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -444,7 +444,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 32) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -456,7 +456,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 33) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -468,7 +468,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 34) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -480,7 +480,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 35) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -492,7 +492,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 36) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -504,7 +504,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 37) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -516,7 +516,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 38) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -528,7 +528,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 39) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -540,7 +540,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 40) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -552,7 +552,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 41) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -564,7 +564,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 42) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -576,7 +576,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 43) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -588,7 +588,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 44) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -600,7 +600,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 45) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -612,7 +612,7 @@ public class bgLever : MonoBehaviour
 				intForDoor = 0;
 			} else if(PlayerPrefs.GetInt("story") == 46) {
 				if(main == "a") {
-					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + subName02);
+					intForDoor = PlayerPrefs.GetInt("intForDoorOpen" + leverNum);
 					SettingDoor();
 				}
 			} else {
@@ -713,14 +713,14 @@ public class bgLever : MonoBehaviour
 			for(int i = 0; i < respawns.Length; i++) {
 				respawns[i].gameObject.SetActive(true);
 			}
-			Transform hraction = GameObject.Find("Player/Hero").transform;
-			hraction.position = new Vector3(transform.position.x, hraction.position.y, transform.position.z);
-			hraction.rotation = Quaternion.Euler(new Vector3(0, transform.rotation.eulerAngles.y + 90, 0));
+			Transform hero = GameObject.Find("Player/Hero").transform;
+			hero.position = new Vector3(transform.position.x, hero.position.y, transform.position.z);
+			hero.rotation = Quaternion.Euler(new Vector3(0, transform.rotation.eulerAngles.y + 90, 0));
 			
 			lever.transform.rotation = Quaternion.Euler(new Vector3(0, transform.rotation.eulerAngles.y + 180, 0));
 			
-			hraction.animation["pullLever"].speed = 0.9f;
-			hraction.animation.CrossFade("pullLever", 0.5f);
+			hero.animation["pullLever"].speed = 0.9f;
+			hero.animation.CrossFade("pullLever", 0.5f);
 			lever.animation.CrossFade("idle", 0.5f);
 			
 			intForDoor = 1;

@@ -19,11 +19,11 @@ public class bgTrapPinchos : MonoBehaviour
 	{
 		if(col.gameObject.name=="Hero")
 		{
-			int df = PlayerPrefs.GetInt("difficult");
-			float dfInt;
-			if(df==0) {dfInt = 0.3f;}
-			else if(df==1) {dfInt = 1;}
-			else {dfInt = 1.6f;}
+			int difficulty = PlayerPrefs.GetInt("difficult");
+			float difficultyRate;
+			if(difficulty==0) {difficultyRate = 0.3f;}
+			else if(difficulty==1) {difficultyRate = 1;}
+			else {difficultyRate = 1.6f;}
 			
 			Vector3 effectPos = col.transform.position + col.transform.forward*0.1f;
 			GameObject effect = (GameObject)Instantiate(hitEffectObj, effectPos, Quaternion.identity);
@@ -35,7 +35,7 @@ public class bgTrapPinchos : MonoBehaviour
 			if(_hrScript)
 			{	
 				if(name == "lava") {attackPower = 10000000;}
-				else {attackPower = (int)(_sleek.hp*0.15f*dfInt) +1;}
+				else {attackPower = (int)(_sleek.hp*0.15f*difficultyRate) +1;}
 				_hrScript.hit(attackPower, transform.position, false, 1);
 
 			}
