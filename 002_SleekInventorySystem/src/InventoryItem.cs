@@ -1,5 +1,3 @@
-using UnityEngine;
-
 [System.Serializable]
 public class InventoryItem {
 	public itemType type;

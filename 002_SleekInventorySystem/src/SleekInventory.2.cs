@@ -7,22 +7,22 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 	{
 		GUI.skin = (Resources.Load("skin/sleek_inventory_skin",typeof(GUISkin))as GUISkin);
 		GUIStyle textStyle = GUI.skin.label;		
-		int fontSizeLing = (int)(Screen.width * 0.019f);
-		GUI.skin.customStyles[11].fontSize = fontSizeLing; 	// red
-		GUI.skin.customStyles[9].fontSize = fontSizeLing;		// talk
-		GUI.skin.customStyles[5].fontSize = fontSizeLing; 	// confirm
-		GUI.skin.customStyles[4].fontSize = fontSizeLing; 	// stats	
-		GUI.skin.button.fontSize = fontSizeLing;
-		GUI.skin.box.fontSize = fontSizeLing;
-		textStyle.fontSize = fontSizeLing;	
+		int fontSize = (int)(Screen.width * 0.019f);
+		GUI.skin.customStyles[11].fontSize = fontSize; 	// red
+		GUI.skin.customStyles[9].fontSize = fontSize;		// talk
+		GUI.skin.customStyles[5].fontSize = fontSize; 	// confirm
+		GUI.skin.customStyles[4].fontSize = fontSize; 	// stats	
+		GUI.skin.button.fontSize = fontSize;
+		GUI.skin.box.fontSize = fontSize;
+		textStyle.fontSize = fontSize;	
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 		GUI.color = Color.white;
 		
-		string itemName = string.Empty;
-		string itemInform = string.Empty;
-		string itemName1 = string.Empty;
-		string itemInform1 = string.Empty;
-		string itemInform2 = string.Empty;
+		string npcItemName = string.Empty;
+		string npcItemInform = string.Empty;
+		string bagItemName = string.Empty;
+		string bagItemInform = string.Empty;
+		string difficultyName = string.Empty;
 		int difficult = PlayerPrefs.GetInt("difficult");
 		if (lang == 1)
 			{
@@ -30,22 +30,22 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				fullset = fullsetKor;
 				if(selectNpcItemString != null)
 				{
-					itemName = item[selectNpcItemString].kor;
-					itemInform = item[selectNpcItemString].korInform;
+					npcItemName = item[selectNpcItemString].kor;
+					npcItemInform = item[selectNpcItemString].korInform;
 				}
 				if(selectBagItemString != null)
 				{
-					itemName1 = item[selectBagItemString].kor;
-					itemInform1 = item[selectBagItemString].korInform;
+					bagItemName = item[selectBagItemString].kor;
+					bagItemInform = item[selectBagItemString].korInform;
 				}
 				if(PlayerPrefs.GetInt("count") >= 10 && PlayerPrefs.GetInt("count") < 20)
 					{ch = itemInformKor[19];}
 				else if(PlayerPrefs.GetInt("count") == 20)
 					{ch = itemInformKor[20];}
 				else {ch = itemInformKor[18];}
-				if(difficult == 0) {itemInform2 = itemInformKor[133];}
-				else if(difficult == 1) {itemInform2 = itemInformKor[134];}
-				else {itemInform2 = itemInformKor[135];}
+				if(difficult == 0) {difficultyName = itemInformKor[133];}
+				else if(difficult == 1) {difficultyName = itemInformKor[134];}
+				else {difficultyName = itemInformKor[135];}
 			}
 		else if (lang == 2)
 			{
@@ -53,22 +53,22 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				fullset = fullsetJpn;
 				if(selectNpcItemString != null)
 				{
-					itemName = item[selectNpcItemString].jpn;
-					itemInform = item[selectNpcItemString].jpnInform;
+					npcItemName = item[selectNpcItemString].jpn;
+					npcItemInform = item[selectNpcItemString].jpnInform;
 				}
 				if(selectBagItemString != null)
 				{
-					itemName1 = item[selectBagItemString].jpn;
-					itemInform1 = item[selectBagItemString].jpnInform;
+					bagItemName = item[selectBagItemString].jpn;
+					bagItemInform = item[selectBagItemString].jpnInform;
 				}
 				if(PlayerPrefs.GetInt("count") >= 10 && PlayerPrefs.GetInt("count") < 20)
 					{ch = itemInformJpn[19];}
 				else if(PlayerPrefs.GetInt("count") == 20)
 					{ch = itemInformJpn[20];}
 				else {ch = itemInformJpn[18];}
-				if(difficult == 0) {itemInform2 = itemInformJpn[133];}
-				else if(difficult == 1) {itemInform2 = itemInformJpn[134];}
-				else {itemInform2 = itemInformJpn[135];}
+				if(difficult == 0) {difficultyName = itemInformJpn[133];}
+				else if(difficult == 1) {difficultyName = itemInformJpn[134];}
+				else {difficultyName = itemInformJpn[135];}
 			}
 		else
 			{
@@ -76,22 +76,22 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				fullset = fullsetEng;
 				if(selectNpcItemString != null)
 				{
-					itemName = item[selectNpcItemString].eng;
-					itemInform = item[selectNpcItemString].engInform;
+					npcItemName = item[selectNpcItemString].eng;
+					npcItemInform = item[selectNpcItemString].engInform;
 				}
 				if(selectBagItemString != null)
 				{
-					itemName1 = item[selectBagItemString].eng;
-					itemInform1 = item[selectBagItemString].engInform;
+					bagItemName = item[selectBagItemString].eng;
+					bagItemInform = item[selectBagItemString].engInform;
 				}
 				if(PlayerPrefs.GetInt("count") >= 10 && PlayerPrefs.GetInt("count") < 20)
 					{ch = itemInformEng[19];}
 				else if(PlayerPrefs.GetInt("count") == 20)
 					{ch = itemInformEng[20];}
 				else {ch = itemInformEng[18];}
-				if(difficult == 0) {itemInform2 = "Heaven";}
-				else if(difficult == 1) {itemInform2 = "Earth";}
-				else {itemInform2 = "Hell";}
+				if(difficult == 0) {difficultyName = "Heaven";}
+				else if(difficult == 1) {difficultyName = "Earth";}
+				else {difficultyName = "Hell";}
 			}
 		
 		//이하 게임화면 상단 오른쪽의 퀏버튼
@@ -141,107 +141,107 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				if(difficult == 0) {GUI.color = Color.white;}
 				else if(difficult == 1) {GUI.color = Color.yellow;}
 				else {GUI.color = Color.magenta;}
-				GUI.Box(new Rect(Screen.width*0.8f, Screen.height*0.01f, Screen.width*0.2f, Screen.height*0.05f),itemInform2+"  ");
+				GUI.Box(new Rect(Screen.width*0.8f, Screen.height*0.01f, Screen.width*0.2f, Screen.height*0.05f),difficultyName+"  ");
 				GUI.color = Color.white;
 				GUI.skin.box.alignment = TextAnchor.MiddleLeft;
 				GUI.DrawTexture (new Rect(grid * 2, y + grid * 60, grid * 72 * xp/nextXp, statsArea.height*0.03f),xpLine); 		// 경험치바
 			// 버프바(좌)
-				int Bar = 28;	// 버프 바 아이템 간격
+				int buffBarOffset = 28;	// 버프 바 아이템 간격
 				if(s4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"speed x2.2");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * s4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x2.2");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(s3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"speed x1.9");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * s3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x1.9");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(s2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"speed x1.7");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * s2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x1.7");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(s1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"speed x1.5");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * s1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x1.5");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				if(a4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"attack x2.2");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * a4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x2.2");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(a3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"attack x1.9");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * a3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x1.9");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(a2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"attack x1.7");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * a2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x1.7");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(a1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"attack x1.5");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * a1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x1.5");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				if(c4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"critical+39%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * c4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+39%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(c3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"critical+30%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * c3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+30%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(c2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"critical+20%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * c2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+20%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(c1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"critical+10%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * c1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+10%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				if(h4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"avoid+39%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * h4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+39%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(h3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"avoid+30%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * h3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+30%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(h2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"avoid+20%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * h2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+20%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(h1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar), grid * 150, grid * 22),"avoid+10%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar), grid * 72 * h1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar = Bar + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+10%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 			}
 			else 	// hp바 넘어가는 부분
@@ -255,107 +255,107 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				if(difficult == 0) {GUI.color = Color.white;}
 				else if(difficult == 1) {GUI.color = Color.yellow;}
 				else {GUI.color = Color.magenta;}
-				GUI.Box(new Rect(Screen.width*0.8f, Screen.height*0.01f, Screen.width*0.2f, Screen.height*0.05f),itemInform2+"  ");
+				GUI.Box(new Rect(Screen.width*0.8f, Screen.height*0.01f, Screen.width*0.2f, Screen.height*0.05f),difficultyName+"  ");
 				GUI.color = Color.white;
 				GUI.skin.box.alignment = TextAnchor.MiddleLeft;
 				GUI.DrawTexture (new Rect(grid * 2, y + grid * 60, grid * 72 * xp/nextXp, statsArea.height*0.03f),xpLine); 		//  넘어가는 것 경험치바
 			// 버프바(좌) //  넘어가는거
-				int Bar1 = 28;	// 버프 바 아이템 간격
+				int buffBarOffset = 28;	// 버프 바 아이템 간격
 				if(s4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"speed x2.2");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * s4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x2.2");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(s3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"speed x1.9");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * s3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x1.9");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(s2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"speed x1.7");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * s2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x1.7");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(s1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"speed x1.5");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * s1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"speed x1.5");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * s1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				if(a4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"attack x2.2");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * a4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x2.2");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(a3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"attack x1.9");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * a3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x1.9");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(a2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"attack x1.7");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * a2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x1.7");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(a1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"attack x1.5");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * a1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"attack x1.5");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * a1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				if(c4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"critical+39%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * c4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+39%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(c3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"critical+30%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * c3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+30%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(c2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"critical+20%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * c2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+20%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(c1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"critical+10%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * c1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"critical+10%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * c1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				if(h4Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"avoid+39%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * h4Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+39%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h4Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(h3Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"avoid+30%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * h3Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+30%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h3Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(h2Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"avoid+20%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * h2Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+20%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h2Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 				else if(h1Time > 0)
 				{		
-					GUI.Box(new Rect(0,y + grid * (40 + Bar1), grid * 150, grid * 22),"avoid+10%");
-					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + Bar1), grid * 72 * h1Time * 0.034f, statsArea.height*0.03f),particleLine);
-					Bar1 = Bar1 + 24;
+					GUI.Box(new Rect(0,y + grid * (40 + buffBarOffset), grid * 150, grid * 22),"avoid+10%");
+					GUI.DrawTexture (new Rect(grid * 2, y + grid * (60 + buffBarOffset), grid * 72 * h1Time * 0.034f, statsArea.height*0.03f),particleLine);
+					buffBarOffset = buffBarOffset + 24;
 				}
 			}
 		}
@@ -810,45 +810,45 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				GUI.skin.font = (Font)Resources.Load("font/shiftychica",typeof(Font));
 				GUI.Box(npcItemBtIconTitleArea, item[selectNpcItemString].eng);
 				GUI.skin.font = (Font)Resources.Load("font/heum",typeof(Font));
-				GUI.Label(new Rect(npcItemBtIconTitleArea.x, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), itemName);
+				GUI.Label(new Rect(npcItemBtIconTitleArea.x, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), npcItemName);
 				GUI.color = Color.yellow;
 				GUI.Label(new Rect(npcItemBtIconTitleArea.x, npcItemBtIconTitleArea.y + grid * 53, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), item[selectNpcItemString].price + i21);
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;
 				GUI.color = Color.magenta;
-				int k1 = 88;
-				int k2 = 0;
-				int k3 = 0;
-				if (itemInform != string.Empty)
+				int npcInfoY = 88;
+				int npcInfoX = 0;
+				int npcInfoLines = 0;
+				if (npcItemInform != string.Empty)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), itemInform);
-					k1 = k1 + 22;
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), npcItemInform);
+					npcInfoY = npcInfoY + 22;
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].type == itemType.skill)
 				{
 					int playerSkil = PlayerPrefs.GetInt(selectNpcItemString.Substring(0,8) + "f");
-					if(playerSkil <= skilxp1)
+					if(playerSkil <= skillXpCap1)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp1 - playerSkil) +  "(" + item[selectNpcItemString].damMin2 + "% x" + item[selectNpcItemString].damMax2 + ")");
-						k1 = k1 + 18;
-						k3 = k3 + 1;
-					} else if (playerSkil > skilxp1 && playerSkil <= skilxp2)
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap1 - playerSkil) +  "(" + item[selectNpcItemString].damMin2 + "% x" + item[selectNpcItemString].damMax2 + ")");
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
+					} else if (playerSkil > skillXpCap1 && playerSkil <= skillXpCap2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp2 - playerSkil)  +  "(" + item[selectNpcItemString].damMin2 + "% x" + item[selectNpcItemString].damMax2 + ")");
-						k1 = k1 + 18;
-						k3 = k3 + 1;
-					} else if (playerSkil > skilxp2 && playerSkil <= skilxp3)
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap2 - playerSkil)  +  "(" + item[selectNpcItemString].damMin2 + "% x" + item[selectNpcItemString].damMax2 + ")");
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
+					} else if (playerSkil > skillXpCap2 && playerSkil <= skillXpCap3)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp3 - playerSkil)  +  "(" + item[selectNpcItemString].damMin2 + "% x" + item[selectNpcItemString].damMax2 + ")");
-						k1 = k1 + 18;
-						k3 = k3 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap3 - playerSkil)  +  "(" + item[selectNpcItemString].damMin2 + "% x" + item[selectNpcItemString].damMax2 + ")");
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
 					}
 					GUI.color = Color.white;
 					if (item[selectNpcItemString].damMin != 0)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectNpcItemString].damMin + "%");
-						k1 = k1 + 18;
-						k3 = k3 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectNpcItemString].damMin + "%");
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
 					}
 				}
 				GUI.color = Color.white;
@@ -856,75 +856,75 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				{
 					if (item[selectNpcItemString].damMax == item[selectNpcItemString].damMin)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectNpcItemString].damMin);
-						k1 = k1 + 18;
-						k3 = k3 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectNpcItemString].damMin);
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectNpcItemString].damMin + "~" + item[selectNpcItemString].damMax);
-						k1 = k1 + 18;
-						k3 = k3 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectNpcItemString].damMin + "~" + item[selectNpcItemString].damMax);
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
 					}
 				}
 				if (item[selectNpcItemString].damMax2 != 0 && item[selectNpcItemString].type != itemType.skill)
 				{
 					if (item[selectNpcItemString].damMax2 == item[selectNpcItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectNpcItemString].damMin2);
-						k1 = k1 + 18;
-						k3 = k3 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectNpcItemString].damMin2);
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectNpcItemString].damMin2 + "~" + item[selectNpcItemString].damMax2);
-						k1 = k1 + 18;
-						k3 = k3 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectNpcItemString].damMin2 + "~" + item[selectNpcItemString].damMax2);
+						npcInfoY = npcInfoY + 18;
+						npcInfoLines = npcInfoLines + 1;
 					}
 				}
 				if(item[selectNpcItemString].hp != 0)
 				{
-				GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectNpcItemString].hp);
-					k1 = k1 + 18;
-					k3 = k3 + 1;
+				GUI.Label(new Rect(npcItemBtIconArea.x, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectNpcItemString].hp);
+					npcInfoY = npcInfoY + 18;
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].defense != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + k2*grid, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectNpcItemString].defense);
-					k1 = k1 + 18;
-					if(k3 == 4) {k2 =200; k1 = 106;}
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + npcInfoX*grid, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectNpcItemString].defense);
+					npcInfoY = npcInfoY + 18;
+					if(npcInfoLines == 4) {npcInfoX =200; npcInfoY = 106;}
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].defense2 != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + k2*grid, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectNpcItemString].defense2);
-					k1 = k1 + 18;
-					if(k3 == 4) {k2 =200; k1 = 106;}
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + npcInfoX*grid, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectNpcItemString].defense2);
+					npcInfoY = npcInfoY + 18;
+					if(npcInfoLines == 4) {npcInfoX =200; npcInfoY = 106;}
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].attSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + k2*grid, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectNpcItemString].attSpeed);
-					k1 = k1 + 18;
-					if(k3 == 4) {k2 =200; k1 = 106;}
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + npcInfoX*grid, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectNpcItemString].attSpeed);
+					npcInfoY = npcInfoY + 18;
+					if(npcInfoLines == 4) {npcInfoX =200; npcInfoY = 106;}
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].movSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + k2*grid, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectNpcItemString].movSpeed);
-					k1 = k1 + 18;
-					if(k3 == 4) {k2 =200; k1 = 106;}
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + npcInfoX*grid, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectNpcItemString].movSpeed);
+					npcInfoY = npcInfoY + 18;
+					if(npcInfoLines == 4) {npcInfoX =200; npcInfoY = 106;}
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].avoid != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + k2*grid, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectNpcItemString].avoid);
-					k1 = k1 + 18;
-					if(k3 == 4) {k2 =200; k1 = 106;}
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + npcInfoX*grid, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectNpcItemString].avoid);
+					npcInfoY = npcInfoY + 18;
+					if(npcInfoLines == 4) {npcInfoX =200; npcInfoY = 106;}
+					npcInfoLines = npcInfoLines + 1;
 				}
 				if(item[selectNpcItemString].critical != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + k2*grid, npcItemBtIconArea.y + grid * k1, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectNpcItemString].critical);
-					k1 = k1 + 18;
-					if(k3 == 4) {k2 =200; k1 = 106;}
-					k3 = k3 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + npcInfoX*grid, npcItemBtIconArea.y + grid * npcInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectNpcItemString].critical);
+					npcInfoY = npcInfoY + 18;
+					if(npcInfoLines == 4) {npcInfoX =200; npcInfoY = 106;}
+					npcInfoLines = npcInfoLines + 1;
 				}
 				GUI.skin.label.alignment = TextAnchor.UpperRight;
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;
@@ -941,7 +941,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 		switch (selectNpcItemConfirm)
 		{
 			case npcItemConfirm.buy:
-				GUI.Box(npcItemConfirmArea, i50 + "\n\n" + itemName);			// 사시겠습니까?
+				GUI.Box(npcItemConfirmArea, i50 + "\n\n" + npcItemName);			// 사시겠습니까?
 				if (GUI.Button(npcItemConfirmYesArea, i24))
 				{
 					ClickSound();
@@ -1039,45 +1039,45 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				GUI.Box(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), item[selectBagItemString].eng);
 				GUI.skin.font = (Font)Resources.Load("font/heum",typeof(Font));
 				GUI.skin.label.alignment = TextAnchor.UpperRight;
-				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), itemName1);
+				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), bagItemName);
 				GUI.color = Color.yellow;
 				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 53, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), (item[selectBagItemString].price/2) + i21);
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;	// 아이템 인포메이션 표시 부분 왼쪽 정렬!
 				GUI.color = Color.magenta;
-				int k4 = 88;																															// y1 = 88
-				int k5 = 0;																															// x1 = 0
-				int k6 = 0;																														// k3 = 0
-				if (itemInform1 != string.Empty)
+				int bagInfoY = 88;
+				int bagInfoX = 0;
+				int bagInfoLines = 0;
+				if (bagItemInform != string.Empty)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), itemInform1);
-					k4 = k4 + 22;
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), bagItemInform);
+					bagInfoY = bagInfoY + 22;
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].type == itemType.skill && item[selectBagItemString].itemName != "emptySkill")
 				{
 					int playerSkil = PlayerPrefs.GetInt(selectBagItemString.Substring(0,8) + "f");
-					if(playerSkil <= skilxp1)
+					if(playerSkil <= skillXpCap1)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k4 = k4 + 18;
-						k6 = k6 + 1;
-					} else if (playerSkil > skilxp1 && playerSkil <= skilxp2)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
+					} else if (playerSkil > skillXpCap1 && playerSkil <= skillXpCap2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k4 = k4 + 18;
-						k6 = k6 + 1;
-					} else if (playerSkil > skilxp2 && playerSkil <= skilxp3)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
+					} else if (playerSkil > skillXpCap2 && playerSkil <= skillXpCap3)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k4 = k4 + 18;
-						k6 = k6 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
 					}
 					GUI.color = Color.white;
 					if (item[selectBagItemString].damMin != 0)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
-						k4 = k4 + 18;
-						k6 = k6 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
 					}
 				}
 				GUI.color = Color.white;
@@ -1085,75 +1085,75 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				{
 					if (item[selectBagItemString].damMax == item[selectBagItemString].damMin)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
-						k4 = k4 + 18;
-						k6 = k6 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
-						k4 = k4 + 18;
-						k6 = k6 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
 					}
 				}
 				if (item[selectBagItemString].damMax2 != 0 && item[selectBagItemString].type != itemType.skill)
 				{
 					if (item[selectBagItemString].damMax2 == item[selectBagItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
-						k4 = k4 + 18;
-						k6 = k6 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
-						k4 = k4 + 18;
-						k6 = k6 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
+						bagInfoY = bagInfoY + 18;
+						bagInfoLines = bagInfoLines + 1;
 					}
 				}
 				if(item[selectBagItemString].hp != 0)
 				{
-				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
-					k4 = k4 + 18;
-					k6 = k6 + 1;
+				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
+					bagInfoY = bagInfoY + 18;
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].defense != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k5)*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
-					k4 = k4 + 18;
-					if(k6 == 4) {k5 =200; k4 = 106;}
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+bagInfoX)*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
+					bagInfoY = bagInfoY + 18;
+					if(bagInfoLines == 4) {bagInfoX =200; bagInfoY = 106;}
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].defense2 != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k5)*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
-					k4 = k4 + 18;
-					if(k6 == 4) {k5 =200; k4 = 106;}
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+bagInfoX)*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
+					bagInfoY = bagInfoY + 18;
+					if(bagInfoLines == 4) {bagInfoX =200; bagInfoY = 106;}
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].attSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k5)*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
-					k4 = k4 + 18;
-					if(k6 == 4) {k5 =200; k4 = 106;}
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+bagInfoX)*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
+					bagInfoY = bagInfoY + 18;
+					if(bagInfoLines == 4) {bagInfoX =200; bagInfoY = 106;}
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].movSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k5)*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
-					k4 = k4 + 18;
-					if(k6 == 4) {k5 =200; k4 = 106;}
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+bagInfoX)*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
+					bagInfoY = bagInfoY + 18;
+					if(bagInfoLines == 4) {bagInfoX =200; bagInfoY = 106;}
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].avoid != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k5)*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
-					k4 = k4 + 18;
-					if(k6 == 4) {k5 =200; k4 = 106;}
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+bagInfoX)*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
+					bagInfoY = bagInfoY + 18;
+					if(bagInfoLines == 4) {bagInfoX =200; bagInfoY = 106;}
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(item[selectBagItemString].critical != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k5)*grid, npcItemBtIconArea.y + grid * k4, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
-					k4 = k4 + 18;
-					if(k6 == 4) {k5 =200; k4 = 106;}
-					k6 = k6 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+bagInfoX)*grid, npcItemBtIconArea.y + grid * bagInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
+					bagInfoY = bagInfoY + 18;
+					if(bagInfoLines == 4) {bagInfoX =200; bagInfoY = 106;}
+					bagInfoLines = bagInfoLines + 1;
 				}
 				if(selectBagItemConfirm == bagItemConfirm.none && selectNpcItemConfirm == npcItemConfirm.none && initiate != 12 && initiate != 21)
 				{
@@ -1181,100 +1181,100 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				GUI.Box(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), item[selectBagItemString].eng);
 				GUI.skin.font = (Font)Resources.Load("font/heum",typeof(Font));
 				GUI.skin.label.alignment = TextAnchor.UpperRight;
-				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), itemName1);
+				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), bagItemName);
 				GUI.color = Color.yellow;
 				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 53, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), (item[selectBagItemString].price/2) + i21);
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;			// 장비선택시 장비 몹 정보칸 왼쪽정렬!
 				GUI.color = Color.magenta;
-				int k7 = 88;
-				int k8 = 0;
-				int k9 = 0;
-				if (itemInform1 != string.Empty)
+				int equipInfoY = 88;
+				int equipInfoX = 0;
+				int equipInfoLines = 0;
+				if (bagItemInform != string.Empty)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), itemInform1);
-					k7 = k7 + 22;
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), bagItemInform);
+					equipInfoY = equipInfoY + 22;
+					equipInfoLines = equipInfoLines + 1;
 				}
 				GUI.color = Color.white;
 				if(item[selectBagItemString].type == itemType.skill && item[selectBagItemString].damMin != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
-					k7 = k7 + 18;
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
+					equipInfoY = equipInfoY + 18;
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if (item[selectBagItemString].damMax != 0)
 				{
 					if (item[selectBagItemString].damMax == item[selectBagItemString].damMin)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
-						k7 = k7 + 18;
-						k9 = k9 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
+						equipInfoY = equipInfoY + 18;
+						equipInfoLines = equipInfoLines + 1;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
-						k7 = k7 + 18;
-						k9 = k9 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
+						equipInfoY = equipInfoY + 18;
+						equipInfoLines = equipInfoLines + 1;
 					}
 				}
 				if (item[selectBagItemString].damMax2 != 0 && item[selectBagItemString].type != itemType.skill)
 				{
 					if (item[selectBagItemString].damMax2 == item[selectBagItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
-						k7 = k7 + 18;
-						k9 = k9 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
+						equipInfoY = equipInfoY + 18;
+						equipInfoLines = equipInfoLines + 1;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
-						k7 = k7 + 18;
-						k9 = k9 + 1;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
+						equipInfoY = equipInfoY + 18;
+						equipInfoLines = equipInfoLines + 1;
 					}
 				}
 				if(item[selectBagItemString].hp != 0)
 				{
-				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
-					k7 = k7 + 18;
-					k9 = k9 + 1;
+				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
+					equipInfoY = equipInfoY + 18;
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(item[selectBagItemString].defense != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k8)*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
-					k7 = k7 + 18;
-					if(k9 == 4) {k8 =200; k7 = 106;}
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+equipInfoX)*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
+					equipInfoY = equipInfoY + 18;
+					if(equipInfoLines == 4) {equipInfoX =200; equipInfoY = 106;}
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(item[selectBagItemString].defense2 != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k8)*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
-					k7 = k7 + 18;
-					if(k9 == 4) {k8 =200; k7 = 106;}
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+equipInfoX)*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
+					equipInfoY = equipInfoY + 18;
+					if(equipInfoLines == 4) {equipInfoX =200; equipInfoY = 106;}
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(item[selectBagItemString].attSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k8)*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
-					k7 = k7 + 18;
-					if(k9 == 4) {k8 =200; k7 = 106;}
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+equipInfoX)*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
+					equipInfoY = equipInfoY + 18;
+					if(equipInfoLines == 4) {equipInfoX =200; equipInfoY = 106;}
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(item[selectBagItemString].movSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k8)*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
-					k7 = k7 + 18;
-					if(k9 == 4) {k8 =200; k7 = 106;}
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+equipInfoX)*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
+					equipInfoY = equipInfoY + 18;
+					if(equipInfoLines == 4) {equipInfoX =200; equipInfoY = 106;}
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(item[selectBagItemString].avoid != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k8)*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
-					k7 = k7 + 18;
-					if(k9 == 4) {k8 =200; k7 = 106;}
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+equipInfoX)*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
+					equipInfoY = equipInfoY + 18;
+					if(equipInfoLines == 4) {equipInfoX =200; equipInfoY = 106;}
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(item[selectBagItemString].critical != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + (692+k8)*grid, npcItemBtIconArea.y + grid * k7, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
-					k7 = k7 + 18;
-					if(k9 == 4) {k8 =200; k7 = 106;}
-					k9 = k9 + 1;
+					GUI.Label(new Rect(npcItemBtIconArea.x + (692+equipInfoX)*grid, npcItemBtIconArea.y + grid * equipInfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
+					equipInfoY = equipInfoY + 18;
+					if(equipInfoLines == 4) {equipInfoX =200; equipInfoY = 106;}
+					equipInfoLines = equipInfoLines + 1;
 				}
 				if(selectBagItemConfirm == bagItemConfirm.none && selectNpcItemConfirm == npcItemConfirm.none && initiate != 13 && initiate != 21 && initiate != 22 && selectBagItemString.Substring(0,2) != "em")
 				{
@@ -1291,37 +1291,37 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				GUI.Box(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), item[selectBagItemString].eng);
 				GUI.skin.font = (Font)Resources.Load("font/heum",typeof(Font));
 				GUI.skin.label.alignment = TextAnchor.UpperRight;
-				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), itemName1);
+				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), bagItemName);
 				GUI.color = Color.yellow;
 				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 53, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), (item[selectBagItemString].price/2) + i21);
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;			// 장비선택시 장비 몹 정보칸 왼쪽정렬!
 				GUI.color = Color.magenta;
-				int k10 = 88;
-				if (itemInform1 != string.Empty)
+				int skill1InfoY = 88;
+				if (bagItemInform != string.Empty)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), itemInform1);
-					k10 = k10 + 22;}
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), bagItemInform);
+					skill1InfoY = skill1InfoY + 22;}
 				if(item[selectBagItemString].type == itemType.skill && item[selectBagItemString].itemName != "emptySkill")
 				{
 					int playerSkil = PlayerPrefs.GetInt(selectBagItemString.Substring(0,8) + "f");
-					if(playerSkil <= skilxp1)
+					if(playerSkil <= skillXpCap1)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k10 = k10 + 18;
-					} else if (playerSkil > skilxp1 && playerSkil <= skilxp2)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill1InfoY = skill1InfoY + 18;
+					} else if (playerSkil > skillXpCap1 && playerSkil <= skillXpCap2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k10 = k10 + 18;
-					} else if (playerSkil > skilxp2 && playerSkil <= skilxp3)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill1InfoY = skill1InfoY + 18;
+					} else if (playerSkil > skillXpCap2 && playerSkil <= skillXpCap3)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k10 = k10 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill1InfoY = skill1InfoY + 18;
 					}
 					GUI.color = Color.white;
 					if (item[selectBagItemString].damMin != 0)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
-						k10 = k10 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
+						skill1InfoY = skill1InfoY + 18;
 					}
 				}
 				GUI.color = Color.white;
@@ -1329,58 +1329,58 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				{
 					if (item[selectBagItemString].damMax == item[selectBagItemString].damMin)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
-						k10 = k10 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
+						skill1InfoY = skill1InfoY + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
-						k10 = k10 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
+						skill1InfoY = skill1InfoY + 18;
 					}
 				}
 				if (item[selectBagItemString].damMax2 != 0 && item[selectBagItemString].type != itemType.skill)
 				{
 					if (item[selectBagItemString].damMax2 == item[selectBagItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
-						k10 = k10 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
+						skill1InfoY = skill1InfoY + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
-						k10 = k10 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
+						skill1InfoY = skill1InfoY + 18;
 					}
 				}
 				if(item[selectBagItemString].hp != 0)
 				{
-				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
-					k10 = k10 + 18;
+				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(item[selectBagItemString].defense != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
-					k10 = k10 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(item[selectBagItemString].defense2 != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
-					k10 = k10 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(item[selectBagItemString].attSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
-					k10 = k10 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(item[selectBagItemString].movSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
-					k10 = k10 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(item[selectBagItemString].avoid != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
-					k10 = k10 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(item[selectBagItemString].critical != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k10, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
-					k10 = k10 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill1InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
+					skill1InfoY = skill1InfoY + 18;
 				}
 				if(selectBagItemConfirm == bagItemConfirm.none && selectNpcItemConfirm == npcItemConfirm.none && selectBagItemString.Substring(0,2) != "em")
 				{
@@ -1397,38 +1397,38 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				GUI.Box(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), item[selectBagItemString].eng);
 				GUI.skin.font = (Font)Resources.Load("font/heum",typeof(Font));
 				GUI.skin.label.alignment = TextAnchor.UpperRight;
-				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), itemName1);
+				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), bagItemName);
 				GUI.color = Color.yellow;
 				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 53, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), (item[selectBagItemString].price/2) + i21);
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;			// 장비선택시 장비 몹 정보칸 왼쪽정렬!
 				GUI.color = Color.magenta;
-				int k11 = 88;
-				if (itemInform1 != string.Empty)
+				int skill2InfoY = 88;
+				if (bagItemInform != string.Empty)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), itemInform1);
-					k11 = k11 + 22;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), bagItemInform);
+					skill2InfoY = skill2InfoY + 22;
 				}
 				if(item[selectBagItemString].type == itemType.skill && item[selectBagItemString].itemName != "emptySkill")
 				{
 					int playerSkil = PlayerPrefs.GetInt(selectBagItemString.Substring(0,8) + "f");
-					if(playerSkil <= skilxp1)
+					if(playerSkil <= skillXpCap1)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k11 = k11 + 18;
-					} else if (playerSkil > skilxp1 && playerSkil <= skilxp2)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill2InfoY = skill2InfoY + 18;
+					} else if (playerSkil > skillXpCap1 && playerSkil <= skillXpCap2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k11 = k11 + 18;
-					} else if (playerSkil > skilxp2 && playerSkil <= skilxp3)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill2InfoY = skill2InfoY + 18;
+					} else if (playerSkil > skillXpCap2 && playerSkil <= skillXpCap3)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k11 = k11 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill2InfoY = skill2InfoY + 18;
 					}
 					GUI.color = Color.white;
 					if (item[selectBagItemString].damMin != 0)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
-						k11 = k11 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
+						skill2InfoY = skill2InfoY + 18;
 					}
 				}
 				GUI.color = Color.white;
@@ -1436,58 +1436,58 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				{
 					if (item[selectBagItemString].damMax == item[selectBagItemString].damMin)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
-						k11 = k11 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
+						skill2InfoY = skill2InfoY + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
-						k11 = k11 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
+						skill2InfoY = skill2InfoY + 18;
 					}
 				}
 				if (item[selectBagItemString].damMax2 != 0 && item[selectBagItemString].type != itemType.skill)
 				{
 					if (item[selectBagItemString].damMax2 == item[selectBagItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
-						k11 = k11 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
+						skill2InfoY = skill2InfoY + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
-						k11 = k11 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
+						skill2InfoY = skill2InfoY + 18;
 					}
 				}
 				if(item[selectBagItemString].hp != 0)
 				{
-				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
-					k11 = k11 + 18;
+				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(item[selectBagItemString].defense != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
-					k11 = k11 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(item[selectBagItemString].defense2 != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
-					k11 = k11 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(item[selectBagItemString].attSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
-					k11 = k11 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(item[selectBagItemString].movSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
-					k11 = k11 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(item[selectBagItemString].avoid != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
-					k11 = k11 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(item[selectBagItemString].critical != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k11, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
-					k11 = k11 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill2InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
+					skill2InfoY = skill2InfoY + 18;
 				}
 				if(selectBagItemConfirm == bagItemConfirm.none && selectNpcItemConfirm == npcItemConfirm.none && selectBagItemString.Substring(0,2) != "em")
 				{
@@ -1504,38 +1504,38 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				GUI.Box(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), item[selectBagItemString].eng);
 				GUI.skin.font = (Font)Resources.Load("font/heum",typeof(Font));
 				GUI.skin.label.alignment = TextAnchor.UpperRight;
-				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), itemName1);
+				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 35, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), bagItemName);
 				GUI.color = Color.yellow;
 				GUI.Label(new Rect(npcItemBtIconTitleArea.x + 692*grid, npcItemBtIconTitleArea.y + grid * 53, npcItemBtIconTitleArea.width, npcItemBtIconTitleArea.height), (item[selectBagItemString].price/2) + i21);
 				GUI.skin.label.alignment = TextAnchor.UpperLeft;			// 장비선택시 장비 몹 정보칸 왼쪽정렬!
 				GUI.color = Color.magenta;
-				int k12 = 88;
-				if (itemInform1 != string.Empty)
+				int skill3InfoY = 88;
+				if (bagItemInform != string.Empty)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), itemInform1);
-					k12 = k12 + 22;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), bagItemInform);
+					skill3InfoY = skill3InfoY + 22;
 				}
 				if(item[selectBagItemString].type == itemType.skill && item[selectBagItemString].itemName != "emptySkill")
 				{
 					int playerSkil = PlayerPrefs.GetInt(selectBagItemString.Substring(0,8) + "f");
-					if(playerSkil <= skilxp1)
+					if(playerSkil <= skillXpCap1)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k12 = k12 + 18;
-					} else if (playerSkil > skilxp1 && playerSkil <= skilxp2)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap1 - playerSkil) +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill3InfoY = skill3InfoY + 18;
+					} else if (playerSkil > skillXpCap1 && playerSkil <= skillXpCap2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k12 = k12 + 18;
-					} else if (playerSkil > skilxp2 && playerSkil <= skilxp3)
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap2 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill3InfoY = skill3InfoY + 18;
+					} else if (playerSkil > skillXpCap2 && playerSkil <= skillXpCap3)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skilxp3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
-						k12 = k12 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i41 + ": -" + (skillXpCap3 - playerSkil)  +  "(" + item[selectBagItemString].damMin2 + "% x" + item[selectBagItemString].damMax2 + ")");
+						skill3InfoY = skill3InfoY + 18;
 					}
 					GUI.color = Color.white;
 					if (item[selectBagItemString].damMin != 0)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
-						k12 = k12 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i47 + " x" + item[selectBagItemString].damMin + "%");
+						skill3InfoY = skill3InfoY + 18;
 					}
 				}
 				GUI.color = Color.white;
@@ -1543,58 +1543,58 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 				{
 					if (item[selectBagItemString].damMax == item[selectBagItemString].damMin)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
-						k12 = k12 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin);
+						skill3InfoY = skill3InfoY + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
-						k12 = k12 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i3 + " +" + item[selectBagItemString].damMin + "~" + item[selectBagItemString].damMax);
+						skill3InfoY = skill3InfoY + 18;
 					}
 				}
 				if (item[selectBagItemString].damMax2 != 0 && item[selectBagItemString].type != itemType.skill)
 				{
 					if (item[selectBagItemString].damMax2 == item[selectBagItemString].damMin2)
 					{
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
-						k12 = k12 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2);
+						skill3InfoY = skill3InfoY + 18;
 					} else {
-						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
-						k12 = k12 + 18;
+						GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i8 + " +" + item[selectBagItemString].damMin2 + "~" + item[selectBagItemString].damMax2);
+						skill3InfoY = skill3InfoY + 18;
 					}
 				}
 				if(item[selectBagItemString].hp != 0)
 				{
-				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
-					k12 = k12 + 18;
+				GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i4 + " +" + item[selectBagItemString].hp);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(item[selectBagItemString].defense != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
-					k12 = k12 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i11 + " +" + item[selectBagItemString].defense);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(item[selectBagItemString].defense2 != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
-					k12 = k12 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i10 + " +" + item[selectBagItemString].defense2);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(item[selectBagItemString].attSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
-					k12 = k12 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i22 + " +" + item[selectBagItemString].attSpeed);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(item[selectBagItemString].movSpeed != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
-					k12 = k12 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i23 + " +" + item[selectBagItemString].movSpeed);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(item[selectBagItemString].avoid != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
-					k12 = k12 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i9 + " +" + item[selectBagItemString].avoid);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(item[selectBagItemString].critical != 0)
 				{
-					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * k12, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
-					k12 = k12 + 18;
+					GUI.Label(new Rect(npcItemBtIconArea.x + 692*grid, npcItemBtIconArea.y + grid * skill3InfoY, npcItemBtIconArea.width * 10, npcItemBtIconArea.height), i12 + " +" + item[selectBagItemString].critical);
+					skill3InfoY = skill3InfoY + 18;
 				}
 				if(selectBagItemConfirm == bagItemConfirm.none && selectNpcItemConfirm == npcItemConfirm.none && selectBagItemString.Substring(0,2) != "em")
 				{

@@ -1,5 +1,4 @@
 using SleekInventorySystem;
-using System.Collections.Generic;
 using UnityEngine;
 
 public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
@@ -66,9 +65,9 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 
     }
 
-    public void GameStop( bool b )
+    public void GameStop( bool stop )
     {
-        if ( b )
+        if ( stop )
         {
             selectBagItem = bagItem.none;
             selectBagItemConfirm = bagItemConfirm.none;
@@ -680,25 +679,25 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
     private bool HairPutinHero( string s )
     {
         GetItemSound();
-        bool stillEmpty;
+        bool wasEmpty;
         if ( hair != "emptyHair" )
         {
-            stillEmpty = false;
+            wasEmpty = false;
         }
         else
         {
-            stillEmpty = true;
+            wasEmpty = true;
         }
         Destroy( GameObject.Find( hair ).gameObject );
         ( Pages[ActivePage] as ItemGridPage ).SetSlotItem( touchSlotX, touchSlotY, new ImageAndNumberItem( Resources.Load( "textureItem/" + hair, typeof( Texture2D ) ) as Texture2D, string.Empty ) );
         hair = s;
 
         //GO DRESS
-        GameObject goTansform   = ( GameObject ) Instantiate( Resources.Load( "cloth/" + hair ) );
-        hairInst = goTansform;
+        GameObject dressObject   = ( GameObject ) Instantiate( Resources.Load( "cloth/" + hair ) );
+        hairInst = dressObject;
 
         //Destroy Required before Render
-        Destroy( goTansform );
+        Destroy( dressObject );
 
         //Get Component, parenting and add component
         SkinnedMeshRenderer[] rComponent = hairInst.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -719,7 +718,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             newRenderer.sharedMesh  = rc.sharedMesh;
             newRenderer.materials  = rc.materials;
         }
-        return stillEmpty;
+        return wasEmpty;
 
     }
 
@@ -727,19 +726,19 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
     private bool MakeupPutinHero( string s )
     {
         GetItemSound();
-        bool stillEmpty;
+        bool wasEmpty;
         if ( makeup != "emptyMakeup" )
         {
-            stillEmpty = false;
+            wasEmpty = false;
         }
         else
         {
-            stillEmpty = true;
+            wasEmpty = true;
         }
         ( Pages[ActivePage] as ItemGridPage ).SetSlotItem( touchSlotX, touchSlotY, new ImageAndNumberItem( Resources.Load( "textureItem/" + makeup, typeof( Texture2D ) ) as Texture2D, string.Empty ) );
         makeup = s;
         textureBody.renderer.materials[4].mainTexture = Resources.Load( "textureHr/" + s.Substring( 0, 5 ), typeof( Texture2D ) ) as Texture2D;
-        return stillEmpty;
+        return wasEmpty;
 
     }
 
@@ -747,19 +746,19 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
     private bool TatooPutinHero( string s )
     {
         GetItemSound();
-        bool stillEmpty;
+        bool wasEmpty;
         if ( tatoo != "emptyTatoo" )
         {
-            stillEmpty = false;
+            wasEmpty = false;
         }
         else
         {
-            stillEmpty = true;
+            wasEmpty = true;
         }
         ( Pages[ActivePage] as ItemGridPage ).SetSlotItem( touchSlotX, touchSlotY, new ImageAndNumberItem( Resources.Load( "textureItem/" + tatoo, typeof( Texture2D ) ) as Texture2D, string.Empty ) );
         tatoo = s;
         textureBody.renderer.materials[1].mainTexture = Resources.Load( "textureHr/" + s.Substring( 0, 5 ), typeof( Texture2D ) ) as Texture2D;
-        return stillEmpty;
+        return wasEmpty;
 
     }
 
@@ -767,25 +766,25 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
     private bool HatPutinHero( string s )
     {
         GetItemSound();
-        bool stillEmpty;
+        bool wasEmpty;
         if ( hat != "emptyHat" )
         {
             Destroy( GameObject.Find( hat ).gameObject );
-            stillEmpty = false;
+            wasEmpty = false;
             ( Pages[ActivePage] as ItemGridPage ).SetSlotItem( touchSlotX, touchSlotY, new ImageAndNumberItem( Resources.Load( "textureItem/" + hat, typeof( Texture2D ) ) as Texture2D, string.Empty ) );
         }
         else
         {
-            stillEmpty = true;
+            wasEmpty = true;
         }
         hat = s;
 
         //GO DRESS
-        GameObject goTansform   = ( GameObject ) Instantiate( Resources.Load( "cloth/" + hat ) );
-        hatInst = goTansform;
+        GameObject dressObject   = ( GameObject ) Instantiate( Resources.Load( "cloth/" + hat ) );
+        hatInst = dressObject;
 
         //Destroy Required before Render
-        Destroy( goTansform );
+        Destroy( dressObject );
 
         //Get Component, parenting and add component
         SkinnedMeshRenderer[] rComponent = hatInst.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -806,7 +805,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             newRenderer.sharedMesh  = rc.sharedMesh;
             newRenderer.materials  = rc.materials;
         }
-        return stillEmpty;
+        return wasEmpty;
 
     }
 
@@ -814,16 +813,16 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
     private bool ClothPutinHero( string s )
     {
         GetItemSound();
-        bool stillEmpty;
+        bool wasEmpty;
         if ( cloth != "emptyCloth" )
         {
             Destroy( GameObject.Find( cloth ).gameObject );
-            stillEmpty = false;
+            wasEmpty = false;
             ( Pages[ActivePage] as ItemGridPage ).SetSlotItem( touchSlotX, touchSlotY, new ImageAndNumberItem( Resources.Load( "textureItem/" + cloth, typeof( Texture2D ) ) as Texture2D, string.Empty ) );
         }
         else
         {
-            stillEmpty = true;
+            wasEmpty = true;
         }
         cloth = s;
         if ( initiate == 12 )
@@ -833,11 +832,11 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
         }
 
         //GO DRESS
-        GameObject goTansform   = ( GameObject ) Instantiate( Resources.Load( "cloth/" + cloth ) );
-        clothInst = goTansform;
+        GameObject dressObject   = ( GameObject ) Instantiate( Resources.Load( "cloth/" + cloth ) );
+        clothInst = dressObject;
 
         //Destroy Required before Render
-        Destroy( goTansform );
+        Destroy( dressObject );
 
         //Get Component, parenting and add component
         SkinnedMeshRenderer[] rComponent = clothInst.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -859,7 +858,7 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             newRenderer.materials  = rc.materials;
             textureBody.renderer.materials[0].mainTexture  = Resources.Load( "textureHr/" + s.Substring( 0, 5 ), typeof( Texture2D ) ) as Texture2D;
         }
-        return stillEmpty;
+        return wasEmpty;
 
     }
 }

@@ -9,18 +9,18 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
     {
         GetItemSound(); //장착효과음
 
-        bool destroy;
+        bool wasEmpty;
         //장갑을 이미 장착한 경우
         if (glove != "emptyGlove")
         {
             //기존의 장갑을 장착할 수 있도록 Destroy
             Destroy(GameObject.Find(glove).gameObject);
-            destroy = false;
+            wasEmpty = false;
             (Pages[ActivePage] as ItemGridPage).SetSlotItem(touchSlotX, touchSlotY, new ImageAndNumberItem(Resources.Load("textureItem/" + glove, typeof(Texture2D)) as Texture2D, string.Empty));
         }
         else
         { //장착하고 있지 않았을 경우
-            destroy = true;
+            wasEmpty = true;
         }
 
         glove = s;
@@ -48,25 +48,25 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             //지금 착용하고 착용하지 않을 경우 원시인
             textureBody.renderer.materials[2].mainTexture = Resources.Load("textureHr/" + s.Substring(0, 5), typeof(Texture2D)) as Texture2D;
         }
-        return destroy;
+        return wasEmpty;
     }
 
     bool ShoesPutinHero(string s)
     {
         GetItemSound(); //장착효과음
 
-        bool destroy;
+        bool wasEmpty;
         //신발을 이미 장착한 경우
         if (shoes != "emptyShoes")
         {
             //기존의 신발을 장착할 수 있도록 Destroy
             Destroy(GameObject.Find(shoes).gameObject);
-            destroy = false;
+            wasEmpty = false;
             (Pages[ActivePage] as ItemGridPage).SetSlotItem(touchSlotX, touchSlotY, new ImageAndNumberItem(Resources.Load("textureItem/" + shoes, typeof(Texture2D)) as Texture2D, string.Empty));
         }
         else
         { //장착하고 있지 않았을 경우
-            destroy = true;
+            wasEmpty = true;
         }
 
         shoes = s;
@@ -96,25 +96,25 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             //지금 착용하고 착용하지 않을 경우 원시인
             textureBody.renderer.materials[3].mainTexture = Resources.Load("textureHr/" + s.Substring(0, 5), typeof(Texture2D)) as Texture2D;
         }
-        return destroy;
+        return wasEmpty;
     }
 
     bool WeaponPutinHero(string s)
     {
         GetItemSound(); //장착효과음
 
-        bool destroy;
+        bool wasEmpty;
         //무기를 이미 장착한 경우
         if (weapon != "emptyWeapon")
         {
             //기존의 무기를 장착할 수 있도록 Destroy
             Destroy(GameObject.Find(weapon).gameObject);
-            destroy = false;
+            wasEmpty = false;
             (Pages[ActivePage] as ItemGridPage).SetSlotItem(touchSlotX, touchSlotY, new ImageAndNumberItem(Resources.Load("textureItem/" + weapon, typeof(Texture2D)) as Texture2D, string.Empty));
         }
         else
         { //장착하고 있지 않았을 경우
-            destroy = true;
+            wasEmpty = true;
         }
 
         weapon = s;
@@ -148,24 +148,24 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             childBodySkin.sharedMesh = childMesh.sharedMesh;
             childBodySkin.materials = childMesh.materials;
         }
-        return destroy;
+        return wasEmpty;
     }
 
     bool PendantPutinHero(string s)
     {
         GetItemSound(); //장착효과음
-        bool destroy;
+        bool wasEmpty;
         //펜던트를 이미 장착한 경우
         if (pendant != "emptyPendant")
         {
             //기존의 펜던트를 장착할 수 있도록 Destroy
             Destroy(GameObject.Find(pendant).gameObject);
-            destroy = false;
+            wasEmpty = false;
             (Pages[ActivePage] as ItemGridPage).SetSlotItem(touchSlotX, touchSlotY, new ImageAndNumberItem(Resources.Load("textureItem/" + pendant, typeof(Texture2D)) as Texture2D, string.Empty));
         }
         else
         { //장착하고 있지 않았을 경우
-            destroy = true;
+            wasEmpty = true;
         }
 
         pendant = s;
@@ -191,20 +191,20 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
             childBodySkin.sharedMesh = childMesh.sharedMesh;
             childBodySkin.materials = childMesh.materials;
         }
-        return destroy;
+        return wasEmpty;
     }
     //장착
-    Transform FindChildByName(string ThisName, Transform ThisGObj)
+    Transform FindChildByName(string childName, Transform root)
     {
-        if (ThisGObj.name == ThisName)
+        if (root.name == childName)
         {
 
-            return ThisGObj.transform;
+            return root.transform;
         }
 
-        foreach (Transform child in ThisGObj)
+        foreach (Transform child in root)
         {
-            Transform found = FindChildByName(ThisName, child);
+            Transform found = FindChildByName(childName, child);
             if (found != null)
             {
                 return found;
@@ -478,17 +478,17 @@ public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 
     public void equipSum()
     {
-        int kDif = PlayerPrefs.GetInt("difficult"); //userPrefs에서 난이도 읽기
-        int kSum;
+        int difficulty = PlayerPrefs.GetInt("difficult"); //userPrefs에서 난이도 읽기
+        int baseHp;
 
-        if (kDif == 0) kSum = 14;
-        else if (kDif == 1) kSum = 4;
-        else kSum = 1;
+        if (difficulty == 0) baseHp = 14;
+        else if (difficulty == 1) baseHp = 4;
+        else baseHp = 1;
 
         //총 hp
         hp = item[hair].hp + item[makeup].hp + item[tatoo].hp
                 + item[pendant].hp + item[hat].hp + item[cloth].hp + item[glove].hp + item[shoes].hp
-                + item[weapon].hp + vitality + kSum;
+                + item[weapon].hp + vitality + baseHp;
 
         //1차 공격력 최소
         damMin = item[hair].damMin + item[makeup].damMin + item[tatoo].damMin

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using SleekInventorySystem;
-using System.Collections.Generic;
 
 public partial class SleekInventory : MonoBehaviour, IInventoryPageGenerator
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 using SleekInventorySystem;
 
@@ -69,9 +68,9 @@ public AudioClip bossSky;
 	public int avoidrow;
 	public int avoidField;
 	public bool avoidBool;
-	private int skilxp1 = 500000;
-	private int skilxp2 = 3000000;
-	private int skilxp3 = 18000000;
+	private int skillXpCap1 = 500000;
+	private int skillXpCap2 = 3000000;
+	private int skillXpCap3 = 18000000;
 	
 	public int save;
 	private int lang;
@@ -180,16 +179,16 @@ public AudioClip bossSky;
 	private int xPos;
 	private int yPos;
 
-	private static SleekInventory                   itemList = null;//singleton implmentation, you can also use FindObjectOfTypeof
+	private static SleekInventory                   instance = null;//singleton implmentation, you can also use FindObjectOfTypeof
 	public static SleekInventory Instance()
 	{
-		if (!itemList)
+		if (!instance)
 		{
-			itemList = FindObjectOfType (typeof(SleekInventory)) as SleekInventory;
+			instance = FindObjectOfType (typeof(SleekInventory)) as SleekInventory;
 
 		}
 
-		return itemList;
+		return instance;
 	}
 	
 	private IInventoryPageGenerator PageGenerator   { get; set; }
@@ -385,9 +384,9 @@ public AudioClip bossSky;
 		}
 		return pages;	
 	}
-	public void Skillxp(int i){
+	public void Skillxp(int xpGain){
 		
-		xp += i;
+		xp += xpGain;
 		if(xp > nextXp){
 			LvUpSound();
 			xp -= nextXp;
@@ -399,41 +398,41 @@ public AudioClip bossSky;
 		}
 		
 		if(skill1string.Substring(0,1) != "e"){
-			string skil1DownString = skill1string.Substring(0,8);
-			string skil1DownNum = skill1string.Substring(8,1);
-			PlayerPrefs.SetInt (skil1DownString+"f",PlayerPrefs.GetInt (skil1DownString+"f") + i);
-			int skillxp1 = PlayerPrefs.GetInt (skil1DownString+"f");
+			string skill1BaseName = skill1string.Substring(0,8);
+			string skill1LevelDigit = skill1string.Substring(8,1);
+			PlayerPrefs.SetInt (skill1BaseName+"f",PlayerPrefs.GetInt (skill1BaseName+"f") + xpGain);
+			int skill1Xp = PlayerPrefs.GetInt (skill1BaseName+"f");
 			
-			if(skillxp1 <= skilxp1){
-				if(skil1DownNum != "1"){
-					skill1string = skil1DownString + "1";
+			if(skill1Xp <= skillXpCap1){
+				if(skill1LevelDigit != "1"){
+					skill1string = skill1BaseName + "1";
 					skill1UpBool = true;
 					LvUpSound();
 					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp1 > skilxp1 && skillxp1 <= skilxp2){
-				if(skil1DownNum != "2"){
-					skill1string = skil1DownString + "2";
+			}else if(skill1Xp > skillXpCap1 && skill1Xp <= skillXpCap2){
+				if(skill1LevelDigit != "2"){
+					skill1string = skill1BaseName + "2";
 					skill1UpBool = true;
 					LvUpSound();
 					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp1 > skilxp2 && skillxp1 <= skilxp3){
-				if(skil1DownNum != "3"){
-					skill1string = skil1DownString + "3";
+			}else if(skill1Xp > skillXpCap2 && skill1Xp <= skillXpCap3){
+				if(skill1LevelDigit != "3"){
+					skill1string = skill1BaseName + "3";
 					skill1UpBool = true;
 					LvUpSound();
 					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp1 > skilxp3){
-				if(skil1DownNum != "4"){
-					skill1string = skil1DownString + "4";
+			}else if(skill1Xp > skillXpCap3){
+				if(skill1LevelDigit != "4"){
+					skill1string = skill1BaseName + "4";
 					skill1UpBool = true;
 					LvUpSound();
 					aButton.texture = Resources.Load ("textureItem/"+skill1string, typeof(Texture2D)) as Texture2D;
@@ -444,41 +443,41 @@ public AudioClip bossSky;
 		}
 		
 		if(skill2string.Substring(0,1) != "e"){
-			string skil2DownString = skill2string.Substring(0,8);
-			string skil2DownNum = skill2string.Substring(8,1);
-			PlayerPrefs.SetInt (skil2DownString+"f",PlayerPrefs.GetInt (skil2DownString+"f") + i);
-			int skillxp2 = PlayerPrefs.GetInt (skil2DownString+"f");
+			string skill2BaseName = skill2string.Substring(0,8);
+			string skill2LevelDigit = skill2string.Substring(8,1);
+			PlayerPrefs.SetInt (skill2BaseName+"f",PlayerPrefs.GetInt (skill2BaseName+"f") + xpGain);
+			int skill2Xp = PlayerPrefs.GetInt (skill2BaseName+"f");
 			
-			if(skillxp2 <= skilxp1){
-				if(skil2DownNum != "1"){
-					skill2string = skil2DownString + "1";
+			if(skill2Xp <= skillXpCap1){
+				if(skill2LevelDigit != "1"){
+					skill2string = skill2BaseName + "1";
 					skill2UpBool = true;
 					LvUpSound();
 					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp2 > skilxp1 && skillxp2 <= skilxp2){
-				if(skil2DownNum != "2"){
-					skill2string = skil2DownString + "2";
+			}else if(skill2Xp > skillXpCap1 && skill2Xp <= skillXpCap2){
+				if(skill2LevelDigit != "2"){
+					skill2string = skill2BaseName + "2";
 					skill2UpBool = true;
 					LvUpSound();
 					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp2 > skilxp2 && skillxp2 <= skilxp3){
-				if(skil2DownNum != "3"){
-					skill2string = skil2DownString + "3";
+			}else if(skill2Xp > skillXpCap2 && skill2Xp <= skillXpCap3){
+				if(skill2LevelDigit != "3"){
+					skill2string = skill2BaseName + "3";
 					skill2UpBool = true;
 					LvUpSound();
 					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp2 > skilxp3){
-				if(skil2DownNum != "4"){
-					skill2string = skil2DownString + "4";
+			}else if(skill2Xp > skillXpCap3){
+				if(skill2LevelDigit != "4"){
+					skill2string = skill2BaseName + "4";
 					skill2UpBool = true;
 					LvUpSound();
 					bButton.texture = Resources.Load ("textureItem/"+skill2string, typeof(Texture2D)) as Texture2D;
@@ -489,41 +488,41 @@ public AudioClip bossSky;
 		}
 		
 		if(skill3string.Substring(0,1) != "e" ){
-			string skil3DownString = skill3string.Substring(0,8);
-			string skil3DownNum = skill3string.Substring(8,1);
-			PlayerPrefs.SetInt (skil3DownString+"f",PlayerPrefs.GetInt (skil3DownString+"f") + i);
-			int skillxp3 = PlayerPrefs.GetInt (skil3DownString+"f");
+			string skill3BaseName = skill3string.Substring(0,8);
+			string skill3LevelDigit = skill3string.Substring(8,1);
+			PlayerPrefs.SetInt (skill3BaseName+"f",PlayerPrefs.GetInt (skill3BaseName+"f") + xpGain);
+			int skill3Xp = PlayerPrefs.GetInt (skill3BaseName+"f");
 			
-			if(skillxp3 <= skilxp1){
-				if(skil3DownNum != "1"){
-					skill3string = skil3DownString + "1";
+			if(skill3Xp <= skillXpCap1){
+				if(skill3LevelDigit != "1"){
+					skill3string = skill3BaseName + "1";
 					skill3UpBool = true;
 					LvUpSound();
 					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp3 > skilxp1 && skillxp3 <= skilxp2){
-				if(skil3DownNum != "2"){
-					skill3string = skil3DownString + "2";
+			}else if(skill3Xp > skillXpCap1 && skill3Xp <= skillXpCap2){
+				if(skill3LevelDigit != "2"){
+					skill3string = skill3BaseName + "2";
 					skill3UpBool = true;
 					LvUpSound();
 					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp3 > skilxp2 && skillxp3 <= skilxp3){
-				if(skil3DownNum != "3"){
-					skill3string = skil3DownString + "3";
+			}else if(skill3Xp > skillXpCap2 && skill3Xp <= skillXpCap3){
+				if(skill3LevelDigit != "3"){
+					skill3string = skill3BaseName + "3";
 					skill3UpBool = true;
 					LvUpSound();
 					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;
 					Time.timeScale = 0;
 				}
 				
-			}else if(skillxp3 > skilxp3){
-				if(skil3DownNum != "4"){
-					skill3string = skil3DownString + "4";
+			}else if(skill3Xp > skillXpCap3){
+				if(skill3LevelDigit != "4"){
+					skill3string = skill3BaseName + "4";
 					skill3UpBool = true;
 					LvUpSound();
 					cButton.texture = Resources.Load ("textureItem/"+skill3string, typeof(Texture2D)) as Texture2D;

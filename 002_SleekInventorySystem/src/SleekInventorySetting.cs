@@ -29,8 +29,8 @@ public sealed class SleekInventorySetting : MonoBehaviour, IInventoryPageGenerat
 
 
 	bool InventoryItemDroppedOnTarget2(AbstractDraggableItem draggableItem){
-		Transform ex = GameObject.Find ("Cube1").transform;
-		ex.renderer.material.mainTexture = (draggableItem as ImageItem).Icon;
+		Transform cube = GameObject.Find ("Cube1").transform;
+		cube.renderer.material.mainTexture = (draggableItem as ImageItem).Icon;
 		return true;
 	}
 

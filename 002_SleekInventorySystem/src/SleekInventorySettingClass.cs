@@ -53,21 +53,21 @@ IInventoryPageGenerator {
 			this.gameObject.GetComponent<SleekInventoryTextureContainer>();
 
 		ImageItem testItem1 =
-			new ImageItem((Texture)currentTextureContainerScript.GetTextureByFilename("test_icon_helmet"));
+			new ImageItem(currentTextureContainerScript.GetTextureByFilename("test_icon_helmet"));
 
 		ImageItem testItemSword =
-			new ImageItem((Texture)currentTextureContainerScript.GetTextureByFilename("test_icon_sword"), "icon with tooltip");
+			new ImageItem(currentTextureContainerScript.GetTextureByFilename("test_icon_sword"), "icon with tooltip");
 
 		ImageItem testStackable =
-			new ImageAndNumberItem((Texture)currentTextureContainerScript.GetTextureByFilename("test_icon_potion"), "10");
+			new ImageAndNumberItem(currentTextureContainerScript.GetTextureByFilename("test_icon_potion"), "10");
 
 		ImageItem testItem2 =
-			new ImageItem((Texture)currentTextureContainerScript.GetTextureByFilename("test_icon_helmet"));
+			new ImageItem(currentTextureContainerScript.GetTextureByFilename("test_icon_helmet"));
 
 		ImageItem testItem3 =
-			new ImageItem((Texture)currentTextureContainerScript.GetTextureByFilename("test_icon_potion"));
+			new ImageItem(currentTextureContainerScript.GetTextureByFilename("test_icon_potion"));
 		ImageItem testItem5 =
-			new ImageItem((Texture)currentTextureContainerScript.GetTextureByFilename("test_icon_potion"));
+			new ImageItem(currentTextureContainerScript.GetTextureByFilename("test_icon_potion"));
 
 		(resultPages[0] as ItemGridPage).SetSlotItem(0, 0, testItem1);
 		(resultPages[0] as ItemGridPage).SetSlotItem(1, 0, testItemSword);

@@ -23,13 +23,13 @@ namespace SleekInventorySystem {
 
         public abstract void OnGUI(Rect area);
         public abstract AbstractDraggableItem GetDraggableItemBelowCursor(Vector2 cursorPosFromTopLeft);
-        public abstract AbstractDraggableItem GetDraggableItemBelowID( int x );
+        public abstract AbstractDraggableItem GetDraggableItemBelowID( int slotId );
         public abstract int GetDraggableItemSlotID( Vector2 cursorPosFromTopLeft );
 		public abstract IInventoryDragTarget GetDragTargetBelowCursor(Vector2 cursorPosFromTopLeft);
         public abstract List<KeyValuePair<AbstractInventorySlotID, AbstractDraggableItem>> GetAllItems();
 
-        public void OnGUITabButton( Rect area, bool b ) {
-            this.TabButton.OnGUI( area, IsActiveTabPage, b );
+        public void OnGUITabButton( Rect area, bool isNoConfirm ) {
+            this.TabButton.OnGUI( area, IsActiveTabPage, isNoConfirm );
         }
 
         public bool IsActiveTabPage { get; set; }

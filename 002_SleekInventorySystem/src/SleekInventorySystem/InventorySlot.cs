@@ -79,9 +79,8 @@ namespace SleekInventorySystem {
             GUI.Label(area, string.Empty, "inventory_slot_background");
 
             if (this.DraggableItem != null) {
-                Rect itemArea = area;
                 if (!DraggingItem) {
-                    DraggableItem.OnGUI(itemArea, DraggingItem);
+                    DraggableItem.OnGUI(area, DraggingItem);
                 }
             }
 

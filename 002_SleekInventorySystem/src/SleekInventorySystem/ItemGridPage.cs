@@ -122,8 +122,7 @@ namespace SleekInventorySystem {
 			float slotPosX = pageArea.x + x * regularSlotX;
 			float slotPosY = pageArea.y + y * regularSlotY;
 
-			Rect slotArea = new Rect(slotPosX, slotPosY, desiredSlotWidth, desiredSlotHeight);
-			return slotArea;
+			return new Rect(slotPosX, slotPosY, desiredSlotWidth, desiredSlotHeight);
 		}
 
 		public bool IsSlotEmpty(int x, int y) {
@@ -174,9 +173,9 @@ namespace SleekInventorySystem {
 			return null;
 		}
  
-		public override AbstractDraggableItem GetDraggableItemBelowID(int i) {
-			int x = i / 10;
-			int y = i % 10;
+		public override AbstractDraggableItem GetDraggableItemBelowID(int slotId) {
+			int x = slotId / 10;
+			int y = slotId % 10;
 			if (this.DoesSlotExist(x, y)) {
 				return this.InventorySlots[x, y].DraggableItem;
 			}
@@ -213,7 +212,7 @@ namespace SleekInventorySystem {
 				for (int y = 0; y < this.InventorySlots.SizeY; y++) {
 					if (this.InventorySlots[x, y].DraggableItem != null) {
 						InventorySlotID id = new InventorySlotID(x, y, pageID);
-						result.Add(new KeyValuePair<AbstractInventorySlotID, AbstractDraggableItem>((AbstractInventorySlotID)id,
+						result.Add(new KeyValuePair<AbstractInventorySlotID, AbstractDraggableItem>(id,
 						                                 this.InventorySlots[x, y].DraggableItem));
 					}
 				}

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using UnityEngine;
 
 namespace SleekInventorySystem {
 	public class Matrix<T> : IEnumerable<T> where T : new() {
@@ -70,11 +69,11 @@ namespace SleekInventorySystem {
 		public Matrix(int sizeX, int sizeY) {
 			for (int y = 0; y < sizeY; y++) {
 				List<T> line = new List<T>();
-				T[] temp = new T[sizeX];
+				T[] cells = new T[sizeX];
 				for (int x = 0; x < sizeX; x++) {
-					temp[x] = (default(T) != null) ? default(T) : new T();	
+					cells[x] = (default(T) != null) ? default(T) : new T();	
 				}
-				line.AddRange(temp);
+				line.AddRange(cells);
 				this.matrix.Add(line);
 			}
 			this.SizeX = sizeX;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 namespace SleekInventorySystem {
@@ -23,16 +22,16 @@ namespace SleekInventorySystem {
 				area = new Rect(area.x, area.y + 3, area.width, area.height-3);
 			this.tabArea = area;
 			
-			Color temp = GUI.color;
+			Color previousColor = GUI.color;
 			if(!isActiveTab)
 				GUI.color= new Color(0.4f,0.4f , 0.4f);
 
-			string texturName = "Bag" + (Page.GetPageID()+1);
-			if (GUI.Button(area, Resources.Load("gui/"+texturName, typeof(Texture2D)) as Texture2D)) {
+			string textureName = "Bag" + (Page.GetPageID()+1);
+			if (GUI.Button(area, Resources.Load("gui/"+textureName, typeof(Texture2D)) as Texture2D)) {
 				if(isNoConfirm)
 					Page.SwitchTo();
 			}
-			GUI.color= temp;
+			GUI.color= previousColor;
 		}
 		
 		public void OnDraggableEntered(AbstractDraggableItem draggableItem) {
