@@ -22,9 +22,7 @@ public class SCR_devilExampleScene : MonoBehaviour
         mainCamera.transform.position = new Vector3(0, 13f, 19.76f);
         mainCamera.transform.LookAt(new Vector3(0, 0, 2f));
         devil = new GameObject[30];
-        devilTypeStr = new string[4];
         devilTypeStr = new string[] { "Imp", "Legion Devil", "Spinagon", "Cornugon" };
-        devilScale = new float[4];
         devilScale = new float[] { 1f, 1f, 1f, 1.5f };
         spawnPriest();
     }
