@@ -178,9 +178,9 @@ public class guiBtAction : MonoBehaviour
 		}
 	}
 	
-	public void GameStop(bool b)
+	public void GameStop(bool stop)
 	{
-		if(b)
+		if(stop)
 		{
 			gameStop = true;
 
